@@ -1,0 +1,331 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+public class AI_E_C_10_1 : MonoBehaviour
+{
+    Transform Player;
+    float PlayerDistance = 0;
+    float CarDistance = 0;
+    Transform Target;
+    private int Fire_Time = 0;
+    private int Death_Check = 0;
+
+    public GameObject Gun_Model;
+    public GameObject RPG_Model;
+    public Transform Gun_To_Fire_Pos;
+    public Transform RPG_To_Fire_Pos;
+    public Material[] materials;
+
+    public float MafiaHealth = 1;
+    public Image HealthBar;
+    public int Pistol;
+    public int ShotGun;
+    public int Ak_47;
+    public int Single_MachineGun;
+    public int Double_MachineGun;
+    public int FireGun;
+    public int RPG;
+    public int Sniper;
+    public int Stand_MachineGun;
+
+    public AudioClip Fire_Sound;
+
+    int Speed = 200;
+
+    public Transform[] FollowPoint;
+    int i;
+
+    public Transform[] points;
+    bool Stop = true;
+    int destPoint = 0;
+    NavMeshAgent Agent;
+
+    void Start()
+    {
+        Agent = GetComponent<NavMeshAgent>();
+
+        Gun_Model.SetActive(true);
+        RPG_Model.SetActive(false);
+
+        GetComponentInChildren<Canvas>().enabled = false;
+
+        Player = GameObject.FindWithTag("Player").transform;
+        Target = GameObject.FindWithTag("Target").transform;
+
+        i = Random.Range(0, FollowPoint.Length);
+
+        FollowPoint[0] = GameObject.Find("Main_Player/FollowPoint_1").transform;
+        FollowPoint[1] = GameObject.Find("Main_Player/FollowPoint_2").transform;
+        FollowPoint[2] = GameObject.Find("Main_Player/FollowPoint_3").transform;
+        FollowPoint[3] = GameObject.Find("Main_Player/FollowPoint_4").transform;
+        FollowPoint[4] = GameObject.Find("Main_Player/FollowPoint_5").transform;
+        
+        points[0] = GameObject.Find("E C 10-1 Point/E 10-1").transform;
+        points[1] = GameObject.Find("E C 10-1 Point/E 10-2").transform;
+
+        Agent.autoBraking = false;
+
+        GotoNextPoint();
+
+        StartCoroutine ("Rendom_i");
+    }
+    void GotoNextPoint()
+    {
+        if (points.Length == 0)
+            return;
+        
+        Agent.destination = points[destPoint].position;
+        destPoint = (destPoint + 1) % points.Length;
+    }
+
+    void Update()
+    {
+        PlayerDistance = Vector3.Distance (Player.transform.position, transform.position);
+
+        if (PlayerDistance < 20)
+        {
+            transform.LookAt(Player.transform);
+
+            if (Fire_Time == 0 && Death_Check == 0)
+            {
+                StartCoroutine("Gun_To_Fire");
+            }
+            
+            if (i < FollowPoint.Length)
+            {
+                if (Death_Check == 0)
+                {
+                    GetComponent<Animation>().Play("Run");
+                    Agent.speed = 1.5f;
+                    Agent = this.gameObject.GetComponent<NavMeshAgent>();
+                    Agent.SetDestination(FollowPoint[i].transform.position);
+                }
+            }
+            else
+            {
+                i = 0;
+            }
+        }
+        else
+        {
+            if (Stop)
+            {
+                Agent.speed = 0.5f;
+            }
+
+            // Choose the next destination point when the agent gets
+            // close to the current one.
+            if (Agent.remainingDistance < 0.1f && Stop)
+            {
+                Stop = false;
+                StartCoroutine("Stop_walk");
+            }
+        }
+    }
+
+    IEnumerator Stop_walk()
+    {
+        Agent.speed = 0;
+        GetComponent<Animation>().CrossFade("idle");
+        yield return new WaitForSeconds(2);
+        
+        Agent.speed = 0.5f;
+        GetComponent<Animation>().Play("walk");
+        
+        GotoNextPoint();
+        Stop = true;   
+    }
+
+    IEnumerator Rendom_i ()
+    {
+        while (true)
+        {
+            yield return new WaitForSeconds (Random.Range(4, 7));
+            int a = Random.Range(0, 6);
+            i = a;
+        }
+    }
+
+    IEnumerator Gun_To_Fire()
+    {
+        AudioSource.PlayClipAtPoint(Fire_Sound, transform.position, 1);
+
+        GetComponent<Animation>().Play("ak47");
+        
+        Quaternion plushRot = Quaternion.Euler (Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z + 90);
+        var newMuzzleFlash = Instantiate (Resources.Load("mozzel/Muzzle"), Gun_To_Fire_Pos.transform.position, plushRot) as GameObject;
+        int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
+        newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
+        
+        GameObject tt = Instantiate (Resources.Load("Terrorist_Bullet"), Gun_To_Fire_Pos.transform.position, Gun_To_Fire_Pos.transform.rotation) as GameObject;
+        
+        tt.transform.LookAt(Target.transform);
+        tt.GetComponent<Rigidbody>().AddForce(tt.transform.forward * Speed);
+        Destroy (tt, 2);
+
+        Fire_Time = 1;
+        yield return new WaitForSeconds (2);
+        Fire_Time = 0;
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Bullet")
+        {
+            //1st Stage
+            if (PlayerPrefs.GetInt("MyGun") == 0)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.25f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                Pistol--;
+                if (Pistol == 0)
+                {
+                    Death_Check = 1;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+            else if (PlayerPrefs.GetInt("MyGun") == 1)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.5f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                ShotGun--;
+                if (ShotGun == 0)
+                {
+                    Death_Check = 1;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+
+            //2nd Stage
+            else if (PlayerPrefs.GetInt("MyGun") == 2)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.25f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                Ak_47--;
+                if (Ak_47 == 0)
+                {
+                    Death_Check = 1;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+            else if (PlayerPrefs.GetInt("MyGun") == 3)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.5f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                Sniper--;
+                if (Sniper == 0)
+                {
+                    Death_Check = 1;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+
+            //3rd Stage
+            else if (PlayerPrefs.GetInt("MyGun") == 4)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.2f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                Single_MachineGun--;
+                if (Single_MachineGun == 0)
+                {
+                    Death_Check = 1;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+            else if (PlayerPrefs.GetInt("MyGun") == 5)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.5f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                FireGun--;
+                if (FireGun == 0)
+                {
+                    Death_Check = 1;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+
+            //4th Stage
+            else if (PlayerPrefs.GetInt("MyGun") == 6)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.1f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                Double_MachineGun--;
+                if (Double_MachineGun == 0)
+                {
+                    Death_Check = 1;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+            else if (PlayerPrefs.GetInt("MyGun") == 7)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 1;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                if (RPG == 0)
+                {
+                    Death_Check = 1;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+
+            //5th Stage
+            else if (PlayerPrefs.GetInt("MyGun") == 9)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.1f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                Stand_MachineGun--;
+                if (Stand_MachineGun == 0)
+                {
+                    Death_Check = 1;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+        }
+    }
+
+    IEnumerator Destroy_Terrorist()
+    {
+        Agent.Stop();
+        GetComponent<Animation>().CrossFade("death");
+
+        GameObject Go = GameObject.Find("ForSound");
+        BGSound Script = Go.GetComponent<BGSound>();
+        Script.ManHitPlay();
+
+        GameObject Go1 = GameObject.Find("CITY");
+        PlayAreaUIControl Script1 = Go1.GetComponent<PlayAreaUIControl>();
+        Script1.Dockyard_Kill_Count();
+
+        yield return new WaitForSeconds(3);
+
+        GameObject Go2 = GameObject.Find("CITY");
+        Span_Dockyard_Character Script2 = Go2.GetComponent<Span_Dockyard_Character>();
+        Script2.E_C_15_1();
+        
+        Destroy(gameObject);
+    }
+
+    IEnumerator Canvas_Disable_Coroutine()
+    {
+        yield return new WaitForSeconds(2);
+        GetComponentInChildren<Canvas>().enabled = false;
+    }
+}

@@ -1,0 +1,294 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class AI_E_C_2_1 : MonoBehaviour
+{
+    private Transform Player;
+    private float PlayerDistance;
+    private float CarDistance;
+    private Transform Target;
+    public GameObject Gun_Model;
+    public GameObject RPG_Model;
+    public Transform Gun_To_Fire_Pos;
+    public Transform RPG_To_Fire_Pos;
+    public Material[] materials;
+
+    private int Speed = 200;
+
+    private int Fire_Time;
+    private int Death_Check;
+    public float MafiaHealth;
+    public Image HealthBar;
+    public int Pistol;
+    public int ShotGun;
+    public int Ak_47;
+    public int Single_MachineGun;
+    public int Double_MachineGun;
+    public int FireGun;
+    public int RPG;
+    public int Sniper;
+    public int Stand_MachineGun;
+    public AudioClip Fire_Sound;
+    public Transform[] points;
+    private int destPoint = 0;
+
+    private NavMeshAgent Agent;
+    private bool Stop = true;
+
+    // Use this for initialization
+    private void Start()
+    {
+        Agent = GetComponent<NavMeshAgent>();
+        Gun_Model.SetActive(true);
+        RPG_Model.SetActive(false);
+        GetComponentInChildren<Canvas>().enabled = false;
+        Player = GameObject.FindWithTag("Player").transform;
+        Target = GameObject.FindWithTag("Target").transform;
+        points[0] = GameObject.Find("E C 2-1 Point/E 2-1").transform;
+        points[1] = GameObject.Find("E C 2-1 Point/E 2-2").transform;
+        points[2] = GameObject.Find("E C 2-1 Point/E 2-3").transform;
+        points[3] = GameObject.Find("E C 2-1 Point/E 2-4").transform;
+
+        // Disabling auto-braking allows for continuous movement
+        // between points (ie, the agent doesn't slow down as it
+        // approaches a destination point).
+
+        Agent.autoBraking = false;
+        GotoNextPoint();
+    }
+
+    private void GotoNextPoint()
+    {
+        // Returns if no points have been set up
+        if (points.Length == 0)
+        {
+            return;
+        }
+
+        // Set the agent to go to the currently selected destination.
+        Agent.destination = points[destPoint].position;
+
+        // Choose the next point in the array as the destination,
+        // cycling to the start if necessary.
+        destPoint = (destPoint + 1) % points.Length;
+    }
+
+    private void Update()
+    {
+        PlayerDistance = Vector3.Distance(Player.transform.position, transform.position);
+        if (PlayerDistance < 20f)
+        {
+            Agent.speed = 0;
+            transform.LookAt(Player.transform);
+            if (Fire_Time == 0 && Death_Check == 0)
+            {
+                StartCoroutine("Gun_To_Fire");
+            }
+        }
+        else
+        {
+            if (Stop == true)
+            {
+                Agent.speed = 0.5f;
+            }
+
+            // Choose the next destination point when the agent gets
+            // close to the current one.
+            if (Agent.remainingDistance < .1f && Stop == true)
+            {
+                Stop = false;
+                StartCoroutine("Stop_walk");
+            }
+        }
+    }
+
+    private IEnumerator Stop_walk()
+    {
+        Agent.speed = 0;
+        GetComponent<Animation>().CrossFade("idle");
+        yield return new WaitForSeconds(2);
+        Agent.speed = 0.5f;
+        GetComponent<Animation>().Play("walk");
+        GotoNextPoint();
+        Stop = true;
+    }
+
+    private IEnumerator Gun_To_Fire()
+    {
+        AudioSource.PlayClipAtPoint(Fire_Sound, transform.position);
+        GetComponent<Animation>().Play("ak47");
+        Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z + 90f);
+        GameObject newMuzzleFlash =
+            Instantiate(Resources.Load("mozzel/Muzzle"), Gun_To_Fire_Pos.transform.position, plushRot) as GameObject;
+        int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
+        newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
+        GameObject tt =
+            Instantiate(Resources.Load("Terrorist_Bullet"), Gun_To_Fire_Pos.transform.position, Gun_To_Fire_Pos.transform.rotation) as GameObject;
+        tt.transform.LookAt(Target.transform);
+        tt.GetComponent<Rigidbody>().AddForce(tt.transform.forward * Speed);
+        Destroy(tt, 2);
+        Fire_Time = 1;
+        yield return new WaitForSeconds(2);
+        Fire_Time = 0;
+    }
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Bullet")
+        {
+            if (PlayerPrefs.GetInt("MyGun") == 0)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.25f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                Pistol--;
+                if (Pistol == 0)
+                {
+                    Death_Check = 1;
+                    Agent.speed = 0;
+                    GetComponent<Animation>().Play("death");
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+            else if (PlayerPrefs.GetInt("MyGun") == 1)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.5f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                ShotGun--;
+                if (ShotGun == 0)
+                {
+                    Death_Check = 1;
+                    Agent.speed = 0;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+            else if (PlayerPrefs.GetInt("MyGun") == 2)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.25f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                Ak_47--;
+                if (Ak_47 == 0)
+                {
+                    Death_Check = 1;
+                    Agent.speed = 0;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+            else if (PlayerPrefs.GetInt("MyGun") == 3)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.5f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                Sniper--;
+                if (Sniper == 0)
+                {
+                    Death_Check = 1;
+                    Agent.speed = 0;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+            else if (PlayerPrefs.GetInt("MyGun") == 4)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.2f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                Single_MachineGun--;
+                if (Single_MachineGun == 0)
+                {
+                    Death_Check = 1;
+                    Agent.speed = 0;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+            else if (PlayerPrefs.GetInt("MyGun") == 5)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.5f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                FireGun--;
+                if (FireGun == 0)
+                {
+                    Death_Check = 1;
+                    Agent.speed = 0;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+            else if (PlayerPrefs.GetInt("MyGun") == 6)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.1f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                Double_MachineGun--;
+                if (Double_MachineGun == 0)
+                {
+                    Death_Check = 1;
+                    Agent.speed = 0;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+            else if (PlayerPrefs.GetInt("MyGun") == 7)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 1.0f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                if (RPG == 0)
+                {
+                    Death_Check = 1;
+                    Agent.speed = 0;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+            else if (PlayerPrefs.GetInt("MyGun") == 9)
+            {
+                GetComponentInChildren<Canvas>().enabled = true;
+                HealthBar.fillAmount -= 0.1f;
+                StartCoroutine("Canvas_Disable_Coroutine");
+
+                Stand_MachineGun--;
+                if (Stand_MachineGun == 0)
+                {
+                    Death_Check = 1;
+                    Agent.speed = 0;
+                    StartCoroutine("Destroy_Terrorist");
+                }
+            }
+        }
+    }
+
+    private IEnumerator Destroy_Terrorist()
+    {
+        Agent.Stop();
+        GetComponent<Animation>().Play("death");
+        GameObject Go = GameObject.Find("ForSound");
+        BGSound Script = Go.GetComponent<BGSound>();
+        Script.ManHitPlay();
+
+        GameObject Go1 = GameObject.Find("CITY");
+        PlayAreaUIControl Script1 = Go1.GetComponent<PlayAreaUIControl>();
+        Script1.Dockyard_Kill_Count();
+        yield return new WaitForSeconds(3);
+        GameObject Go2 = GameObject.Find("CITY");
+        Span_Dockyard_Character Script2 = Go2.GetComponent<Span_Dockyard_Character>();
+        Script2.E_C_4_1();
+
+
+        Destroy(gameObject);
+    }
+
+    private IEnumerator Canvas_Disable_Coroutine()
+    {
+        yield return new WaitForSeconds(2f);
+        GetComponentInChildren<Canvas>().enabled = false;
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+
+public class BuletHandle : MonoBehaviour
+{
+    void OnTriggerEnter(Collider other)
+    {
+
+        Destroy(gameObject);
+    }
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DestroyBom : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+        Destroy(gameObject, 2f);
+    }
+}

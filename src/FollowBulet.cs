@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class FollowBulet : MonoBehaviour
+{
+	public GameObject target;
+	public float distance = 10.0f;
+	public float height = 5.0f;
+	public float heightDamping = 2.0f;
+	public float rotationDamping = 3.0f;
+
+	void LateUpdate ()
+	{
+		target = GameObject.Find ("Gun_0_RealBullet(Clone)");
+		if (!target)
+			return;
+		
+		// Calculate the current rotation angles
+		float wantedRotationAngle = target.gameObject.transform.eulerAngles.y;
+		float wantedHeight = target.gameObject.transform.position.y + height;
+
+		float currentRotationAngle = transform.eulerAngles.y;
+		float currentHeight = transform.position.y;
+
+		// Damp the rotation around the y-axis
+		currentRotationAngle = Mathf.LerpAngle (currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+
+		// Damp the height
+		currentHeight = Mathf.Lerp (currentHeight, wantedHeight, heightDamping * Time.deltaTime);
+
+		// Convert the angle into a rotation
+		Quaternion currentRotation = Quaternion.Euler (0, currentRotationAngle, 0);
+		
+		// Set the position of the camera on the x-z plane to:
+		// distance meters behind the target
+		transform.position = target.gameObject.transform.position;
+		transform.position -= currentRotation * Vector3.forward * distance;
+
+		// Set the height of the camera
+		transform.position = new Vector3(transform.position.x,currentHeight,transform.position.z);
+		
+		// Always look at the target
+		transform.LookAt (target.gameObject.transform);
+	}
+
+}
