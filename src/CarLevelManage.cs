@@ -185,7 +185,7 @@ public class CarLevelManage : MonoBehaviour {
 		}
 	}
 
-	IEnumerable DelayMissionCmpltCanvas(){
+	IEnumerator DelayMissionCmpltCanvas(){
 		yield return new WaitForSeconds(4.0f);
 		MissionCmpltCanvas.enabled = false;
 				}

@@ -1,0 +1,8 @@
+// Stand-in for the Chartboost SDK's CBImpressionError.
+namespace ChartboostSDK
+{
+    public enum CBImpressionError
+    {
+        NoAdFound
+    }
+}
