@@ -351,9 +351,7 @@ public class BGSound : MonoBehaviour {
 			System.DateTime oldDate = System.DateTime.FromBinary(temp);
 			System.TimeSpan difference = currentDate.Subtract(oldDate);
 			int hoursFromTs = (int)difference.TotalHours;
-			// Minutes is the 0 to 59 part of the span, not the total: after 1 h 5 min it is 5, so
-			// the 15-minute test fails.
-			int minutesFromTs = difference.Minutes;
+			int minutesFromTs = (int)difference.TotalMinutes;
 			int SecondFromTs = difference.Seconds;
 
 			if (PlayerPrefs.GetInt ("PPP") == 1 && minutesFromTs >=15 ) {

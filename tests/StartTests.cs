@@ -137,7 +137,7 @@ public class StartTests : GameTest
 		PlayerPrefs.SetInt("Jalrolix", 100);
 		PlayerPrefs.SetInt("Health", 5);
 		PlayerPrefs.SetInt("PPP", 1);
-		PlayerPrefs.SetString("ExitTime", Ago(TimeSpan.FromMinutes(16)));
+		PlayerPrefs.SetString("ExitTime", Ago(TimeSpan.FromMinutes(65)));
 		PlayerPrefs.SetInt("PPPJalrolix", 1);
 		PlayerPrefs.SetString("ExitTimeJalrolix", Ago(TimeSpan.FromHours(28)));
 		PlayerPrefs.SetFloat("PunchPower", 1);
