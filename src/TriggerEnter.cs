@@ -9,9 +9,7 @@ public class TriggerEnter : MonoBehaviour {
 
 	public void clickOnUserButton () {
 		GameObject soundObj = GameObject.Find ("ForSound");
-		if (soundObj) {
-			BGSound bgSound = soundObj.GetComponent<BGSound> ();
-			bgSound.StartCarEngineSound ();
-		}
+		BGSound bgSound = soundObj.GetComponent<BGSound> ();
+		bgSound.StartCarEngineSound ();
 	}
 }

@@ -90,10 +90,10 @@ namespace UnityEngine
 			foreach (KeyValuePair<Object, Object> pair in map)
 				if (pair.Value is Component && !(pair.Value is Transform)) Remap(pair.Value, map);
 			Transform t = clone.transform;
+			PlayerLoop.AddRoot(clone);
 			if (parent != null) t.SetParent(parent, false);
 			if (pos.HasValue) t.position = pos.Value;
 			if (rot.HasValue) t.rotation = rot.Value;
-			PlayerLoop.AddRoot(clone);
 			clone.Activated();
 			return map[original];
 		}
@@ -403,7 +403,7 @@ namespace UnityEngine
 			if (parentT != null) parentT.children.Remove(this);
 			else PlayerLoop.RemoveRoot(gameObject);
 			parentT = p;
-			if (p != null) { p.children.Add(this); gameObject.inScene = p.gameObject.inScene; }
+			if (p != null) { p.children.Add(this); PlayerLoop.SetInScene(gameObject, p.gameObject.inScene); }
 			else PlayerLoop.AddRoot(gameObject);
 			if (worldPositionStays)
 			{

@@ -126,7 +126,7 @@ namespace UnityEngine
 			if (!roots.Contains(go)) roots.Add(go);
 		}
 		internal static void RemoveRoot(GameObject go) { roots.Remove(go); }
-		static void SetInScene(GameObject go, bool value)
+		internal static void SetInScene(GameObject go, bool value)
 		{
 			go.inScene = value;
 			foreach (Transform c in go.transform.children) SetInScene(c.gameObject, value);
