@@ -26,6 +26,7 @@ public class Point_4Bus : MonoBehaviour
 //////////////////// OK button function ///////////////////////
 	public void OKBT()
 	{
+		PlayerPrefs.SetInt("BusLevel",1);
 		chatCanvas.enabled = false;
 		StartCoroutine ("DelayInLevelOpen");
 	}
