@@ -238,4 +238,10 @@ public class Boss_2Point_3 : MonoBehaviour
 			Application.LoadLevel("SniperLevel");
 		}
 	}
+	IEnumerator DelayInDisable()
+	{
+		yield return new WaitForSeconds(2);
+		chatCanvas.enabled = false;
+		this.gameObject.SetActive(false);
+	}
 }
