@@ -55,9 +55,6 @@ public class BossHealth : MonoBehaviour {
 				agent.SetDestination (player.transform.position);
 				GetComponent<Animation>().CrossFade("walk");
 			}
-			// Clearing the counter means this branch runs for one frame each time the count
-			// reaches 4.
-			GameHandle.KILL_TARGET=0;
 		}
 	}
 
