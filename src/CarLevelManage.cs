@@ -187,7 +187,7 @@ public class CarLevelManage : MonoBehaviour {
 
 	IEnumerator DelayMissionCmpltCanvas(){
 		yield return new WaitForSeconds(4.0f);
-		MissionCmpltCanvas.enabled = false;
+		MissionCmpltCanvas.enabled = true;
 				}
 		
 }
