@@ -269,7 +269,7 @@ public class AI_E_C_23_1 : MonoBehaviour
 		Script.ManHitPlay();
 		GameObject Go1= GameObject.Find("CITY");
 		PlayAreaUIControl Script1 = Go1.GetComponent<PlayAreaUIControl>();
-		Script1.Terrorist_Kill_Count();
+		Script1.Dockyard_Kill_Count();
 		yield return new WaitForSeconds( 3.0f );
 		Destroy (gameObject);
 	}
