@@ -84,6 +84,20 @@ public class AI_E_C_8_1 : MonoBehaviour {
 		yield return new WaitForSeconds(2.0f);
 		Fire_Time = 0;
 	}
+	IEnumerator RPG_To_Fire() {
+		AudioSource.PlayClipAtPoint (RPG_Fire_Sound, transform.position);
+		GetComponent<Animation>().Play("RPG");
+		GameObject tt = Instantiate (Resources.Load ("Terrorist RPG Bullet"), 
+		                             RPG_To_Fire_Pos.transform.position, 
+		                             RPG_To_Fire_Pos.transform.rotation) as GameObject;
+		tt.transform.LookAt (Car_With_Player.gameObject.transform);
+		tt.GetComponent<Rigidbody>().AddForce(tt.transform.forward * 100);
+		Destroy (tt.gameObject, 2.0f);
+		
+		Fire_Time = 1;
+		yield return new WaitForSeconds(2.0f);
+		Fire_Time = 0;
+	}
 	void OnTriggerEnter (Collider other) {
 		if (other.gameObject.tag == "Bullet") {
 			
