@@ -146,6 +146,13 @@ namespace UnityEngine
 		// what the game pushed it with, in order (the host reads it)
 		public readonly List<Vector3> forces = new List<Vector3>();
 		public readonly List<Vector3> torques = new List<Vector3>();
+		// a clone starts with no forces of its own
+		internal override void ResetCopy(GameObject go)
+		{
+			base.ResetCopy(go);
+			typeof(Rigidbody).GetField("forces").SetValue(this, new List<Vector3>());
+			typeof(Rigidbody).GetField("torques").SetValue(this, new List<Vector3>());
+		}
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
