@@ -299,10 +299,10 @@ namespace UnityEngine
 			float h = (float)Math.Atan(Math.Tan(v) * cam.aspect);
 			return new[]
 			{
-				new Plane(Quaternion.AngleAxis(h * Mathf.Rad2Deg, up) * right, pos),
-				new Plane(Quaternion.AngleAxis(-h * Mathf.Rad2Deg, up) * -right, pos),
-				new Plane(Quaternion.AngleAxis(-v * Mathf.Rad2Deg, right) * up, pos),
-				new Plane(Quaternion.AngleAxis(v * Mathf.Rad2Deg, right) * -up, pos),
+				new Plane(Quaternion.AngleAxis(-h * Mathf.Rad2Deg, up) * right, pos),
+				new Plane(Quaternion.AngleAxis(h * Mathf.Rad2Deg, up) * -right, pos),
+				new Plane(Quaternion.AngleAxis(v * Mathf.Rad2Deg, right) * up, pos),
+				new Plane(Quaternion.AngleAxis(-v * Mathf.Rad2Deg, right) * -up, pos),
 				new Plane(fwd, pos + fwd * cam.nearClipPlane),
 				new Plane(-fwd, pos + fwd * cam.farClipPlane),
 			};
