@@ -144,8 +144,10 @@ namespace UnityEngine
 		public RigidbodyInterpolation interpolation;
 		public CollisionDetectionMode collisionDetectionMode;
 		// what the game pushed it with, in order (the host reads it)
-		public readonly List<Vector3> forces = new List<Vector3>();
-		public readonly List<Vector3> torques = new List<Vector3>();
+		public List<Vector3> forces = new List<Vector3>();
+		public List<Vector3> torques = new List<Vector3>();
+		// a clone is pushed on its own, not with its original's list
+		internal override void ResetCopy(GameObject go) { base.ResetCopy(go); forces = new List<Vector3>(); torques = new List<Vector3>(); }
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
