@@ -28,8 +28,10 @@ namespace UnityEngine
 	// legacy animation: the clip that plays runs its time on; a clip that doesn't loop ends after its length
 	public class Animation : Behaviour, IEnumerable
 	{
-		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		public AnimationClip clip;
+		// a clone plays on its own
+		internal override void ResetCopy(GameObject go) { base.ResetCopy(go); states = new Dictionary<string, AnimationState>(); }
 		public WrapMode wrapMode;
 		public bool playAutomatically = true;
 		public AnimationState this[string name]
@@ -299,10 +301,10 @@ namespace UnityEngine
 			float h = (float)Math.Atan(Math.Tan(v) * cam.aspect);
 			return new[]
 			{
-				new Plane(Quaternion.AngleAxis(h * Mathf.Rad2Deg, up) * right, pos),
-				new Plane(Quaternion.AngleAxis(-h * Mathf.Rad2Deg, up) * -right, pos),
-				new Plane(Quaternion.AngleAxis(-v * Mathf.Rad2Deg, right) * up, pos),
-				new Plane(Quaternion.AngleAxis(v * Mathf.Rad2Deg, right) * -up, pos),
+				new Plane(Quaternion.AngleAxis(-h * Mathf.Rad2Deg, up) * right, pos),
+				new Plane(Quaternion.AngleAxis(h * Mathf.Rad2Deg, up) * -right, pos),
+				new Plane(Quaternion.AngleAxis(v * Mathf.Rad2Deg, right) * up, pos),
+				new Plane(Quaternion.AngleAxis(-v * Mathf.Rad2Deg, right) * -up, pos),
 				new Plane(fwd, pos + fwd * cam.nearClipPlane),
 				new Plane(-fwd, pos + fwd * cam.farClipPlane),
 			};

@@ -43,15 +43,15 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal readonly List<Coroutine> coroutines = new List<Coroutine>();
-		internal readonly List<PlayerLoop.Invocation> invokes = new List<PlayerLoop.Invocation>();
+		internal List<Coroutine> coroutines = new List<Coroutine>();
+		internal List<PlayerLoop.Invocation> invokes = new List<PlayerLoop.Invocation>();
 		public bool useGUILayout = true;
 
 		internal override void ResetCopy(GameObject go)
 		{
 			base.ResetCopy(go);
-			typeof(MonoBehaviour).GetField("coroutines", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, new List<Coroutine>());
-			typeof(MonoBehaviour).GetField("invokes", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, new List<PlayerLoop.Invocation>());
+			coroutines = new List<Coroutine>();
+			invokes = new List<PlayerLoop.Invocation>();
 		}
 
 		public static void print(object message) { Debug.Log(message); }

@@ -34,6 +34,7 @@ namespace UnityEngine
 			Physics.Reset();
 			SceneManagement.SceneManager.Reset();
 			Application.Reset();
+			Resources.Reset();
 		}
 
 		public static void Frames(int count, float deltaTime)

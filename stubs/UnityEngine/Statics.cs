@@ -140,6 +140,7 @@ namespace UnityEngine
 	public static class Resources
 	{
 		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+		internal static void Reset() { loaded.Clear(); }
 
 		// missing art: a blank placeholder of the asked type, named by the path's last part
 		public static Object Load(string path) { return Load(path, typeof(GameObject)); }
