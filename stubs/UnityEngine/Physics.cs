@@ -124,11 +124,18 @@ namespace UnityEngine
 		public WheelFrictionCurve forwardFriction, sidewaysFriction;
 		internal override Vector3 LocalCenter { get { return center; } }
 		internal override Vector3 LocalExtents { get { return Vector3.one * radius; } }
+		// the ground under the wheel: the nearest solid collider of another body within radius + suspension below its centre
 		public bool GetGroundHit(out WheelHit hit)
 		{
-			Vector3 p = transform.TransformPoint(center) - transform.up * radius;
-			hit = new WheelHit { point = p, normal = Vector3.up, forwardDir = transform.forward, sidewaysDir = transform.right };
-			return true;
+			hit = new WheelHit();
+			Rigidbody own = attachedRigidbody;
+			foreach (RaycastHit h in Physics.RaycastAll(transform.TransformPoint(center), -transform.up, radius + suspensionDistance, Physics.AllLayers))
+			{
+				if (h.collider is WheelCollider || h.collider.isTrigger || (own != null && h.collider.attachedRigidbody == own)) continue;
+				hit = new WheelHit { point = h.point, normal = h.normal, forwardDir = transform.forward, sidewaysDir = transform.right, collider = h.collider };
+				return true;
+			}
+			return false;
 		}
 		public void GetWorldPose(out Vector3 pos, out Quaternion quat) { pos = transform.TransformPoint(center); quat = transform.rotation; }
 		public void ConfigureVehicleSubsteps(float speedThreshold, int stepsBelow, int stepsAbove) { }
