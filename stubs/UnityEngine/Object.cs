@@ -216,6 +216,15 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.Attach(this);
 			components.Add(c);
+			// a UI graphic's object carries a RectTransform, as in Unity
+			if (c is UI.Graphic && !(transform is RectTransform))
+			{
+				RectTransform rt = new RectTransform();
+				rt.Attach(this);
+				transform.HandOver(rt);
+				components[components.IndexOf(transform)] = rt;
+				transform = rt;
+			}
 			if (c is Behaviour && activeInHierarchy) ((Behaviour)c).Wake();
 			return c;
 		}
@@ -416,6 +425,15 @@ namespace UnityEngine
 			else if (wasActive && !nowActive) gameObject.Deactivated();
 		}
 		static float Div(float a, float b) { return b == 0 ? a : a / b; }
+		// gives t this transform's pose, parent and children (an object turning into a UI object)
+		internal void HandOver(Transform t)
+		{
+			t.localPosition = localPosition; t.localRotation = localRotation; t.localScale = localScale;
+			t.parentT = parentT;
+			if (parentT != null) parentT.children[parentT.children.IndexOf(this)] = t;
+			foreach (Transform c in children) { c.parentT = t; t.children.Add(c); }
+			children.Clear();
+		}
 		public void DetachChildren() { foreach (Transform c in children.ToArray()) c.SetParent(null); }
 
 		public Vector3 position
@@ -444,6 +462,16 @@ namespace UnityEngine
 		public Transform Find(string path)
 		{
 			Transform t = this;
+			// a leading "/" starts at the scene's root objects, as in Unity
+			if (path.StartsWith("/"))
+			{
+				string first = path.Substring(1).Split('/')[0];
+				t = null;
+				foreach (GameObject go in PlayerLoop.AllObjects()) if (go.transform.parentT == null && go.name == first) { t = go.transform; break; }
+				if (t == null) return null;
+				path = path.Substring(1 + first.Length).TrimStart('/');
+				if (path == "") return t;
+			}
 			foreach (string part in path.Split('/'))
 			{
 				Transform next = null;
