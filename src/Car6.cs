@@ -67,6 +67,7 @@ WheelHit WheelHitFR;
 	AheadPlayer = false;
 	IsBreak = false;
 	MyLastPosition = transform.position;
+	StartCoroutine("AccidentCheck");
 		StartCoroutine(StartByMe());
 	}
 
