@@ -35,7 +35,7 @@ public class EnableDisable : MonoBehaviour {
 
 	public void RunClickDown()
 	{
-		GameObject Car = GameObject.FindGameObjectWithTag ("CarPlayer");
+		GameObject Car = GameObject.FindGameObjectWithTag ("Player");
 		if (Car) {
 			Cardriving Script = Car.GetComponent<Cardriving> ();
 			Script.forCheck = true;
@@ -44,7 +44,7 @@ public class EnableDisable : MonoBehaviour {
 
 	public void RunClickUp()
 	{
-		GameObject Car = GameObject.FindGameObjectWithTag ("CarPlayer");
+		GameObject Car = GameObject.FindGameObjectWithTag ("Player");
 		if (Car) {
 			Cardriving Script = Car.GetComponent<Cardriving> ();
 			Script.forCheck = false;
@@ -53,19 +53,19 @@ public class EnableDisable : MonoBehaviour {
 
 	public void BreakOn()
 	{
-		GameObject Car = GameObject.FindGameObjectWithTag ("CarPlayer");
+		GameObject Car = GameObject.FindGameObjectWithTag ("Player");
 		if (Car) {
 			Cardriving Script = Car.GetComponent<Cardriving> ();
-			Script.revCheck = false;
+			Script.revCheck = true;
 		}
 	}
 
 	public void BreakOff()
 	{
-		GameObject Car = GameObject.FindGameObjectWithTag ("CarPlayer");
+		GameObject Car = GameObject.FindGameObjectWithTag ("Player");
 		if (Car) {
 			Cardriving Script = Car.GetComponent<Cardriving> ();
-			Script.revCheck = true;
+			Script.revCheck = false;
 		}
 	}
 	
