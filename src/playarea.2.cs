@@ -9,7 +9,7 @@ public class playarea: MonoBehaviour {
     
     public void planeBTClick()
     {
-        GameObject DriveAmbu = GameObject.FindWithTag("UserAmbulance");
+        GameObject DriveAmbu = GameObject.FindWithTag("PlayerCar");
 
         // If the game object exists.
         if (DriveAmbu)
