@@ -53,14 +53,13 @@ public class Truck2 : MonoBehaviour {
 			if(WheelColl[i].GetGroundHit(out WheelCollHit[i])){
 				if (WheelCollHit [i].collider.gameObject.tag == "ParkPlace") {
 					checkhit+=1;
-				// This counts once per wheel per frame, so four wheels over ten frames add 40.
-				PlayerPrefs.SetInt("CarPark",PlayerPrefs.GetInt("CarPark")+1);
 				}
 			}
 		}
 		// hited makes SetControlToTruck run once per full contact. It is set again as soon as any
 		// wheel leaves ParkPlace.
 		if (checkhit == WheelColl.Length) {if(hited){
+				PlayerPrefs.SetInt("CarPark",PlayerPrefs.GetInt("CarPark")+1);
 				SetControlToTruck();
 				hited=false;
 			}
