@@ -595,19 +595,19 @@ public class PlayerAnimationControl : MonoBehaviour
         else if (other.transform.root.name == "Tank")
         {
         }
-        else if (other.transform.name == "Ambulance")
+        else if (other.transform.root.name == "Ambulance")
         {
         }
-        else if (other.transform.name == "FlyingBike")
+        else if (other.transform.root.name == "FlyingBike")
         {
         }
-        else if (other.transform.name == "MonoBike")
+        else if (other.transform.root.name == "MonoBike")
         {
         }
-        else if (other.transform.name == "TransporterTruck")
+        else if (other.transform.root.name == "TransporterTruck")
         {
         }
-        else if (other.transform.name == "Bike2")
+        else if (other.transform.root.name == "Bike2")
         {
         }
         else {
