@@ -579,23 +579,22 @@ public class SpaceYan : MonoBehaviour
     }
     public void LeftByJalrolix1()
     {
-        // FixedUpdate rewrites this flag from the accelerometer on every physics step.
-        G_TurnLeft = true;
+        G_Left = true;
 
     }
     public void LeftByJalrolix2()
     {
-        G_TurnLeft = false;
+        G_Left = false;
 
     }
     public void RightByJalrolix1()
     {
-        G_TurnRight = true;
+        G_Right = true;
 
     }
     public void RightByJalrolix2()
     {
-        G_TurnRight = false;
+        G_Right = false;
 
     }
 
