@@ -124,17 +124,17 @@ namespace UnityEngine
 		public WheelFrictionCurve forwardFriction, sidewaysFriction;
 		internal override Vector3 LocalCenter { get { return center; } }
 		internal override Vector3 LocalExtents { get { return Vector3.one * radius; } }
-		// the first solid collider, not of this vehicle, below the wheel within radius and suspension
+		// the ground under the wheel: the nearest solid collider of another body within radius + suspension below its centre
 		public bool GetGroundHit(out WheelHit hit)
 		{
 			hit = new WheelHit();
 			Rigidbody own = attachedRigidbody;
-			foreach (RaycastHit h in Physics.RaycastAll(transform.TransformPoint(center), -transform.up, radius + suspensionDistance))
-				if (h.collider != this && !h.collider.isTrigger && (own == null || h.collider.attachedRigidbody != own))
-				{
-					hit = new WheelHit { point = h.point, normal = h.normal, forwardDir = transform.forward, sidewaysDir = transform.right, collider = h.collider };
-					return true;
-				}
+			foreach (RaycastHit h in Physics.RaycastAll(transform.TransformPoint(center), -transform.up, radius + suspensionDistance, Physics.AllLayers))
+			{
+				if (h.collider is WheelCollider || h.collider.isTrigger || (own != null && h.collider.attachedRigidbody == own)) continue;
+				hit = new WheelHit { point = h.point, normal = h.normal, forwardDir = transform.forward, sidewaysDir = transform.right, collider = h.collider };
+				return true;
+			}
 			return false;
 		}
 		public void GetWorldPose(out Vector3 pos, out Quaternion quat) { pos = transform.TransformPoint(center); quat = transform.rotation; }
