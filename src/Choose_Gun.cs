@@ -73,7 +73,7 @@ public class Choose_Gun: MonoBehaviour {
         StartCoroutine("Orange");
     }
         Diamond_Text.text = PlayerPrefs.GetInt("Diamond").ToString();
-           Coin_Text.text = PlayerPrefs.GetInt("Coin").ToString();
+           Coin_Text.text = PlayerPrefs.GetInt("Total_Money").ToString();
      //=================================1=================================
     BT_Pistol_Click();
 
@@ -906,9 +906,9 @@ public class Choose_Gun: MonoBehaviour {
         }
         else if (PlayerPrefs.GetInt("MyGun") == 2)
         {
-            if (PlayerPrefs.GetInt("Total_Money") >= 7500)
+            if (PlayerPrefs.GetInt("Total_Money") >= 6000)
             {
-                PlayerPrefs.SetInt("Total_Money", (PlayerPrefs.GetInt("Total_Money") - 7500));
+                PlayerPrefs.SetInt("Total_Money", (PlayerPrefs.GetInt("Total_Money") - 6000));
                 Coin_Text.text = PlayerPrefs.GetInt("Total_Money").ToString();
                 PlayerPrefs.SetInt("AK_47_PURCHASE", 1);
                 BT_Diamond_Gun_Buy.enabled = false;
@@ -930,9 +930,9 @@ public class Choose_Gun: MonoBehaviour {
         }
         else if (PlayerPrefs.GetInt("MyGun") == 4)
         {
-            if (PlayerPrefs.GetInt("Total_Money") >= 6000)
+            if (PlayerPrefs.GetInt("Total_Money") >= 7500)
             {
-                PlayerPrefs.SetInt("Total_Money", (PlayerPrefs.GetInt("Total_Money") - 6000));
+                PlayerPrefs.SetInt("Total_Money", (PlayerPrefs.GetInt("Total_Money") - 7500));
                 Coin_Text.text = PlayerPrefs.GetInt("Total_Money").ToString();
                 PlayerPrefs.SetInt("SINGLE_MACHINEGUN_PURCHASE", 1);
                 BT_Diamond_Gun_Buy.enabled = false;
