@@ -10,7 +10,7 @@ namespace UnityEngine
 	{
 		internal bool destroyed;
 		static int nextId;
-		readonly int id = ++nextId;
+		int id = ++nextId;
 		string ownName;
 		internal bool keepOnLoad;
 
@@ -20,6 +20,8 @@ namespace UnityEngine
 			set { if (this is Component) ((Component)this).gameObject.name = value; else ownName = value; }
 		}
 		public int GetInstanceID() { return id; }
+		// a copy is an object of its own, with an id of its own
+		internal void Renumber() { id = ++nextId; }
 
 		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
 		public static bool operator ==(Object a, Object b)
@@ -324,7 +326,7 @@ namespace UnityEngine
 		public Transform transform { get { return owner.transform; } }
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		internal virtual void Attach(GameObject go) { owner = go; }
-		internal virtual void ResetCopy(GameObject go) { owner = go; destroyed = false; }
+		internal virtual void ResetCopy(GameObject go) { owner = go; destroyed = false; Renumber(); }
 		public bool CompareTag(string t) { return owner.tag == t; }
 
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }

@@ -65,7 +65,8 @@ namespace UnityEngine.UI
 	{
 		public enum Type { Simple, Sliced, Tiled, Filled }
 		public Sprite sprite, overrideSprite;
-		public float fillAmount = 1;
+		float fill = 1; // as in Unity, the fill stays within 0..1
+		public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
 		public Type type;
 		public bool preserveAspect;
 	}
