@@ -45,7 +45,8 @@ namespace UnityEngine
 		{
 			float d;
 			hit = new RaycastHit();
-			if (!Live || !bounds.IntersectRay(ray, out d) || d > maxDistance) return false;
+			// as in Unity, a collider that holds the ray's origin is not hit
+			if (!Live || bounds.Contains(ray.origin) || !bounds.IntersectRay(ray, out d) || d > maxDistance) return false;
 			hit = new RaycastHit { point = ray.GetPoint(d), distance = d, collider = this, normal = -ray.direction };
 			return true;
 		}
