@@ -216,6 +216,9 @@ public class Sniper_Level_Run_Bullet : MonoBehaviour {
 				
 				StartCoroutine ("Sniper_Real_Fire");
 
+				//Shot in time: the dummy bullet's mission fail is off
+				StopCoroutine("DummyBulletFireMissionFail");
+
 			}
 			else{
 				NormalBulletSpeed = 1000;
