@@ -45,7 +45,11 @@ namespace UnityEngine
 		{
 			float d;
 			hit = new RaycastHit();
-			if (!Live || !bounds.IntersectRay(ray, out d) || d > maxDistance) return false;
+			// as in Unity, a collider that holds the ray's origin is not hit
+			Bounds b = bounds;
+			Vector3 o = ray.origin, lo = b.min, hi = b.max;
+			bool inside = o.x > lo.x && o.x < hi.x && o.y > lo.y && o.y < hi.y && o.z > lo.z && o.z < hi.z;
+			if (!Live || inside || !b.IntersectRay(ray, out d) || d > maxDistance) return false;
 			hit = new RaycastHit { point = ray.GetPoint(d), distance = d, collider = this, normal = -ray.direction };
 			return true;
 		}
