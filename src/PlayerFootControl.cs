@@ -54,7 +54,7 @@ public class PlayerFootControl : MonoBehaviour {
 		//disable canvas for Mafia
 		GameObject[] Mafia=GameObject.FindGameObjectsWithTag("Mafia");
 		foreach (GameObject Mafi in Mafia) {
-			MafiaCanvas="/Police_Character /"+Mafi.name+"/Canvas";
+			MafiaCanvas="/Police_Character/"+Mafi.name+"/Canvas";
 			GameObject mGO=GameObject.Find(MafiaCanvas);
 			Canvas cvv=mGO.GetComponent<Canvas>();
 			cvv.enabled=false;
@@ -234,7 +234,7 @@ public class PlayerFootControl : MonoBehaviour {
 		yield return new WaitForSeconds(5f);
 		GameObject[] Mafias=GameObject.FindGameObjectsWithTag("Mafia");
 		foreach (GameObject Mafi in Mafias) {
-			MafiaCanvas="/Police_Character /"+Mafi.name+"/Canvas";
+			MafiaCanvas="/Police_Character/"+Mafi.name+"/Canvas";
 			GameObject mGO=GameObject.Find(MafiaCanvas);
 			Canvas cvv=mGO.GetComponent<Canvas>();
 			cvv.enabled=false;

@@ -45,7 +45,7 @@ public class RPGBulletDestroy    : MonoBehaviour {
 		}	
 		GameObject[] mafias = GameObject.FindGameObjectsWithTag ("Mafia");
 		foreach (GameObject mafia in mafias) {
-			MafiaCanvas = "/Police_Character /" + mafia.name + "/Canvas";
+			MafiaCanvas = "/Police_Character/" + mafia.name + "/Canvas";
 
 			GameObject canvaspolice = GameObject.Find (MafiaCanvas);
 			Canvas canvaspoliceanvas = canvaspolice.GetComponent<Canvas> ();
@@ -360,7 +360,7 @@ public class RPGBulletDestroy    : MonoBehaviour {
 		GameObject[] polices = GameObject.FindGameObjectsWithTag ("Mafia");
 		foreach (GameObject police4 in polices) {
 
-			MafiaCanvas = "/Police_Character /" + police4.name + "/Canvas";
+			MafiaCanvas = "/Police_Character/" + police4.name + "/Canvas";
 			GameObject canvaspolices = GameObject.Find (MafiaCanvas);
 			Canvas canvaspoliceanss = canvaspolices.GetComponent<Canvas> ();
 			canvaspoliceanss.enabled = false;

@@ -46,7 +46,7 @@ public class TerroristBulletDestroy : MonoBehaviour {
 		}
 		foreach(GameObject Mafia in GameObject.FindGameObjectsWithTag("Mafia"))
 		{	
-			MafiaCanvas = "/Police_Character /"+Mafia.name+"/Canvas";
+			MafiaCanvas = "/Police_Character/"+Mafia.name+"/Canvas";
 			GameObject gm1 = GameObject.Find(MafiaCanvas);
 			Canvas cv = gm1.GetComponent<Canvas>();
 			cv.enabled = false;
@@ -232,7 +232,7 @@ public class TerroristBulletDestroy : MonoBehaviour {
 		  yield return new WaitForSeconds(5);
 		   foreach(GameObject gg4 in GameObject.FindGameObjectsWithTag("Mafia"))
 		{	
-			MafiaCanvas = "/Police_Character /"+gg4.name+"/Canvas";
+			MafiaCanvas = "/Police_Character/"+gg4.name+"/Canvas";
 			GameObject mgo3 = GameObject.Find(MafiaCanvas);
 			Canvas cvv = mgo3.GetComponent<Canvas>();
 			cvv.enabled = false;
