@@ -19,11 +19,7 @@ public class PoliceShootTrigger : MonoBehaviour
 	public Transform bulletPOS;
     public float dist;
 	private int FireTime = 0;
-	/// <summary>
-	/// Static, so every officer with this component shares it; one trigger setting or clearing it
-	/// changes what all their Update calls do.
-	/// </summary>
-	public static bool tempPlayerCheck;
+	public bool tempPlayerCheck;
     private string policeHand;
 
 	void Start ()
