@@ -444,6 +444,15 @@ namespace UnityEngine
 		public Transform Find(string path)
 		{
 			Transform t = this;
+			if (path.StartsWith("/"))
+			{
+				// a leading "/" starts at the scene's root objects
+				string[] rest = path.Substring(1).Split(new[] { '/' }, 2);
+				foreach (GameObject go in PlayerLoop.AllObjects())
+					if (go.transform.parentT == null && go.name == rest[0])
+						return rest.Length == 1 ? go.transform : go.transform.Find(rest[1]);
+				return null;
+			}
 			foreach (string part in path.Split('/'))
 			{
 				Transform next = null;
