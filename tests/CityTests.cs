@@ -1,0 +1,635 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The city on foot ("Main"): the player's moves and hurts, citizens, pickups, shooting, the HUD, the police, the map
+public class CityTests : GameTest
+{
+	const string RightHand = "Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
+	const string LeftHand = "Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand";
+	const string RightFoot = "Bind_Hips/Bind_RightUpLeg/Bind_RightLeg/Bind_RightFoot";
+
+	// the object at a path under root, made where missing
+	static GameObject At(GameObject root, string path)
+	{
+		Transform t = root.transform;
+		foreach (string part in path.Split('/'))
+			t = t.Find(part) ?? Make(part, null, t).transform;
+		return t.gameObject;
+	}
+
+	// a script added to an object of the scene: fields set before it wakes, the other inspector fields blank
+	static T Add<T>(GameObject go, Action<T> set = null) where T : MonoBehaviour
+	{
+		bool active = go.activeSelf;
+		go.SetActive(false);
+		T script = go.AddComponent<T>();
+		if (set != null) set(script);
+		Wire(script);
+		go.SetActive(active);
+		return script;
+	}
+
+	static T Collider<T>(GameObject go, bool trigger) where T : Collider
+	{
+		T c = go.AddComponent<T>();
+		c.isTrigger = trigger;
+		return c;
+	}
+
+	// a prefab as Resources gives it, dressed with what the scene's prefab carries
+	static GameObject Prefab(string path, string tag = "Untagged")
+	{
+		GameObject p = (GameObject)Resources.Load(path);
+		p.tag = tag;
+		return p;
+	}
+
+	// "ForSound", as it comes from the start, which has stamped the exit times
+	static BGSound ForSound()
+	{
+		PlayerPrefs.SetString("ExitTime", DateTime.Now.ToBinary().ToString());
+		PlayerPrefs.SetString("ExitTimeJalrolix", DateTime.Now.ToBinary().ToString());
+		return Sound();
+	}
+
+	static GameObject Player(Vector3 at)
+	{
+		GameObject p = Make("Main_Player", "Player");
+		p.transform.position = at;
+		p.AddComponent<CharacterController>();
+		p.AddComponent<Animation>();
+		return p;
+	}
+
+	// a citizen under "Citizenes_Character", as the fight scripts find it
+	static T Citizen<T>(string name, string tag, Vector3 at, Action<T> set) where T : MonoBehaviour
+	{
+		GameObject root = GameObject.Find("/Citizenes_Character") ?? Make("Citizenes_Character");
+		GameObject c = Make(name, tag, root.transform);
+		c.transform.position = at;
+		c.SetActive(false);
+		c.AddComponent<Animation>();
+		c.AddComponent<Rigidbody>();
+		c.AddComponent<CapsuleCollider>();
+		c.AddComponent<wander_Citizen>();
+		Make("Canvas", null, c.transform).AddComponent<Canvas>();
+		T fight = Add(c, set);
+		c.SetActive(true);
+		return fight;
+	}
+
+	// an officer under "Police_Character" with its trigger child and punching hand; left inactive for more parts
+	static PoliceFightControl Officer(string name, Vector3 at, float health)
+	{
+		GameObject root = GameObject.Find("/Police_Character") ?? Make("Police_Character");
+		GameObject o = Make(name, "police", root.transform);
+		o.transform.position = at;
+		o.SetActive(false);
+		o.AddComponent<Animation>();
+		o.AddComponent<Rigidbody>();
+		o.AddComponent<CapsuleCollider>();
+		o.AddComponent<Wander_Police>();
+		Make("Canvas", null, o.transform).AddComponent<Canvas>();
+		Collider<SphereCollider>(Make("policeTrigger", null, o.transform), true).radius = 0.1f;
+		Collider<SphereCollider>(At(o, RightHand), true).radius = 0.1f;
+		return Add<PoliceFightControl>(o, f => f.policehealth = health);
+	}
+
+	static bool Canvas(GameObject character) { return character.transform.Find("Canvas").GetComponent<Canvas>().enabled; }
+
+	[Fact]
+	public void PunchKickJumpAndRollHurtCitizensAndOfficersUntilTheyDieDropMoneyAndCount()
+	{
+		BGSound sound = ForSound();
+		PlayerPrefs.SetFloat("PunchPower", 0.6f);
+		GameObject player = Player(Vector3.zero);
+		player.SetActive(false);
+		Collider<SphereCollider>(At(player, RightHand), true).transform.localPosition = new Vector3(1.4f, 1, 0);
+		Collider<SphereCollider>(At(player, LeftHand), true).transform.localPosition = new Vector3(-3, 1, 0);
+		Collider<SphereCollider>(At(player, RightFoot), true).transform.localPosition = new Vector3(0, 0, 3);
+		At(player, RightHand).AddComponent<PlayerHandsControl>();
+		At(player, LeftHand).AddComponent<PlayerHandsControl>();
+		At(player, RightFoot).AddComponent<PlayerFootControl>();
+		PlayerAnimationControl moves = Add<PlayerAnimationControl>(player, p =>
+		{
+			p.Man_MainPlayer = player;
+			p.kickanimations = new[] { "kick_1", "kick_2" };
+			p.punchKicks = new[] { "punch_1", "punch_2" };
+		});
+		player.SetActive(true);
+		GirlCitizenFightControl girl = Citizen<GirlCitizenFightControl>("girl_1", "girlcitizen", new Vector3(2, 1, 0), g => g.GirlCitizenHealth = 100);
+		PoliceFightControl cop = Officer("police_1", new Vector3(0, 0, 3.6f), 60);
+		cop.gameObject.SetActive(true);
+		Frames(2);
+		Animation anim = player.GetComponent<Animation>();
+		Assert.False(Canvas(girl.gameObject));
+		Assert.False(At(player, RightHand).GetComponent<Collider>().enabled);
+
+		moves.PunchBT();
+		Assert.True(anim.IsPlaying("punch_1") || anim.IsPlaying("punch_2"));
+		Assert.True(sound.blankpunchSound.isPlaying);
+		Frames(2);
+		Assert.Equal(40f, girl.GirlCitizenHealth, 3);
+		Assert.True(Canvas(girl.gameObject));
+		Seconds(0.6f);
+		Assert.Equal(0.055f, girl.GetComponent<wander_Citizen>().speed);
+		Assert.True(girl.GetComponent<Animation>().IsPlaying("run"));
+
+		Seconds(0.5f);
+		girl.transform.position = new Vector3(2, 1, 0);
+		moves.PunchBT();
+		Frames(2);
+		Assert.Equal(1, PlayerPrefs.GetInt("CitizenKill"));
+		Assert.NotNull(GameObject.Find("Money(Clone)"));
+		Assert.False(girl.GetComponent<wander_Citizen>().enabled);
+
+		moves.KickBT();
+		Assert.True(anim.IsPlaying("kick_1") || anim.IsPlaying("kick_2"));
+		Frames(2);
+		Assert.Equal(1, PlayerPrefs.GetInt("PoliceKill"));
+		Assert.True(cop.GetComponent<Animation>().IsPlaying("death"));
+		Assert.Equal(2, GameHandle.KILL_TARGET);
+		Seconds(3.1f);
+		Assert.True(girl == null && cop == null);
+
+		moves.JumpBT();
+		Assert.True(anim.IsPlaying("jump"));
+		Seconds(0.9f);
+		Assert.Equal(1.2f, player.transform.position.z, 1);
+		Assert.True(anim.IsPlaying("idle"));
+		moves.RollingBT();
+		Assert.True(anim.IsPlaying("rolling"));
+		Seconds(1.6f);
+		Assert.True(anim.IsPlaying("idle"));
+		Assert.True(player.transform.position.z > 2.5f);
+		Assert.DoesNotContain(Log, l => l.StartsWith("Exception") || l.StartsWith("Error"));
+	}
+
+	[Fact]
+	public void PoliceBulletsAndPunchesHurtThePlayerUntilTheLoseCanvasPausesTheGame()
+	{
+		Ads();
+		ForSound();
+		PlayerPrefs.SetFloat("ShieldPower", 0.5f);
+		RawImage damage = At(Make("MainCanvas"), "Damage").AddComponent<RawImage>();
+		GameObject player = Player(Vector3.zero);
+		player.AddComponent<CharacterMotor>();
+		PlayerDamage hurt = Add<PlayerDamage>(player, d => d.health = 100);
+		Frames();
+		Assert.False(hurt.youLossCanvas.enabled);
+
+		GameObject bullet = Make("bullet(Clone)", "policebullet");
+		Collider<BoxCollider>(bullet, true);
+		Frames(2);
+		Assert.Equal(49f, hurt.health, 3);
+		Assert.Equal(0.49f, hurt.healthbar.fillAmount, 3);
+		Assert.True(bullet == null);
+		Assert.True(damage.enabled);
+		Assert.True(player.GetComponent<Animation>().IsPlaying("receive_punch"));
+		Seconds(0.6f);
+		Assert.False(damage.enabled);
+
+		GameObject hand = Make("Bind_RightHand");
+		hand.transform.position = new Vector3(0, 0, 5);
+		Collider<SphereCollider>(hand, true);
+		hand.AddComponent<police_GivePunch>();
+		Frames();
+		Assert.Equal(49f, hurt.health, 3);
+		hand.transform.position = Vector3.zero;
+		Frames(2);
+		Assert.Equal(2f, hurt.health);
+		Assert.False(hurt.punch.enabled || hurt.kick.enabled || hurt.joystick.activeSelf);
+		Assert.False(player.GetComponent<CharacterMotor>().enabled);
+		Assert.False(hurt.youLossCanvas.enabled);
+		Seconds(2.1f);
+		Assert.Contains("Interstitial is not ready yet.", Log);
+		Assert.True(hurt.youLossCanvas.enabled);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.DoesNotContain(Log, l => l.StartsWith("Exception") || l.StartsWith("Error"));
+	}
+
+	[Fact]
+	public void PickupsPayHealAndCountStarsAndSpanCharacterRenewsThemEveryTwentySeconds()
+	{
+		BGSound sound = ForSound();
+		Collider<BoxCollider>(Prefab("Star", "Star"), true).gameObject.AddComponent<Star_Get_Script>();
+		Collider<BoxCollider>(Prefab("Player Blood", "Blood"), true).gameObject.AddComponent<Player_Blood_Get>();
+		Collider<BoxCollider>(Prefab("Money"), true).gameObject.AddComponent<MoneyTrigger>();
+		Image stamina = At(Make("MainCanvas"), "PlyaerHealth/Stamina").AddComponent<Image>();
+		stamina.fillAmount = 0.5f;
+		PlayerPrefs.SetFloat("Player_Blood", 0.5f);
+		GameObject citizens = Make("Citizenes_Character");
+		GameObject player = Player(new Vector3(0, 50, 0));
+		Make<Span_Character>("CITY");
+		Frames();
+		Assert.Equal(18, citizens.transform.childCount);
+		GameObject star = GameObject.Find("Star(Clone)"), blood = GameObject.Find("Player Blood(Clone)");
+		blood.transform.position = new Vector3(0, 0, 10);
+
+		star.transform.position = player.transform.position;
+		Frames(2);
+		Assert.Equal(1, PlayerPrefs.GetInt("Star"));
+		Assert.True(star == null);
+		Assert.True(sound.Blood_Get_Sound.isPlaying);
+		player.transform.position = blood.transform.position;
+		Frames(2);
+		Assert.Equal(0.75f, stamina.fillAmount);
+		Assert.Equal(0.75f, PlayerPrefs.GetFloat("Player_Blood"));
+		Assert.True(blood == null);
+
+		GameObject money = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Money"), new Vector3(0, 0, 20), Quaternion.identity);
+		player.transform.position = money.transform.position;
+		Frames(2);
+		Assert.Equal(100, PlayerPrefs.GetInt("Total_Money"));
+		Assert.Equal(100, PlayerPrefs.GetInt("Coin"));
+		Assert.True(money != null);
+		player.transform.position = new Vector3(0, 50, 0);
+		Frames(2);
+		Assert.True(money == null);
+
+		Seconds(20);
+		star = GameObject.Find("Star(Clone)");
+		blood = GameObject.Find("Player Blood(Clone)");
+		Assert.True(star != null && blood != null);
+		Assert.Single(GameObject.FindGameObjectsWithTag("Star"));
+		stamina.fillAmount = 0.8f;
+		blood.transform.position = player.transform.position;
+		Frames(2);
+		Assert.Equal(0.8f, stamina.fillAmount);
+		Assert.True(blood == null);
+		Assert.DoesNotContain(Log, l => l.StartsWith("Exception") || l.StartsWith("Error"));
+	}
+
+	[Fact]
+	public void PauseStopsTimeAndTheHudButtonsResumeRestartOrGoHome()
+	{
+		Ads();
+		BGSound sound = ForSound();
+		PlayAreaUIControl hud = Make<PlayAreaUIControl>("CITY");
+		Frames();
+		Assert.False(hud.pauseCanvas.enabled);
+		Assert.False(sound.BG_Sound.isPlaying);
+		hud.PauseBT();
+		Assert.True(hud.pauseCanvas.enabled);
+		Assert.Equal(0f, Time.timeScale);
+		hud.pauseCanvas_PlayBT();
+		Assert.False(hud.pauseCanvas.enabled);
+		Assert.Equal(1f, Time.timeScale);
+		hud.ChangeGunClick();
+		Assert.True(hud.ChangeGunCanvas.enabled);
+		hud.GunCanvasCloseBT();
+		Assert.False(hud.ChangeGunCanvas.enabled);
+
+		hud.PauseBT();
+		hud.pauseCanvas_RestartBT();
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal("BossRescue", Scene);
+		PlayerPrefs.SetInt("BossRescue", 1);
+		hud.pauseCanvas_RestartBT();
+		Assert.Equal("Main", Scene);
+		hud.pauseCanvas_HomeBT();
+		Frames();
+		Assert.Equal("Splash", Application.loadedLevelName);
+		Assert.True(hud == null);
+	}
+
+	[Fact]
+	public void KillCountersOpenTheMissionCompleteCanvasAtTheirThresholds()
+	{
+		ForSound();
+		Canvas done = Make("Mission Complet Canvas").AddComponent<Canvas>();
+		done.enabled = false;
+		PlayAreaUIControl hud = Make<PlayAreaUIControl>("CITY");
+		GameObject enemy = Make("terrorist", "Enemy");
+		Frames();
+		hud.Vehicle_KIll_Count();
+		hud.Vehicle_KIll_Count();
+		Assert.False(done.enabled);
+		hud.Vehicle_KIll_Count();
+		Assert.True(done.enabled);
+		Assert.Equal(2, PlayerPrefs.GetInt("PoliceMissile"));
+		done.enabled = false;
+		hud.Vehicle_KIll_Count();
+		Assert.False(done.enabled);
+
+		done.enabled = false;
+		for (int i = 0; i < 29; i++) hud.Terrorist_Kill_Count();
+		Assert.False(done.enabled);
+		hud.Terrorist_Kill_Count();
+		Assert.True(done.enabled);
+		Assert.Equal(0f, Time.timeScale);
+		Frames();
+		Assert.True(enemy == null);
+
+	}
+
+	// the on-foot gun: Run_Bullet on a child of the player, firing the scene's bullet and rocket prefabs
+	static Run_Bullet Gun(GameObject player)
+	{
+		GameObject bullet = Prefab("PlayerBullet", "Bullet");
+		bullet.AddComponent<Rigidbody>();
+		Collider<SphereCollider>(bullet, true);
+		bullet.AddComponent<BuletHandle>();
+		GameObject rocket = Prefab("RPGBullet");
+		rocket.AddComponent<Rigidbody>();
+		Collider<SphereCollider>(rocket, false);
+		rocket.AddComponent<RPGBulletDestroy>();
+		GameObject muzzle = Prefab("Mozzel");
+		muzzle.AddComponent<MeshRenderer>();
+		GameObject flame = Make("flame");
+		flame.AddComponent<ParticleEmmit>();
+		return Add<Run_Bullet>(At(player, "Gun"), g => { g.PlayerBullet = bullet; g.RPGBullet = rocket; g.Mozzel = muzzle; g.flame = flame; g.Materials = new[] { new Material((Shader)null) }; });
+	}
+
+	[Fact]
+	public void APistolShotSpendsARoundAndItsBulletsKillAnOfficerWhileAnRpgRoundHalvesAnother()
+	{
+		ForSound();
+		PlayAreaUIControl hud = Make<PlayAreaUIControl>("CITY");
+		GameObject player = Player(new Vector3(100, 0, 0));
+		Make("target", "Target");
+		for (int i = 1; i <= 5; i++) At(player, "FollowPoint_" + i);
+		Run_Bullet gun = Gun(player);
+		GameObject ai = Make("police_ai", "Enemy");
+		ai.transform.position = new Vector3(0, 0, 30);
+		ai.SetActive(false);
+		ai.AddComponent<Animation>();
+		ai.AddComponent<CapsuleCollider>();
+		ai.AddComponent<NavMeshAgent>();
+		Make("Canvas", null, ai.transform).AddComponent<Canvas>();
+		AI_Police_Script aiPolice = Add<AI_Police_Script>(ai, a => { a.Pistol = 2; a.materials = new Material[0]; });
+		ai.SetActive(true);
+		PoliceFightControl cop = Officer("police_1", new Vector3(0, 0, -30), 100);
+		cop.gameObject.SetActive(true);
+		PlayerPrefs.SetInt("MyGun", 0);
+		PlayerPrefs.SetInt("PISTOL_PURCHASE", 1);
+		PlayerPrefs.SetInt("PISTOL_AMO", 3);
+		Frames();
+
+		gun.OnPointerDown();
+		gun.OnPointerDown();
+		Assert.Equal(2, PlayerPrefs.GetInt("PISTOL_AMO"));
+		Assert.True(gun.Crosshair.enabled && gun.Big_Gun_Model[0].activeSelf);
+		GameObject shot = GameObject.Find("PlayerBullet(Clone)");
+		Assert.Equal(new Vector3(0, 0, 80), shot.GetComponent<Rigidbody>().forces[0]);
+		shot.transform.position = ai.transform.position;
+		Frames(2);
+		Assert.True(shot == null);
+		Assert.Equal(0.75f, aiPolice.HealthBar.fillAmount);
+		Assert.True(ai.GetComponentInChildren<Canvas>().enabled);
+
+		Seconds(1);
+		gun.OnPointerDown();
+		Assert.Equal(1, PlayerPrefs.GetInt("PISTOL_AMO"));
+		GameObject.Find("PlayerBullet(Clone)").transform.position = ai.transform.position;
+		Frames(2);
+		Assert.Equal(1, aiPolice.Death_Check);
+		Assert.Equal(1, hud.Police_Kill);
+		Seconds(3.1f);
+		Assert.True(ai == null);
+
+		PlayerPrefs.SetInt("MyGun", 7);
+		PlayerPrefs.SetInt("RPG_PURCHASE", 1);
+		PlayerPrefs.SetInt("RPG_AMO", 1);
+		gun.OnPointerUp();
+		gun.OnPointerDown();
+		Assert.Equal(0, PlayerPrefs.GetInt("RPG_AMO"));
+		Assert.True(gun.Big_Gun_Model[8].activeSelf);
+		Seconds(0.2f);
+		GameObject.Find("RPGBullet(Clone)").transform.position = cop.transform.position;
+		Frames(2);
+		Assert.Equal(50f, cop.policehealth);
+		Assert.Equal(0.5f, cop.policeHealthBar.size);
+		Assert.True(Canvas(cop.gameObject));
+		Assert.DoesNotContain(Log, l => l.StartsWith("Exception") || l.StartsWith("Error"));
+	}
+
+	// "CITY" with PoliceManage and its two police cars, waiting out of sight, and the car the player drives
+	static PoliceManage Wanted(out GameObject car, string policeTag = "Untagged")
+	{
+		GameObject[] cars = new GameObject[2];
+		for (int i = 0; i < 2; i++)
+		{
+			cars[i] = Make("PoliceCar_" + i, policeTag);
+			cars[i].transform.position = new Vector3(0, 0, -40 - 10 * i);
+			Collider<BoxCollider>(cars[i], false);
+			cars[i].AddComponent<RCCAICarController>();
+			cars[i].SetActive(false);
+		}
+		PoliceManage wanted = Add<PoliceManage>(Make("CITY"), m => m.PoliceCar = cars);
+		car = Make("AICar_1", "PlayerCar");
+		car.AddComponent<Rigidbody>();
+		Collider<BoxCollider>(car, false);
+		Add<PoliceCar>(car, c => c.IsDriveUser = true);
+		return wanted;
+	}
+
+	[Fact]
+	public void RunningIntoAnOfficerSendsPoliceCarsThatBustThePlayerWhoStaysWithinTen()
+	{
+		Ads();
+		ForSound();
+		GameObject car;
+		PoliceManage wanted = Wanted(out car, "policefollow");
+		PoliceFightControl cop = Officer("police_1", new Vector3(0, 0, 10), 100);
+		cop.gameObject.SetActive(true);
+		Frames();
+		Assert.False(wanted.PoliceCar[0].activeSelf || wanted.BustedCanvas.enabled);
+
+		car.transform.position = cop.transform.position;
+		Frames(2);
+		Assert.True(wanted.PoliceCar[0].activeSelf);
+		Assert.Same(wanted.StarTextureYellow, wanted.Star[0].texture);
+		Assert.Same(car.transform, wanted.RCCAIC[0].target);
+		Assert.Equal(25f, wanted.RCCAIC[0].maximumSpeed);
+		Assert.False(wanted.PoliceCar[1].activeSelf);
+
+		Seconds(2.5f);
+		Assert.True(wanted.RCCAIC[0].oneTimeCollision);
+		Assert.True(wanted.PoliceCar[1].activeSelf);
+		Assert.Same(wanted.StarTextureYellow, wanted.Star[1].texture);
+		Seconds(4);
+		Assert.False(wanted.BustedCanvas.enabled);
+		Seconds(1.5f);
+		Assert.True(wanted.BustedCanvas.enabled);
+		Assert.Contains("Interstitial is not ready yet.", Log);
+		Assert.DoesNotContain(Log, l => l.StartsWith("Exception") || l.StartsWith("Error"));
+	}
+
+	[Fact]
+	public void GettingThirtyFiveAwayIsAnEscapeAndLeavingTheCarSendsThePoliceHome()
+	{
+		Ads();
+		ForSound();
+		GameObject car;
+		PoliceManage wanted = Wanted(out car);
+		Frames();
+		wanted.enablePoliceCar();
+		Seconds(2.5f);
+		Assert.True(wanted.RCCAIC[0].oneTimeCollision);
+		car.transform.position = new Vector3(0, 0, 100);
+		Frames();
+		Assert.False(wanted.PoliceCar[0].activeSelf);
+		Assert.Same(wanted.StarTextureBlack, wanted.Star[0].texture);
+		Assert.False(wanted.RCCAIC[0].OnPath);
+		Seconds(6);
+		Assert.False(wanted.BustedCanvas.enabled);
+
+		wanted.enablePoliceCar();
+		wanted.enablePoliceCar();
+		wanted.enablePoliceCar();
+		Assert.True(wanted.PoliceCar[0].activeSelf && wanted.PoliceCar[1].activeSelf);
+		Hero hero = Make<Hero>("Hero");
+		Frames();
+		hero.HeroTakeClick();
+		Assert.Null(wanted.RCCAIC[0].target);
+		Assert.True(hero.MainPlayer.activeSelf && hero.joystick.activeSelf && hero.punchBT.enabled);
+		Seconds(10.1f);
+		Assert.False(wanted.PoliceCar[0].activeSelf || wanted.PoliceCar[1].activeSelf);
+		Assert.Same(wanted.StarTextureBlack, wanted.Star[0].texture);
+		Assert.Same(wanted.StarTextureBlack, wanted.Star[1].texture);
+		Assert.False(wanted.BustedCanvas.enabled);
+	}
+
+	// an officer whose trigger sphere shoots at the player and whose hand punches
+	static PoliceShootTrigger Shooter(string name, Vector3 at)
+	{
+		PoliceFightControl cop = Officer(name, at, 100);
+		GameObject trigger = cop.transform.Find("policeTrigger").gameObject;
+		trigger.GetComponent<SphereCollider>().radius = 5;
+		At(cop.gameObject, RightHand).AddComponent<police_GivePunch>();
+		GameObject bullet = Prefab("PoliceBullet", "policebullet");
+		if (bullet.GetComponent<Rigidbody>() == null) bullet.AddComponent<Rigidbody>();
+		PoliceShootTrigger shoot = Add<PoliceShootTrigger>(trigger, t =>
+		{
+			t.police = cop.gameObject;
+			t.policeshooting = cop.GetComponent<Animation>();
+			t.bullet = bullet;
+			t.bulletPOS = cop.transform;
+		});
+		cop.gameObject.SetActive(true);
+		return shoot;
+	}
+
+	[Fact]
+	public void OfficersShootAtAPlayerInRangePunchHimUpCloseAndWanderAgainWhenHeLeaves()
+	{
+		ForSound();
+		PlayerPrefs.SetFloat("ShieldPower", 0.9f);
+		At(Make("MainCanvas"), "Damage").AddComponent<RawImage>();
+		GameObject player = Player(new Vector3(0, 0, 20));
+		player.AddComponent<CharacterMotor>();
+		PlayerDamage hurt = Add<PlayerDamage>(player, d => d.health = 100);
+		PoliceShootTrigger shoot = Shooter("police_1", Vector3.zero);
+		Shooter("police_2", new Vector3(50, 0, 0));
+		Wander_Police wander = shoot.police.GetComponent<Wander_Police>();
+		Frames();
+		Assert.True(wander.enabled);
+		Assert.False(shoot.gun.activeSelf);
+
+		player.transform.position = new Vector3(0, 0, 3);
+		Frames(2);
+		Assert.False(wander.enabled);
+		Assert.True(shoot.gun.activeSelf);
+		Assert.Equal(0f, shoot.police.transform.eulerAngles.y, 1);
+		Assert.True(shoot.police.GetComponent<Animation>().IsPlaying("pistol"));
+		Assert.Single(GameObject.FindGameObjectsWithTag("policebullet"));
+		Assert.Equal(new Vector3(0, 0, 130), GameObject.Find("PoliceBullet(Clone)").GetComponent<Rigidbody>().forces[0]);
+		Seconds(1);
+		Assert.Single(GameObject.FindGameObjectsWithTag("policebullet"));
+		Seconds(0.3f);
+		Assert.Equal(2, GameObject.FindGameObjectsWithTag("policebullet").Length);
+
+		player.transform.position = new Vector3(0, 0, 0.5f);
+		Frames(3);
+		Assert.True(shoot.police.GetComponent<Animation>().IsPlaying("punch_2"));
+		Assert.False(shoot.gun.activeSelf);
+		Assert.Equal(89f, hurt.health, 3);
+
+		player.transform.position = new Vector3(0, 0, 3);
+		Frames(3);
+		Assert.True(shoot.gun.activeSelf);
+		player.transform.position = new Vector3(0, 0, 20);
+		Frames(3);
+		Assert.True(wander.enabled);
+		Assert.False(shoot.gun.activeSelf);
+		Assert.True(shoot.police.GetComponent<Animation>().IsPlaying("walk"));
+		Assert.DoesNotContain(Log, l => l.StartsWith("Exception") || l.StartsWith("Error"));
+	}
+
+	[Fact]
+	public void ChasingOfficersRunInsideEightPunchInsideThreeQuartersAndContinuePunchTakesOverWhenThePlayerLeaves()
+	{
+		ForSound();
+		GameObject player = Player(new Vector3(0, 0, 5));
+		PoliceFightControl cop = Officer("police_1", Vector3.zero, 100);
+		NavMeshAgent agent = cop.gameObject.AddComponent<NavMeshAgent>();
+		GameObject trigger = cop.transform.Find("policeTrigger").gameObject;
+		trigger.GetComponent<SphereCollider>().radius = 8;
+		PoliceTrigger chase = Add<PoliceTrigger>(trigger, t => { t.police = cop.gameObject; t.agent = agent; t.policeshooting = cop.GetComponent<Animation>(); });
+		Add<ContinuePunch>(cop.gameObject, c => c.Target = player.transform);
+		cop.gameObject.SetActive(true);
+		Animation anim = cop.GetComponent<Animation>();
+		Frames();
+		Assert.True(anim.IsPlaying("run"));
+		Assert.Equal(1f, agent.speed);
+		Assert.Equal(player.transform.position, agent.destination);
+		Seconds(1);
+		Assert.Equal(1f, cop.transform.position.z, 1);
+
+		player.transform.position = cop.transform.position + new Vector3(0, 0, 0.5f);
+		Frames();
+		Assert.True(anim.IsPlaying("punch_2"));
+		Assert.Equal(0f, agent.speed);
+		Assert.False(trigger.GetComponent<Collider>().enabled);
+
+		player.transform.position = cop.transform.position + new Vector3(0, 0, 3);
+		Frames(2);
+		Assert.True(anim.IsPlaying("run"));
+		Assert.True(trigger.GetComponent<Collider>().enabled);
+		Assert.True(chase.tempPlayerCheck);
+		player.transform.position = new Vector3(0, 0, 40);
+		Frames(2);
+		Assert.False(chase.tempPlayerCheck);
+		Assert.False(chase.gun.activeSelf);
+		Seconds(1.1f);
+		Assert.True(anim.IsPlaying("punch_2"));
+		Assert.DoesNotContain(Log, l => l.StartsWith("Exception") || l.StartsWith("Error"));
+	}
+
+	[Fact]
+	public void TheMinimapFollowsThePlayerAndTheCompassTurnsTheChosenVehiclesYawIntoGrade()
+	{
+		ForSound();
+		GameObject player = Player(new Vector3(10, 0, 20));
+		player.transform.eulerAngles = new Vector3(0, 270.5f, 0);
+		GameObject car = Make("Car_1");
+		car.transform.eulerAngles = new Vector3(0, 100.5f, 0);
+		MapHandle map = Make<MapHandle>("MapCamera", 14);
+		map.transform.position = new Vector3(0, 80, 0);
+		bl_MMCompass compass = Make<bl_MMCompass>("Compass");
+		Frames(2);
+		Assert.Equal(new Vector3(10, 80, 20), map.transform.position);
+		Assert.Equal(270.5f, map.transform.eulerAngles.y, 2);
+		Assert.Equal(90f, map.transform.eulerAngles.x, 2);
+		Assert.True(map.ArowObject[0].activeSelf);
+		Assert.False(map.ArowObject[1].activeSelf);
+		Assert.Same(player.transform, compass.Target);
+		Assert.Equal(-90, compass.Grade);
+		player.transform.position = new Vector3(-5, 0, 7);
+		Frames();
+		Assert.Equal(new Vector3(-5, 80, 7), map.transform.position);
+
+		UnityEngine.Object.DestroyImmediate(map.gameObject);
+		PlayerPrefs.SetInt("DESERT_ChoosedVehicle", 1);
+		Frames(2);
+		Assert.Same(car.transform, compass.Target);
+		Assert.Equal(100, compass.Grade);
+		PlayerPrefs.SetInt("DESERT_ChoosedVehicle", 17);
+		Frames();
+		Assert.Same(car.transform, compass.Target);
+		Assert.DoesNotContain(Log, l => l.StartsWith("Exception") || l.StartsWith("Error"));
+	}
+}
