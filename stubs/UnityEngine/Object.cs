@@ -464,15 +464,14 @@ namespace UnityEngine
 		public Transform Find(string path)
 		{
 			Transform t = this;
-			// a leading "/" starts at the scene's root objects, as in Unity
 			if (path.StartsWith("/"))
 			{
-				string first = path.Substring(1).Split('/')[0];
-				t = null;
-				foreach (GameObject go in PlayerLoop.AllObjects()) if (go.transform.parentT == null && go.name == first) { t = go.transform; break; }
-				if (t == null) return null;
-				path = path.Substring(1 + first.Length).TrimStart('/');
-				if (path == "") return t;
+				// a leading "/" starts at the scene's root objects
+				string[] rest = path.Substring(1).Split(new[] { '/' }, 2);
+				foreach (GameObject go in PlayerLoop.AllObjects())
+					if (go.transform.parentT == null && go.name == rest[0])
+						return rest.Length == 1 ? go.transform : go.transform.Find(rest[1]);
+				return null;
 			}
 			foreach (string part in path.Split('/'))
 			{
