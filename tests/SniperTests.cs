@@ -416,7 +416,9 @@ public class SniperTests : GameTest, IDisposable
 			.GetComponent<NavMeshAgent>().speed = 1;
 		Point("Sniper Level 6 Boss Target", -545, -18.1971f, 264);
 		Level(6);
-		return GameObject.Find("Sniper Level 6 Boss(Clone)");
+		GameObject boss = GameObject.Find("Sniper Level 6 Boss(Clone)");
+		boss.transform.position = new Vector3(-531, boss.transform.position.y, boss.transform.position.z);
+		return boss;
 	}
 
 	[Fact]

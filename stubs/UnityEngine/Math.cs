@@ -328,7 +328,8 @@ namespace UnityEngine
 	{
 		static System.Random rng = new System.Random();
 		public static void InitState(int seed) { rng = new System.Random(seed); }
-		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
+		// as in Unity, a max below min gives a value in (max, min]
+		public static int Range(int min, int max) { return max == min ? min : max > min ? rng.Next(min, max) : rng.Next(max + 1, min + 1); }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 		public static float value { get { return (float)rng.NextDouble(); } }
 		public static Vector3 insideUnitSphere
