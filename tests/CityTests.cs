@@ -6,31 +6,6 @@ using Xunit;
 // The city on foot ("Main"): the player's moves and hurts, citizens, pickups, shooting, the HUD, the police, the map
 public class CityTests : GameTest
 {
-	const string RightHand = "Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
-	const string LeftHand = "Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand";
-	const string RightFoot = "Bind_Hips/Bind_RightUpLeg/Bind_RightLeg/Bind_RightFoot";
-
-	// the object at a path under root, made where missing
-	static GameObject At(GameObject root, string path)
-	{
-		Transform t = root.transform;
-		foreach (string part in path.Split('/'))
-			t = t.Find(part) ?? Make(part, null, t).transform;
-		return t.gameObject;
-	}
-
-	// a script added to an object of the scene: fields set before it wakes, the other inspector fields blank
-	static T Add<T>(GameObject go, Action<T> set = null) where T : MonoBehaviour
-	{
-		bool active = go.activeSelf;
-		go.SetActive(false);
-		T script = go.AddComponent<T>();
-		if (set != null) set(script);
-		Wire(script);
-		go.SetActive(active);
-		return script;
-	}
-
 	static T Collider<T>(GameObject go, bool trigger) where T : Collider
 	{
 		T c = go.AddComponent<T>();
@@ -52,14 +27,6 @@ public class CityTests : GameTest
 		GameObject p = (GameObject)Resources.Load(path);
 		p.tag = tag;
 		if (p.GetComponent<T>() == null) Collider<BoxCollider>(p, true).gameObject.AddComponent<T>();
-	}
-
-	// "ForSound", as it comes from the start, which has stamped the exit times
-	static BGSound ForSound()
-	{
-		PlayerPrefs.SetString("ExitTime", DateTime.Now.ToBinary().ToString());
-		PlayerPrefs.SetString("ExitTimeJalrolix", DateTime.Now.ToBinary().ToString());
-		return Sound();
 	}
 
 	static void Limb<T>(GameObject player, string path, Vector3 at) where T : MonoBehaviour
@@ -112,14 +79,12 @@ public class CityTests : GameTest
 		return Add<PoliceFightControl>(o, f => f.policehealth = health);
 	}
 
-	void NoErrors() { Assert.DoesNotContain(Log, l => l.StartsWith("Exception") || l.StartsWith("Error")); }
-
 	static bool Canvas(GameObject character) { return character.transform.Find("Canvas").GetComponent<Canvas>().enabled; }
 
 	[Fact]
 	public void PunchKickJumpAndRollHurtCitizensAndOfficersUntilTheyDieDropMoneyAndCount()
 	{
-		ForSound();
+		SoundAfterMenu();
 		PlayerPrefs.SetFloat("PunchPower", 0.6f);
 		GameObject player = Player(Vector3.zero);
 		player.SetActive(false);
@@ -174,14 +139,14 @@ public class CityTests : GameTest
 		Seconds(1.6f);
 		Assert.True(anim.IsPlaying("idle"));
 		Assert.True(player.transform.position.z > 2.5f);
-		NoErrors();
+		NoErrorsLogged();
 	}
 
 	[Fact]
 	public void PoliceBulletsAndPunchesHurtThePlayerUntilTheLoseCanvasPausesTheGame()
 	{
 		Ads();
-		ForSound();
+		SoundAfterMenu();
 		PlayerPrefs.SetFloat("ShieldPower", 0.5f);
 		RawImage damage = At(Make("MainCanvas"), "Damage").AddComponent<RawImage>();
 		GameObject player = Player(Vector3.zero);
@@ -215,13 +180,13 @@ public class CityTests : GameTest
 		Assert.Contains("Interstitial is not ready yet.", Log);
 		Assert.True(hurt.youLossCanvas.enabled);
 		Assert.Equal(0f, Time.timeScale);
-		NoErrors();
+		NoErrorsLogged();
 	}
 
 	[Fact]
 	public void PickupsPayHealAndCountStarsAndSpanCharacterRenewsThemEveryTwentySeconds()
 	{
-		ForSound();
+		SoundAfterMenu();
 		Pickup<Star_Get_Script>("Star", "Star");
 		Pickup<Player_Blood_Get>("Player Blood", "Blood");
 		Pickup<MoneyTrigger>("Money");
@@ -264,14 +229,14 @@ public class CityTests : GameTest
 		Frames(2);
 		Assert.Equal(0.8f, stamina.fillAmount);
 		Assert.True(blood == null);
-		NoErrors();
+		NoErrorsLogged();
 	}
 
 	[Fact]
 	public void PauseStopsTimeAndTheHudButtonsResumeRestartOrGoHome()
 	{
 		Ads();
-		BGSound sound = ForSound();
+		BGSound sound = SoundAfterMenu();
 		PlayAreaUIControl hud = Make<PlayAreaUIControl>("CITY");
 		Frames();
 		Assert.False(hud.pauseCanvas.enabled);
@@ -298,7 +263,7 @@ public class CityTests : GameTest
 	[Fact]
 	public void KillCountersOpenTheMissionCompleteCanvasAtTheirThresholds()
 	{
-		ForSound();
+		SoundAfterMenu();
 		Canvas done = Make("Mission Complet Canvas").AddComponent<Canvas>();
 		done.enabled = false;
 		PlayAreaUIControl hud = Make<PlayAreaUIControl>("CITY");
@@ -343,7 +308,7 @@ public class CityTests : GameTest
 	[Fact]
 	public void APistolShotSpendsARoundAndItsBulletsKillAnOfficerWhileAnRpgRoundHalvesAnother()
 	{
-		ForSound();
+		SoundAfterMenu();
 		PlayAreaUIControl hud = Make<PlayAreaUIControl>("CITY");
 		GameObject player = Player(new Vector3(100, 0, 0));
 		Make("target", "Target");
@@ -393,7 +358,7 @@ public class CityTests : GameTest
 		Frames(2);
 		Assert.Equal(50f, cop.policehealth);
 		Assert.True(Canvas(cop.gameObject));
-		NoErrors();
+		NoErrorsLogged();
 	}
 
 	// "CITY" with PoliceManage and its two police cars, waiting out of sight, and the car the player drives
@@ -420,7 +385,7 @@ public class CityTests : GameTest
 	public void RunningIntoAnOfficerSendsPoliceCarsThatBustThePlayerWhoStaysWithinTen()
 	{
 		Ads();
-		ForSound();
+		SoundAfterMenu();
 		GameObject car;
 		PoliceManage wanted = Wanted(out car, "policefollow");
 		PoliceFightControl cop = Officer("police_1", new Vector3(0, 0, 10), 100);
@@ -444,14 +409,14 @@ public class CityTests : GameTest
 		Seconds(1.5f);
 		Assert.True(wanted.BustedCanvas.enabled);
 		Assert.Contains("Interstitial is not ready yet.", Log);
-		NoErrors();
+		NoErrorsLogged();
 	}
 
 	[Fact]
 	public void GettingThirtyFiveAwayIsAnEscapeAndLeavingTheCarSendsThePoliceHome()
 	{
 		Ads();
-		ForSound();
+		SoundAfterMenu();
 		GameObject car;
 		PoliceManage wanted = Wanted(out car);
 		Frames();
@@ -502,7 +467,7 @@ public class CityTests : GameTest
 	[Fact]
 	public void OfficersShootAtAPlayerInRangePunchHimUpCloseAndWanderAgainWhenHeLeaves()
 	{
-		ForSound();
+		SoundAfterMenu();
 		PlayerPrefs.SetFloat("ShieldPower", 0.9f);
 		At(Make("MainCanvas"), "Damage").AddComponent<RawImage>();
 		GameObject player = Player(new Vector3(0, 0, 20));
@@ -540,13 +505,13 @@ public class CityTests : GameTest
 		Assert.True(wander.enabled);
 		Assert.False(shoot.gun.activeSelf);
 		Assert.True(shoot.police.GetComponent<Animation>().IsPlaying("walk"));
-		NoErrors();
+		NoErrorsLogged();
 	}
 
 	[Fact]
 	public void ChasingOfficersRunInsideEightPunchInsideThreeQuartersAndContinuePunchTakesOverWhenThePlayerLeaves()
 	{
-		ForSound();
+		SoundAfterMenu();
 		GameObject player = Player(new Vector3(0, 0, 5));
 		PoliceFightControl cop = Officer("police_1", Vector3.zero, 100);
 		NavMeshAgent agent = cop.gameObject.AddComponent<NavMeshAgent>();
@@ -580,13 +545,13 @@ public class CityTests : GameTest
 		Assert.False(chase.gun.activeSelf);
 		Seconds(1.1f);
 		Assert.True(anim.IsPlaying("punch_2"));
-		NoErrors();
+		NoErrorsLogged();
 	}
 
 	[Fact]
 	public void TheMinimapFollowsThePlayerAndTheCompassTurnsTheChosenVehiclesYawIntoGrade()
 	{
-		ForSound();
+		SoundAfterMenu();
 		GameObject player = Player(new Vector3(10, 0, 20));
 		player.transform.eulerAngles = new Vector3(0, 270.5f, 0);
 		GameObject car = Make("Car_1");
@@ -609,13 +574,13 @@ public class CityTests : GameTest
 		Frames(2);
 		Assert.Same(car.transform, compass.Target);
 		Assert.Equal(100, compass.Grade);
-		NoErrors();
+		NoErrorsLogged();
 	}
 
 	[Fact]
 	public void NoRoundOrAnUnboughtGunShootsNothingTheGunPanelLocksWhatIsNotBoughtAndTheScopeNeedsASniper()
 	{
-		ForSound();
+		SoundAfterMenu();
 		Make<PlayAreaUIControl>("CITY");
 		Run_Bullet gun = Gun(Player(new Vector3(100, 0, 0)));
 		Change_Gun_Script panel = Make<Change_Gun_Script>("Change Gun", 9);
@@ -653,13 +618,13 @@ public class CityTests : GameTest
 		scope.ScopeZoomBT();
 		Assert.False(scope.ScopeCanvas.enabled);
 		Assert.True(scope.joystick.activeSelf);
-		NoErrors();
+		NoErrorsLogged();
 	}
 
 	[Fact]
 	public void MafiaUnderPoliceCharacterAndCitizensTakeHandsBulletsAndRocketsAsEachScriptSays()
 	{
-		ForSound();
+		SoundAfterMenu();
 		PlayerPrefs.SetFloat("PunchPower", 0.5f);
 		GameObject player = Player(new Vector3(0, 0, 50));
 		Limb<PlayerHandsControl>(player, RightHand, Vector3.zero);
@@ -689,6 +654,6 @@ public class CityTests : GameTest
 		rocket.AddComponent<RPGBulletDestroy>();
 		Frames(2);
 		Assert.Equal(1, PlayerPrefs.GetInt("PoliceKill"));
-		NoErrors();
+		NoErrorsLogged();
 	}
 }

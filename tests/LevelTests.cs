@@ -16,7 +16,7 @@ public class LevelTests : GameTest, IDisposable
 	// enemies' bullets fly at, CITY with the play area UI, the mission canvas, and the gun prefabs
 	void Level()
 	{
-		Arrive();
+		SoundAfterMenu();
 		player = Make("Main_Player", "Player");
 		for (int i = 1; i <= 5; i++) Child("FollowPoint_" + i, player.transform, new Vector3(i - 3, 0, 1));
 		target = Make("Target", "Target", player.transform);
@@ -24,14 +24,6 @@ public class LevelTests : GameTest, IDisposable
 		city = Make<PlayAreaUIControl>("CITY");
 		Fresh("mozzel/Muzzle").AddComponent<MeshRenderer>();
 		Fresh("Terrorist_Bullet").AddComponent<Rigidbody>();
-	}
-
-	// the sound object, with the timer stamps the menu wrote before the level was loaded
-	static void Arrive()
-	{
-		PlayerPrefs.SetString("ExitTime", DateTime.Now.ToBinary().ToString());
-		PlayerPrefs.SetString("ExitTimeJalrolix", DateTime.Now.ToBinary().ToString());
-		Sound();
 	}
 
 	// Resources keeps its placeholders from test to test: what a test built on them goes after it
@@ -112,21 +104,12 @@ public class LevelTests : GameTest, IDisposable
 		return t;
 	}
 
-	static List<GameObject> Named(string name)
-	{
-		List<GameObject> found = new List<GameObject>();
-		foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>()) if (t.name == name) found.Add(t.gameObject);
-		return found;
-	}
-
 	static bool Near(Vector3 a, Vector3 b, float within = 0.01f) { return Vector3.Distance(a, b) < within; }
 
 	static bool AimsAt(GameObject shot, Vector3 at)
 	{
 		return Vector3.Angle(shot.GetComponent<Rigidbody>().forces[0], at - shot.transform.position) < 1;
 	}
-
-	void NoFaults() { Assert.DoesNotContain(Log, l => l.StartsWith("Exception") || l.StartsWith("Error")); }
 
 	[Fact]
 	public void DockyardGunmanPatrolsFiresAtThePlayerDiesCountsAndBringsHisFollowUp()
@@ -165,7 +148,7 @@ public class LevelTests : GameTest, IDisposable
 		Seconds(3.1f);
 		Assert.True(gunman == null);
 		Assert.NotNull(GameObject.Find("E C 15-1(Clone)"));
-		NoFaults();
+		NoErrorsLogged();
 	}
 
 	[Fact]
@@ -233,7 +216,7 @@ public class LevelTests : GameTest, IDisposable
 		Assert.True(GameObject.Find("AI_E_C_8_1").GetComponent<Animation>().IsPlaying("RPG"));
 		Seconds(1);
 		Assert.Equal(2, Named("Terrorist RPG Bullet(Clone)").Count);
-		NoFaults();
+		NoErrorsLogged();
 	}
 
 	[Fact]
@@ -283,7 +266,7 @@ public class LevelTests : GameTest, IDisposable
 		Seconds(3);
 		Assert.True(man == null);
 		Assert.Single(Named("Terrorist_2(Clone)"));
-		NoFaults();
+		NoErrorsLogged();
 	}
 
 	[Fact]
@@ -351,10 +334,7 @@ public class LevelTests : GameTest, IDisposable
 		guard.Destination.position = new Vector3(0, 0, 3);
 		GameObject ring = Make("Trigger", null, guard.transform);
 		ring.SetActive(false);
-		TerroristTrigger trigger = ring.AddComponent<TerroristTrigger>();
-		trigger.police = guard.gameObject;
-		trigger.policeshooting = moves;
-		Wire(trigger);
+		TerroristTrigger trigger = Add<TerroristTrigger>(ring, t => { t.police = guard.gameObject; t.policeshooting = moves; });
 		trigger.bullet.AddComponent<Rigidbody>();
 		SphereCollider reach = ring.AddComponent<SphereCollider>();
 		reach.isTrigger = true;
@@ -430,7 +410,7 @@ public class LevelTests : GameTest, IDisposable
 		Assert.Contains(Named("End_Less_Terrorist_4(Clone)"), t => t != man && Math.Abs(Vector3.Distance(gun, t.transform.position) - 25) < 0.01f);
 		Seconds(3.1f);
 		Assert.Single(Named("End_Less_Terrorist_4(Clone)"));
-		NoFaults();
+		NoErrorsLogged();
 	}
 
 	// a fighter under Fighter_Character: its body, health canvas, the trigger that carries its
@@ -449,17 +429,8 @@ public class LevelTests : GameTest, IDisposable
 	{
 		GameObject f = Body(name, "Fighter", ring);
 		Make("Canvas", null, f.transform).AddComponent<Canvas>();
-		FighterFightControl control = f.AddComponent<FighterFightControl>();
-		Wire(control);
-		control.heroCitizenHealth = 100;
-		foreach (string side in new[] { "Right", "Left", "Foot" })
-		{
-			string bone = side == "Foot" ? "Bind_RightUpLeg/Bind_RightLeg/Bind_RightFoot"
-				: string.Format("Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_{0}Shoulder/Bind_{0}Arm/Bind_{0}ForeArm/Bind_{0}Hand", side);
-			Transform t = f.transform.Find("Bind_Hips") ?? Make("Bind_Hips", null, f.transform).transform;
-			foreach (string part in bone.Split('/')) t = (t.Find(part) ?? Make(part, null, t).transform);
-			t.gameObject.AddComponent<SphereCollider>().radius = 0.05f;
-		}
+		Add<FighterFightControl>(f, c => c.heroCitizenHealth = 100);
+		foreach (string bone in new[] { RightHand, LeftHand, RightFoot }) At(f, bone).AddComponent<SphereCollider>().radius = 0.05f;
 		GameObject trigger = Make("Trigger", null, f.transform);
 		SphereCollider sense = trigger.AddComponent<SphereCollider>();
 		sense.isTrigger = true;
@@ -472,7 +443,7 @@ public class LevelTests : GameTest, IDisposable
 	[Fact]
 	public void FighterWalksUpStrikesTakesThePlayersPunchesAndDiesInSlowMotion()
 	{
-		Arrive();
+		SoundAfterMenu();
 		PlayerPrefs.SetFloat("PunchPower", 0.5f);
 		GameObject player = Make("Main_Player", "Player");
 		player.AddComponent<BoxCollider>().size = new Vector3(0.4f, 1.8f, 0.4f);
@@ -520,7 +491,7 @@ public class LevelTests : GameTest, IDisposable
 		Seconds(2);
 		Assert.True(f == null);
 		Assert.Equal(1, PlayerPrefs.GetInt("FighterKill"));
-		NoFaults();
+		NoErrorsLogged();
 	}
 
 	// a zombie under Zombie_Character: body, wandering, its fight script, and the children the
@@ -531,7 +502,7 @@ public class LevelTests : GameTest, IDisposable
 		GameObject z = Body(name, tag, root.transform);
 		z.transform.position = at;
 		z.AddComponent<TWander>();
-		Wire(z.AddComponent<TFight>());
+		Add<TFight>(z);
 		GameObject trigger = Make(senseName, null, z.transform);
 		trigger.AddComponent(sense);
 		SphereCollider zone = trigger.AddComponent<SphereCollider>();
@@ -549,7 +520,7 @@ public class LevelTests : GameTest, IDisposable
 
 	PlayerDamage ZombieLevel()
 	{
-		Arrive();
+		SoundAfterMenu();
 		PlayerDamage hurt = Make<PlayerDamage>("Main_Player", tag: "Player");
 		hurt.health = 100;
 		hurt.gameObject.AddComponent<Animation>();
@@ -587,13 +558,13 @@ public class LevelTests : GameTest, IDisposable
 		Vector3 was = male.transform.position;
 		Frames();
 		Assert.NotEqual(was, male.transform.position);
-		NoFaults();
+		NoErrorsLogged();
 	}
 
 	[Fact]
 	public void DrivenCarHitsTakeAZombiesHealthShowItsBarAWhileAndTheTenthKillsIt()
 	{
-		Arrive();
+		SoundAfterMenu();
 		GameObject z = Zombie<Wander_Zombie, ZombieFightControl>("Zombie_1", "maleredzombie", typeof(zombieTrigger), "ZombieTrigger", Vector3.zero);
 		ZombieFightControl fight = z.GetComponent<ZombieFightControl>();
 		Canvas bar = GameObject.Find("Zombie_Character/Zombie_1/Canvas").GetComponent<Canvas>();
@@ -626,6 +597,6 @@ public class LevelTests : GameTest, IDisposable
 		Seconds(3.1f);
 		Assert.True(z == null);
 		Assert.Equal(1f, GameHandle.KILL_TARGET);
-		NoFaults();
+		NoErrorsLogged();
 	}
 }

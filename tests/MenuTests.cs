@@ -6,8 +6,6 @@ using Xunit;
 // The menu screens: hub, daily bonus and store, daily task, achievements, weapon shops, level select, power-ups
 public class MenuTests : GameTest
 {
-	static string Ago(TimeSpan span) { return (DateTime.Now - span).ToBinary().ToString(); }
-
 	// the hub as its scene comes up: the scene named, the script with blank UI
 	static Second_Screen_Script Hub()
 	{

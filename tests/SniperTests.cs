@@ -48,10 +48,8 @@ public class SniperTests : GameTest, IDisposable
 	{
 		PlayerPrefs.SetInt("Sniper_Level", level);
 		PlayerPrefs.SetInt("SniperLevelAchieve", 1);
-		PlayerPrefs.SetString("ExitTime", DateTime.Now.ToBinary().ToString());
-		PlayerPrefs.SetString("ExitTimeJalrolix", DateTime.Now.ToBinary().ToString());
 		Ads();
-		Sound();
+		SoundAfterMenu();
 		Make<Change_Gun_Script>("CITY");
 		ui = GameObject.Find("CITY").AddComponent<Sniper_Level_UIControl_Script>();
 		complete = Make("Mission Complet Canvas").AddComponent<Canvas>();
@@ -96,8 +94,6 @@ public class SniperTests : GameTest, IDisposable
 		Frames(2);
 	}
 
-	void NoFaults() { Assert.DoesNotContain(Log, l => l.StartsWith("Exception") || l.StartsWith("Error")); }
-
 	static bool Playing(GameObject go, string clip) { return go.GetComponent<Animation>().IsPlaying(clip); }
 
 	[Fact]
@@ -120,7 +116,7 @@ public class SniperTests : GameTest, IDisposable
 		Assert.False(failed.enabled);
 		Seconds(26);
 		Assert.True(failed.enabled);
-		NoFaults();
+		NoErrorsLogged();
 	}
 
 	[Fact]
@@ -176,7 +172,7 @@ public class SniperTests : GameTest, IDisposable
 		Seconds(0.3f);
 		Assert.Contains("Interstitial is not ready yet.", Log);
 		Assert.False(failed.enabled);
-		NoFaults();
+		NoErrorsLogged();
 	}
 
 	[Fact]
@@ -204,7 +200,7 @@ public class SniperTests : GameTest, IDisposable
 		Assert.True(failed.enabled);
 		Assert.False(complete.enabled);
 		Assert.Equal(0f, Time.timeScale);
-		NoFaults();
+		NoErrorsLogged();
 	}
 
 	void Level2Cast()
@@ -253,7 +249,7 @@ public class SniperTests : GameTest, IDisposable
 		Seconds(5.1f);
 		Assert.True(complete.enabled);
 		Assert.Equal(0f, Time.timeScale);
-		NoFaults();
+		NoErrorsLogged();
 	}
 
 	[Fact]
@@ -316,7 +312,7 @@ public class SniperTests : GameTest, IDisposable
 		Assert.True(complete.enabled);
 		Assert.False(failed.enabled);
 		Assert.Equal(0, Sniper_Level_3_Character_Script.MyPositionEqual);
-		NoFaults();
+		NoErrorsLogged();
 	}
 
 	[Fact]
@@ -378,7 +374,7 @@ public class SniperTests : GameTest, IDisposable
 		Seconds(5);
 		Assert.True(complete.enabled);
 		Assert.Equal(0f, Time.timeScale);
-		NoFaults();
+		NoErrorsLogged();
 	}
 
 	[Fact]
@@ -407,7 +403,7 @@ public class SniperTests : GameTest, IDisposable
 		Assert.Equal(3, ui.Boss_With_Police);
 		Assert.True(complete.enabled);
 		Assert.Equal(0f, Time.timeScale);
-		NoFaults();
+		NoErrorsLogged();
 	}
 
 	GameObject Level6()
@@ -438,7 +434,7 @@ public class SniperTests : GameTest, IDisposable
 		Seconds(3.1f);
 		Assert.True(complete.enabled);
 		Assert.False(failed.enabled);
-		NoFaults();
+		NoErrorsLogged();
 	}
 
 	[Fact]
@@ -491,6 +487,6 @@ public class SniperTests : GameTest, IDisposable
 		Assert.Equal("Main", Scene);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(7, PlayerPrefs.GetInt("Sniper_Level"));
-		NoFaults();
+		NoErrorsLogged();
 	}
 }

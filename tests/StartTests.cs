@@ -129,8 +129,6 @@ public class StartTests : GameTest
 		Assert.Equal(0f, sound.LowAcc.volume);
 	}
 
-	static string Ago(TimeSpan span) { return (DateTime.Now - span).ToBinary().ToString(); }
-
 	[Fact]
 	public void TimersRestoreHealthDecayPowersAndMoveTheDailyStreak()
 	{

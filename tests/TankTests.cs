@@ -6,17 +6,6 @@ using Xunit;
 // The tank level ("Tank" on "CITY") and the police-missile level (Police_Level_PlayArea, the turret, the missile)
 public class TankTests : GameTest
 {
-	// a script added to a fresh object, with what the helper can't make blank (materials, own parts) set first
-	static T Add<T>(GameObject go, Action<T> preset = null, int arrays = 12) where T : MonoBehaviour
-	{
-		go.SetActive(false);
-		T script = go.AddComponent<T>();
-		if (preset != null) preset(script);
-		Wire(script, arrays);
-		go.SetActive(true);
-		return script;
-	}
-
 	// a prefab the scripts load or are handed: the blank placeholder with the parts the game's code uses
 	static GameObject Prefab(string path, string tag, params Type[] parts)
 	{
@@ -34,27 +23,11 @@ public class TankTests : GameTest
 		return shell;
 	}
 
-	static GameObject Body(string name, string tag, Vector3 at, bool trigger = false)
-	{
-		GameObject go = Make(name, tag);
-		go.transform.position = at;
-		go.AddComponent<BoxCollider>().isTrigger = trigger;
-		return go;
-	}
-
-	static int Count(string name)
-	{
-		int n = 0;
-		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>()) if (go.name == name) n++;
-		return n;
-	}
-
 	// fired shells fly off: each is moved away from the muzzle and from the others
 	static void Fly(string name)
 	{
 		int n = 0;
-		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
-			if (go.name == name) go.transform.position = new Vector3(0, 1000 + 10 * ++n, 0);
+		foreach (GameObject go in Named(name)) go.transform.position = new Vector3(0, 1000 + 10 * ++n, 0);
 	}
 
 	static bool Aims(Vector3 dir, Vector3 from, Vector3 to) { return Vector3.Angle(dir, to - from) < 1f; }
@@ -86,7 +59,7 @@ public class TankTests : GameTest
 		TankRotate rotate = Make<TankRotate>("TankControls");
 		Tank_Fire_Script gun = Make<Tank_Fire_Script>("Muzzle");
 		gun.myLayerMask = ~0;
-		GameObject wall = Body("Wall", null, new Vector3(0, 0, 10));
+		GameObject wall = Box("Wall", null, new Vector3(0, 0, 10));
 		Shell();
 		rotate.JoyObject.localPosition = new Vector3(0.5f, 0.5f, 0);
 		Frames();
@@ -104,7 +77,7 @@ public class TankTests : GameTest
 		gun.OnPointerDown();
 		gun.OnPointerDown();
 		Frames();
-		Assert.Equal(1, Count("Tank Top Golo(Clone)"));
+		Assert.Equal(1, Named("Tank Top Golo(Clone)").Count);
 		Assert.NotNull(GameObject.Find("Smoke_Effect(Clone)"));
 		GameObject shell = GameObject.Find("Tank Top Golo(Clone)");
 		Assert.Equal(new Vector3(0, 0, 200), shell.GetComponent<Rigidbody>().forces[0]);
@@ -120,7 +93,7 @@ public class TankTests : GameTest
 		Assert.Equal(Vector3.zero, gun.Scope123.position);
 		gun.OnPointerDown();
 		Frames();
-		Assert.Equal(1, Count("Tank Top Golo(Clone)"));
+		Assert.Equal(1, Named("Tank Top Golo(Clone)").Count);
 	}
 
 	[Fact]
@@ -142,9 +115,9 @@ public class TankTests : GameTest
 		police.gameObject.AddComponent<BoxCollider>();
 		police.transform.position = new Vector3(3, 0, 20);
 		police.Fire_Pos.position = new Vector3(3, 0, 18);
-		GameObject girl = Body("Girl", "girlcitizen", new Vector3(-3, 0, 20));
+		GameObject girl = Box("Girl", "girlcitizen", new Vector3(-3, 0, 20));
 		girl.AddComponent<Animation>();
-		GameObject car = Body("Car", "AICar", new Vector3(0, 0, 24));
+		GameObject car = Box("Car", "AICar", new Vector3(0, 0, 24));
 		Frames();
 
 		// the police and the enemy tank open fire; their shots are moved onto the tank
@@ -190,7 +163,7 @@ public class TankTests : GameTest
 	{
 		TankLevel(3);
 		Frames();
-		Body("Rocket", "Enemy_RPG", Vector3.zero);
+		Box("Rocket", "Enemy_RPG", Vector3.zero);
 		Frames();
 		Assert.True(tank.AAG.activeSelf);
 		Seconds(4.9f);
@@ -247,7 +220,7 @@ public class TankTests : GameTest
 		Assert.NotNull(GameObject.Find("Terrorist_Bullet(Clone)"));
 		Assert.True(sound.Pistol_Sound.isPlaying);
 
-		GameObject shot = Body("Shot", "Bullet", Vector3.zero);
+		GameObject shot = Box("Shot", "Bullet", Vector3.zero);
 		Frames(2);
 		Assert.Equal(1, police.Death_Check);
 		Assert.True(shot == null);
@@ -300,7 +273,7 @@ public class TankTests : GameTest
 		done = Make("Mission Complet Canvas").AddComponent<Canvas>();
 		done.enabled = false;
 		topCamera = Make("Camera").AddComponent<Camera>();
-		Transform t = Body("Turrent", "Turrent", new Vector3(0, 0, 50), true).transform;
+		Transform t = Box("Turrent", "Turrent", new Vector3(0, 0, 50), true).transform;
 		foreach (string n in new[] { "polySurface45", "polySurface21", "polySurface24", "polySurface23", "Camera" }) t = Make(n, null, t).transform;
 		turretCamera = t.gameObject.AddComponent<Camera>();
 	}
@@ -334,7 +307,7 @@ public class TankTests : GameTest
 		Assert.Equal("Location : 1", locations.Location_Text.text);
 		Assert.False(turretCamera.enabled);
 
-		Body("Missile Zone", "Missile", new Vector3(0, 0, 20), true);
+		Box("Missile Zone", "Missile", new Vector3(0, 0, 20), true);
 		player.transform.position = new Vector3(0, 0, 20);
 		Frames();
 		Assert.True(player.Information_Alert_Canvas.enabled);
@@ -377,8 +350,8 @@ public class TankTests : GameTest
 		if (missile.transform.Find("Afterburner") == null) Make("Afterburner", null, missile.transform);
 		missile.GetComponent<Missile_Script>().explosion = Prefab("Missile Blast", null);
 		launcher.Missile_Pos.position = new Vector3(0, 50, 0);
-		Body("Location", "Location", new Vector3(0, 50, 4), true);
-		Body("Gas Station", null, new Vector3(0, 50, 8));
+		Box("Location", "Location", new Vector3(0, 50, 4), true);
+		Box("Gas Station", null, new Vector3(0, 50, 8));
 		launcher.OnPointerDown();
 		Frames();
 		GameObject flying = GameObject.Find("Missile(Clone)");
@@ -431,7 +404,7 @@ public class TankTests : GameTest
 		area.Vehicle_KIll_Count();
 		Assert.True(done.enabled);
 
-		Body("Missile Zone", "Missile", player.transform.position, true);
+		Box("Missile Zone", "Missile", player.transform.position, true);
 		Frames();
 		Assert.Equal("Plz Unlock Any Gun", player.Message_Text.text);
 		Assert.False(player.BT_Ok.GetComponent<RawImage>().enabled);
@@ -479,7 +452,7 @@ public class TankTests : GameTest
 		Assert.True(sound.Pistol_Sound.isPlaying);
 		Assert.Contains(far.Agent.destination, Array.ConvertAll(far.FollowPoint, f => f.position));
 
-		GameObject shot = Body("Shot", "Bullet", near.transform.position, true);
+		GameObject shot = Box("Shot", "Bullet", near.transform.position, true);
 		Frames();
 		Assert.Equal(0.75f, near.HealthBar.fillAmount);
 		Assert.True(near.GetComponentInChildren<Canvas>().enabled);
@@ -500,7 +473,7 @@ public class TankTests : GameTest
 	{
 		BGSound sound = Sound();
 		Shell();
-		GameObject player = Body("Main_Player", "Player", Vector3.zero);
+		GameObject player = Box("Main_Player", "Player", Vector3.zero);
 		Transform arrow = Make("Arrow", null, player.transform).transform;
 		Make("Target", "Target", player.transform);
 		Check_Point_Collect chain = Add<Check_Point_Collect>(player, null, 22);
@@ -510,7 +483,7 @@ public class TankTests : GameTest
 			chain.Check_Point[i].AddComponent<BoxCollider>().isTrigger = true;
 			chain.Check_Point[i].transform.position = chain.Collect_Point[i].transform.position = new Vector3(10 * i, 0, 10);
 		}
-		GameObject heli = Body("Helicopter", null, new Vector3(0, -10, 400), true);
+		GameObject heli = Box("Helicopter", null, new Vector3(0, -10, 400), true);
 		Run_Helicopter run = Add<Run_Helicopter>(heli);
 		Shot_Bullet_Helicopter guns = Add<Shot_Bullet_Helicopter>(heli);
 		guns.Bullet_1 = Prefab("Helicopter Bullet", null, typeof(Rigidbody));
@@ -535,15 +508,15 @@ public class TankTests : GameTest
 		Assert.Equal(-8f, heli.transform.position.y, 1);
 		Seconds(5);
 		Assert.InRange(heli.transform.position.y, -5f, -4.9f);
-		Assert.Equal(0, Count("Helicopter Bullet(Clone)") + Count("Tank Top Golo(Clone)"));
+		Assert.Equal(0, Named("Helicopter Bullet(Clone)").Count + Named("Tank Top Golo(Clone)").Count);
 
 		player.transform.position = new Vector3(0, 0, 350);
 		Seconds(1);
-		Assert.InRange(Count("Helicopter Bullet(Clone)"), 3, 4);
-		Assert.Equal(1, Count("Tank Top Golo(Clone)"));
+		Assert.InRange(Named("Helicopter Bullet(Clone)").Count, 3, 4);
+		Assert.Equal(1, Named("Tank Top Golo(Clone)").Count);
 		Assert.True(sound.RPG_Sound.isPlaying);
 
-		Body("Shot", "Bullet", heli.transform.position);
+		Box("Shot", "Bullet", heli.transform.position);
 		Frames();
 		Assert.True(heli == null);
 		Assert.NotNull(GameObject.Find("Helicopter Blast(Clone)"));
@@ -562,7 +535,7 @@ public class TankTests : GameTest
 		Rotate_Part top = Make<Rotate_Part>("Tank Top");
 		Frames();
 		Assert.False(enemy.Aag_Partical.activeSelf);
-		Assert.Equal(0, Count("Tank Top Golo(Clone)"));
+		Assert.Equal(0, Named("Tank Top Golo(Clone)").Count);
 
 		player.transform.position = new Vector3(30, 0, 0);
 		Frames();
@@ -571,22 +544,22 @@ public class TankTests : GameTest
 		Assert.True(Aims(top.transform.forward, Vector3.zero, player.transform.position));
 		Fly("Tank Top Golo(Clone)");
 		Seconds(3.1f);
-		Assert.Equal(2, Count("Tank Top Golo(Clone)"));
+		Assert.Equal(2, Named("Tank Top Golo(Clone)").Count);
 
 		player.transform.position = new Vector3(0, 0, 200);
 		PlayAreaUIControl.DriveName = "Car";
 		Make("Car").transform.position = new Vector3(0, 0, -40);
 		Fly("Tank Top Golo(Clone)");
 		Seconds(3.1f);
-		Assert.Equal(3, Count("Tank Top Golo(Clone)"));
+		Assert.Equal(3, Named("Tank Top Golo(Clone)").Count);
 		Assert.True(Aims(enemy.transform.forward, Vector3.zero, new Vector3(0, 0, -40)));
 
-		Body("Rocket", "RPG", Vector3.zero);
+		Box("Rocket", "RPG", Vector3.zero);
 		Frames();
 		Assert.True(enemy.Aag_Partical.activeSelf);
 		Fly("Tank Top Golo(Clone)");
 		Seconds(4);
-		Assert.Equal(3, Count("Tank Top Golo(Clone)"));
+		Assert.Equal(3, Named("Tank Top Golo(Clone)").Count);
 		player.transform.position = new Vector3(-30, 0, 0);
 		Frames();
 		Assert.True(Aims(top.transform.forward, Vector3.zero, new Vector3(0, 0, 200)));

@@ -53,14 +53,6 @@ public class VehicleTests : GameTest
 		Frames();
 	}
 
-	static GameObject Box(string name, string tag, Vector3 at, bool trigger = false)
-	{
-		GameObject go = Make(name, tag);
-		go.transform.position = at;
-		go.AddComponent<BoxCollider>().isTrigger = trigger;
-		return go;
-	}
-
 	static Rigidbody[] Clones(string name)
 	{
 		return Object.FindObjectsOfType<Rigidbody>().Where(r => r.name == name + "(Clone)").ToArray();
