@@ -21,12 +21,10 @@ public class CityTests : GameTest
 		return Make(name, tag, holder.transform);
 	}
 
-	// a pickup prefab the game loads from Resources, given once its trigger and script
-	static void Pickup<T>(string path, string tag = "Untagged") where T : MonoBehaviour
+	// a pickup prefab the game loads from Resources, with its trigger and script
+	static void Pickup<T>(string path, string tag = null) where T : MonoBehaviour
 	{
-		GameObject p = (GameObject)Resources.Load(path);
-		p.tag = tag;
-		if (p.GetComponent<T>() == null) Collider<BoxCollider>(p, true).gameObject.AddComponent<T>();
+		Collider<BoxCollider>(ResourcePrefab(path, tag), true).gameObject.AddComponent<T>();
 	}
 
 	static void Limb<T>(GameObject player, string path, Vector3 at) where T : MonoBehaviour

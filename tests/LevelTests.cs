@@ -6,9 +6,8 @@ using UnityEngine.UI;
 using Xunit;
 
 // The dockyard, the terrorist hideout, the endless stand-gun mode, the fight scene and the zombies
-public class LevelTests : GameTest, IDisposable
+public class LevelTests : GameTest
 {
-	static readonly HashSet<string> built = new HashSet<string>();
 	PlayAreaUIControl city;
 	GameObject player, target;
 
@@ -22,26 +21,8 @@ public class LevelTests : GameTest, IDisposable
 		target = Make("Target", "Target", player.transform);
 		Make("Mission Complet Canvas").AddComponent<Canvas>().enabled = false;
 		city = Make<PlayAreaUIControl>("CITY");
-		Fresh("mozzel/Muzzle").AddComponent<MeshRenderer>();
-		Fresh("Terrorist_Bullet").AddComponent<Rigidbody>();
-	}
-
-	// Resources keeps its placeholders from test to test: what a test built on them goes after it
-	public void Dispose() { foreach (string path in built) Strip(path); }
-
-	// the prefab a script loads from Resources, bare, for the test to build
-	static GameObject Fresh(string path)
-	{
-		built.Add(path);
-		return Strip(path);
-	}
-	static GameObject Strip(string path)
-	{
-		GameObject p = (GameObject)Resources.Load(path);
-		foreach (Transform c in p.transform) UnityEngine.Object.DestroyImmediate(c.gameObject);
-		foreach (Component c in p.GetComponents<Component>()) if (!(c is Transform)) UnityEngine.Object.DestroyImmediate(c);
-		p.tag = "Untagged";
-		return p;
+		ResourcePrefab("mozzel/Muzzle").AddComponent<MeshRenderer>();
+		ResourcePrefab("Terrorist_Bullet").AddComponent<Rigidbody>();
 	}
 
 	// an enemy as its prefab holds it: agent, animation, body, health canvas, gun and rocket
@@ -118,7 +99,7 @@ public class LevelTests : GameTest, IDisposable
 		city.gameObject.AddComponent<Span_Dockyard_Character>();
 		Transform route = Make("E C 10-1 Point").transform;
 		Transform stop1 = Child("E 10-1", route, new Vector3(-472, -18.18475f, 396)), stop2 = Child("E 10-2", route, new Vector3(-472, -18.18475f, 392));
-		Enemy<AI_E_C_10_1>(Fresh("Dockyard/E C 10-1"), 2).Ak_47 = 2;
+		Enemy<AI_E_C_10_1>(ResourcePrefab("Dockyard/E C 10-1"), 2).Ak_47 = 2;
 		player.transform.position = new Vector3(-472, -18, 430);
 
 		Frames();
@@ -156,8 +137,8 @@ public class LevelTests : GameTest, IDisposable
 	{
 		Level();
 		city.gameObject.AddComponent<Span_Dockyard_Character>();
-		Enemy<AI_E_C_23_1>(Fresh("Dockyard/E C 23-1")).Pistol = 1;
-		GameObject car = Fresh("Dockyard/AI_E_Car");
+		Enemy<AI_E_C_23_1>(ResourcePrefab("Dockyard/E C 23-1")).Pistol = 1;
+		GameObject car = ResourcePrefab("Dockyard/AI_E_Car");
 		car.AddComponent<NavMeshAgent>().speed = 100;
 		AI_Car ai = car.AddComponent<AI_Car>();
 		ai.Point_1 = Child("Point_1", car.transform, new Vector3(3, 0, 0));
@@ -194,7 +175,7 @@ public class LevelTests : GameTest, IDisposable
 	public void DockyardRocketMenFireAtTheDrivenCarInRange()
 	{
 		Level();
-		Fresh("Terrorist RPG Bullet").AddComponent<Rigidbody>();
+		ResourcePrefab("Terrorist RPG Bullet").AddComponent<Rigidbody>();
 		player.transform.position = new Vector3(0, 0, 100);
 		GameObject car = Make("Car_1", "PlayerCar");
 		car.transform.position = new Vector3(0, 0, 15);
@@ -227,13 +208,13 @@ public class LevelTests : GameTest, IDisposable
 		Vector3 start = new Vector3(-327.0590f, -18.12900f, -108.1400f);
 		Transform route = Make("Gas Station Ai Point").transform;
 		for (int i = 1; i <= 5; i++) Child("E 2-" + i, route, start + new Vector3(0, 0, 2 * i));
-		AI_Mafia_With_RPG proto = Enemy<AI_Mafia_With_RPG>(Fresh("Terrorist_2"), 5);
+		AI_Mafia_With_RPG proto = Enemy<AI_Mafia_With_RPG>(ResourcePrefab("Terrorist_2"), 5);
 		proto.tag = "Enemy";
 		proto.WhoI = proto.Pistol = 2;
-		GameObject rocketPrefab = Fresh("Terrorist RPG Bullet");
+		GameObject rocketPrefab = ResourcePrefab("Terrorist RPG Bullet");
 		rocketPrefab.AddComponent<Rigidbody>();
 		rocketPrefab.AddComponent<SphereCollider>().radius = 0.2f;
-		rocketPrefab.AddComponent<Terrorist_RPB_Bullet>().explosion = Fresh("Explosion");
+		rocketPrefab.AddComponent<Terrorist_RPB_Bullet>().explosion = ResourcePrefab("Explosion");
 		player.transform.position = start + new Vector3(0, 0, -40);
 
 		Seconds(2);
@@ -382,7 +363,7 @@ public class LevelTests : GameTest, IDisposable
 		Span span = Make<Span>("Stand_MachineGun_Pos");
 		Vector3 gun = new Vector3(10, 0, 10);
 		span.transform.position = player.transform.position = gun;
-		End_Less_AI_Mafia proto = Enemy<End_Less_AI_Mafia>(Fresh("End_Less_Terrorist_4"));
+		End_Less_AI_Mafia proto = Enemy<End_Less_AI_Mafia>(ResourcePrefab("End_Less_Terrorist_4"));
 		proto.WhoI = proto.Stand_MachineGun = 4;
 
 		Frames(2);

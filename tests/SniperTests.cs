@@ -1,14 +1,12 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 // The SniperLevel scene: Sniper_Level_Span_Script sets the level up from Sniper_Level, Sniper_Level_Run_Bullet
 // shoots along its ray from CameraPOS, Sniper_Level_UIControl_Script on "CITY" counts kills and shows the results
-public class SniperTests : GameTest, IDisposable
+public class SniperTests : GameTest
 {
-	readonly List<string> prefabs = new List<string>();
 	Sniper_Level_UIControl_Script ui;
 	Sniper_Level_Span_Script span;
 	Sniper_Level_Run_Bullet gun;
@@ -16,17 +14,10 @@ public class SniperTests : GameTest, IDisposable
 	Canvas complete, failed;
 	Transform bulletCam;
 
-	// the prefabs built here go back to blank placeholders
-	public void Dispose() { foreach (string p in prefabs) UnityEngine.Object.DestroyImmediate(Resources.Load(p)); }
-
-	// a prefab the scripts load from Resources, with the parts they use; an agent is the script's own
-	GameObject Prefab(string path, string tag, params Type[] parts)
+	// a prefab the scripts load from Resources, with the parts they use, its scripts wired; an agent is the script's own
+	static GameObject Prefab(string path, string tag, params Type[] parts)
 	{
-		UnityEngine.Object.DestroyImmediate(Resources.Load(path));
-		prefabs.Add(path);
-		GameObject p = (GameObject)Resources.Load(path);
-		if (tag != null) p.tag = tag;
-		foreach (Type t in parts) p.AddComponent(t);
+		GameObject p = ResourcePrefab(path, tag, parts);
 		foreach (MonoBehaviour m in p.GetComponents<MonoBehaviour>())
 		{
 			if (m.GetType().GetField("Agent") != null) SetField(m, "Agent", p.GetComponent<NavMeshAgent>());

@@ -6,20 +6,11 @@ using Xunit;
 // The tank level ("Tank" on "CITY") and the police-missile level (Police_Level_PlayArea, the turret, the missile)
 public class TankTests : GameTest
 {
-	// a prefab the scripts load or are handed: the blank placeholder with the parts the game's code uses
-	static GameObject Prefab(string path, string tag, params Type[] parts)
-	{
-		GameObject p = (GameObject)Resources.Load(path);
-		if (tag != null) p.tag = tag;
-		foreach (Type t in parts) if (p.GetComponent(t) == null) p.AddComponent(t);
-		return p;
-	}
-
 	// the tank's shell: tagged RPG, explodes on impact into the tank level's blast
 	static GameObject Shell()
 	{
-		GameObject shell = Prefab("Tank Top Golo", "RPG", typeof(Rigidbody), typeof(BoxCollider), typeof(Tank_TopGolo_Script));
-		shell.GetComponent<Tank_TopGolo_Script>().explosion = Prefab("Tank Level Blast", null, typeof(Tank_Level_Explosion_Script));
+		GameObject shell = ResourcePrefab("Tank Top Golo", "RPG", typeof(Rigidbody), typeof(BoxCollider), typeof(Tank_TopGolo_Script));
+		shell.GetComponent<Tank_TopGolo_Script>().explosion = ResourcePrefab("Tank Level Blast", null, typeof(Tank_Level_Explosion_Script));
 		return shell;
 	}
 
@@ -100,8 +91,8 @@ public class TankTests : GameTest
 	public void TankLevelCountsItsKillsTakesFireAndEndsWithTheGreatJob()
 	{
 		TankLevel(100);
-		Prefab("Terrorist_Bullet", "AI_Bullet", typeof(Rigidbody), typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
-		Prefab("Enemy Tank Top Golo", "Enemy_RPG", typeof(Rigidbody), typeof(BoxCollider));
+		ResourcePrefab("Terrorist_Bullet", "AI_Bullet", typeof(Rigidbody), typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
+		ResourcePrefab("Enemy Tank Top Golo", "Enemy_RPG", typeof(Rigidbody), typeof(BoxCollider));
 		Shell();
 		Tank_Fire_Script gun = Make<Tank_Fire_Script>("Muzzle");
 		gun.transform.position = new Vector3(0, 0, 2);
@@ -198,7 +189,7 @@ public class TankTests : GameTest
 	{
 		BGSound sound = Sound();
 		Make<Tank_Level_UI_Control>("CITY", 4);
-		Prefab("Terrorist_Bullet", "AI_Bullet", typeof(Rigidbody), typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
+		ResourcePrefab("Terrorist_Bullet", "AI_Bullet", typeof(Rigidbody), typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
 		GameObject player = Make("Main_Player", "Player");
 		player.transform.position = new Vector3(0, 0, 25);
 		Tank_Level_Police_Script police = Make<Tank_Level_Police_Script>("Police", tag: "police");
@@ -346,9 +337,9 @@ public class TankTests : GameTest
 		Input.touches = new Touch[0];
 		Assert.Equal(1f, aim.Missile.transform.eulerAngles.y, 3);
 
-		GameObject missile = Prefab("Missile", null, typeof(Rigidbody), typeof(CapsuleCollider), typeof(MeshRenderer), typeof(Missile_Script));
-		if (missile.transform.Find("Afterburner") == null) Make("Afterburner", null, missile.transform);
-		missile.GetComponent<Missile_Script>().explosion = Prefab("Missile Blast", null);
+		GameObject missile = ResourcePrefab("Missile", null, typeof(Rigidbody), typeof(CapsuleCollider), typeof(MeshRenderer), typeof(Missile_Script));
+		Make("Afterburner", null, missile.transform);
+		missile.GetComponent<Missile_Script>().explosion = ResourcePrefab("Missile Blast");
 		launcher.Missile_Pos.position = new Vector3(0, 50, 0);
 		Box("Location", "Location", new Vector3(0, 50, 4), true);
 		Box("Gas Station", null, new Vector3(0, 50, 8));
@@ -415,8 +406,8 @@ public class TankTests : GameTest
 	{
 		BGSound sound = Sound();
 		PlayAreaUIControl city = Make<PlayAreaUIControl>("CITY");
-		Prefab("Terrorist_Bullet", "AI_Bullet", typeof(Rigidbody));
-		Prefab("mozzel/Muzzle", null, typeof(MeshRenderer));
+		ResourcePrefab("Terrorist_Bullet", "AI_Bullet", typeof(Rigidbody));
+		ResourcePrefab("mozzel/Muzzle", null, typeof(MeshRenderer));
 		GameObject player = Make("Main_Player", "Player");
 		player.transform.position = new Vector3(0, 0, 100);
 		for (int n = 1; n <= 5; n++) Make("FollowPoint_" + n, null, player.transform).transform.localPosition = new Vector3(n, 0, 0);
@@ -486,8 +477,8 @@ public class TankTests : GameTest
 		GameObject heli = Box("Helicopter", null, new Vector3(0, -10, 400), true);
 		Run_Helicopter run = Add<Run_Helicopter>(heli);
 		Shot_Bullet_Helicopter guns = Add<Shot_Bullet_Helicopter>(heli);
-		guns.Bullet_1 = Prefab("Helicopter Bullet", null, typeof(Rigidbody));
-		run.Blast_Helicopter = Prefab("Helicopter Blast", null);
+		guns.Bullet_1 = ResourcePrefab("Helicopter Bullet", null, typeof(Rigidbody));
+		run.Blast_Helicopter = ResourcePrefab("Helicopter Blast");
 		Frames();
 		Assert.True(chain.Check_Point[0].activeSelf);
 		Assert.False(chain.Check_Point[1].activeSelf);
