@@ -5,35 +5,30 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None = 0, Space = 32, A = 97, C = 99, D = 100, E = 101, F = 102, Q = 113, S = 115, W = 119, Escape = 27, Return = 13, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276 }
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+	public enum KeyCode { None = 0, Space = 32, A = 97, C = 99, D = 100, E = 101, F = 102, Q = 113, S = 115, W = 119, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276 }
+	public enum WrapMode { Default = 0, Loop = 2, PingPong = 4, ClampForever = 8 }
 
 	public class AnimationClip : Object
 	{
 		public float length = 1;
-		public WrapMode wrapMode;
 	}
 
 	public class AnimationState
 	{
 		public string name;
-		public float speed = 1, time, weight = 1, length = 1;
+		public float speed = 1, time, length = 1;
 		public bool enabled;
 		public WrapMode wrapMode;
 		public AnimationClip clip;
-		public float normalizedTime { get { return length > 0 ? time / length : 0; } set { time = value * length; } }
 	}
 
 	// legacy animation: the clip that plays runs its time on; a clip that doesn't loop ends after its length
 	public class Animation : Behaviour, IEnumerable
 	{
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		public AnimationClip clip;
 		// a clone plays on its own
 		internal override void ResetCopy(GameObject go) { base.ResetCopy(go); states = new Dictionary<string, AnimationState>(); }
 		public WrapMode wrapMode;
-		public bool playAutomatically = true;
 		public AnimationState this[string name]
 		{
 			get
@@ -44,9 +39,7 @@ namespace UnityEngine
 			}
 		}
 		public IEnumerator GetEnumerator() { return states.Values.GetEnumerator(); }
-		public bool isPlaying { get { foreach (AnimationState s in states.Values) if (s.enabled) return true; return false; } }
 		public bool IsPlaying(string name) { AnimationState s; return states.TryGetValue(name, out s) && s.enabled; }
-		public bool Play() { return Play(clip != null ? clip.name : "default"); }
 		public bool Play(string name)
 		{
 			foreach (AnimationState s in states.Values) s.enabled = false;
@@ -54,13 +47,9 @@ namespace UnityEngine
 			st.enabled = true; st.time = 0;
 			return true;
 		}
-		public bool Play(string name, PlayMode mode) { return Play(name); }
 		public void CrossFade(string name) { Play(name); }
-		public void CrossFade(string name, float fadeLength) { Play(name); }
-		public void CrossFade(string name, float fadeLength, PlayMode mode) { Play(name); }
 		public void Stop() { foreach (AnimationState s in states.Values) s.enabled = false; }
 		public void Stop(string name) { this[name].enabled = false; }
-		public void Rewind() { foreach (AnimationState s in states.Values) s.time = 0; }
 		internal override void EngineUpdate()
 		{
 			foreach (AnimationState s in states.Values)
@@ -96,19 +85,11 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1, pitch = 1, time, minDistance = 1, maxDistance = 500, dopplerLevel = 1, spatialBlend;
-		public bool loop, mute, playOnAwake = true;
+		public float volume = 1, pitch = 1, time, minDistance = 1, dopplerLevel = 1;
+		public bool loop, playOnAwake = true;
 		public bool isPlaying { get; private set; }
-		// how many one-shots it was asked for (the host reads it)
-		public int oneShots;
 		public void Play() { isPlaying = true; time = 0; }
-		public void Play(ulong delay) { Play(); }
-		public void PlayDelayed(float delay) { Play(); }
 		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
-		public void UnPause() { isPlaying = true; }
-		public void PlayOneShot(AudioClip c) { oneShots++; }
-		public void PlayOneShot(AudioClip c, float volumeScale) { oneShots++; }
 		public static void PlayClipAtPoint(AudioClip c, Vector3 position) { }
 		public static void PlayClipAtPoint(AudioClip c, Vector3 position, float volume) { }
 		internal override void Wake()
@@ -128,78 +109,27 @@ namespace UnityEngine
 	public static class AudioListener
 	{
 		public static float volume = 1;
-		public static bool pause;
 	}
 
 	public class ParticleSystem : Component
 	{
 		public bool isPlaying { get; private set; }
-		public bool isStopped { get { return !isPlaying; } }
-		public bool enableEmission = true, loop = true, playOnAwake = true;
-		public float startSize = 1, startSpeed = 1, startLifetime = 1, duration = 1, emissionRate = 10;
-		public Color startColor = Color.white;
-		public int particleCount { get; private set; }
-		public struct EmissionModule { public bool enabled; }
-		public struct MainModule { public float duration; public bool loop; }
-		public EmissionModule emission = new EmissionModule { enabled = true };
-		public MainModule main = new MainModule { duration = 1, loop = true };
 		public void Play() { isPlaying = true; }
-		public void Play(bool withChildren) { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void Stop(bool withChildren) { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
-		public void Clear() { particleCount = 0; }
-		public void Emit(int count) { particleCount += count; }
-		public bool IsAlive() { return isPlaying; }
 	}
 
 	public class ParticleEmitter : Component
 	{
-		public bool emit = true, enabled = true;
-		public float minSize, maxSize, minEmission, maxEmission;
-		public int particleCount { get; private set; }
-		public void Emit() { particleCount++; }
-		public void Emit(int count) { particleCount += count; }
-		public void ClearParticles() { particleCount = 0; }
+		public bool emit = true;
 	}
-	public class ParticleAnimator : Component { public bool autodestruct; }
-	public class ParticleRenderer : Renderer { }
 
-	public class Shader : Object
-	{
-		public static Shader Find(string name) { return new Shader { name = name }; }
-	}
-	public class Texture : Object
-	{
-		public int width = 2, height = 2;
-	}
-	public class Texture2D : Texture
-	{
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-	}
-	public class RenderTexture : Texture { }
-	public class Sprite : Object
-	{
-		public Texture2D texture;
-		public Rect rect;
-	}
+	public class Shader : Object { }
+	public class Texture : Object { }
 
 	public class Material : Object
 	{
-		public Color color = Color.white;
-		public Texture mainTexture;
 		public Shader shader;
-		public Vector2 mainTextureOffset, mainTextureScale = Vector2.one;
-		readonly Dictionary<string, object> properties = new Dictionary<string, object>();
-		public Material(Material source) { if (source != null) { color = source.color; mainTexture = source.mainTexture; shader = source.shader; name = source.name; } }
 		public Material(Shader shader) { this.shader = shader; }
-		public void SetColor(string n, Color c) { properties[n] = c; if (n == "_Color") color = c; }
-		public Color GetColor(string n) { object v; return properties.TryGetValue(n, out v) ? (Color)v : color; }
-		public void SetFloat(string n, float f) { properties[n] = f; }
-		public float GetFloat(string n) { object v; return properties.TryGetValue(n, out v) ? (float)v : 0; }
-		public void SetTexture(string n, Texture t) { properties[n] = t; if (n == "_MainTex") mainTexture = t; }
-		public Texture GetTexture(string n) { object v; return properties.TryGetValue(n, out v) ? (Texture)v : mainTexture; }
-		public void SetTextureOffset(string n, Vector2 o) { mainTextureOffset = o; }
 	}
 
 	public class Renderer : Component
@@ -207,50 +137,20 @@ namespace UnityEngine
 		bool isEnabled = true;
 		Material mat;
 		public Material[] materials = new Material[0];
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] sharedMaterials { get { return materials; } set { materials = value; } }
 		public Material material
 		{
 			get { if (mat == null) mat = materials.Length > 0 ? materials[0] : new Material((Shader)null); return mat; }
 			set { mat = value; }
 		}
 		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
-		public bool isVisible { get { return isEnabled && gameObject.activeInHierarchy; } }
-		public int sortingOrder;
-		public string sortingLayerName;
 		// a unit cube under the object's transform
 		public Bounds bounds { get { Vector3 s = transform.lossyScale; return new Bounds(transform.position, new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z))); } }
 	}
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
-	public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
-	public class LineRenderer : Renderer
-	{
-		public int positionCount;
-		public void SetPosition(int i, Vector3 p) { }
-		public void SetVertexCount(int n) { positionCount = n; }
-		public void SetWidth(float a, float b) { }
-	}
-	public class TrailRenderer : Renderer { public float time; }
-	public class MeshFilter : Component { public Mesh mesh, sharedMesh; }
 
-	public enum LightType { Spot, Directional, Point }
-	public class Light : Behaviour
-	{
-		public float intensity = 1, range = 10;
-		public Color color = Color.white;
-		public LightType type = LightType.Point;
-	}
-
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000, depth, orthographicSize = 5;
-		public bool orthographic;
-		public int cullingMask = -1;
-		public Color backgroundColor;
-		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-		public RenderTexture targetTexture;
+		public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000;
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 		public int pixelWidth { get { return Screen.width; } }
@@ -278,16 +178,6 @@ namespace UnityEngine
 			Vector3 v = WorldToViewportPoint(p);
 			return new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z);
 		}
-		public Ray ViewportPointToRay(Vector3 v)
-		{
-			float h = (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-			Vector3 dir = new Vector3((v.x * 2 - 1) * h * aspect, (v.y * 2 - 1) * h, 1);
-			return new Ray(transform.position, transform.TransformDirection(dir));
-		}
-		public Ray ScreenPointToRay(Vector3 p) { return ViewportPointToRay(new Vector3(p.x / pixelWidth, p.y / pixelHeight, 0)); }
-		public Vector3 ScreenToWorldPoint(Vector3 p) { return ScreenPointToRay(p).GetPoint(p.z); }
-		public Vector3 ViewportToWorldPoint(Vector3 v) { return ViewportPointToRay(v).GetPoint(v.z); }
-		public void Render() { }
 	}
 
 	public static class GeometryUtility
@@ -328,36 +218,24 @@ namespace UnityEngine
 		public static void DrawWireSphere(Vector3 c, float r) { }
 	}
 
-	public enum EventType { MouseDown, MouseUp, MouseDrag, KeyDown, KeyUp, Repaint, Layout }
 	public class Event
 	{
 		public static Event current { get; set; }
-		public EventType type;
-		public KeyCode keyCode;
 		public Vector2 mousePosition;
 	}
-
-	public enum ObstacleAvoidanceType { NoObstacleAvoidance, LowQualityObstacleAvoidance, MedQualityObstacleAvoidance, GoodQualityObstacleAvoidance, HighQualityObstacleAvoidance }
 
 	// moves its transform straight toward its destination at its speed while not stopped
 	public class NavMeshAgent : Behaviour
 	{
 		Vector3 target;
 		bool hasTarget;
-		public float speed = 3.5f, angularSpeed = 120, acceleration = 8, stoppingDistance, radius = 0.5f, height = 2, baseOffset;
-		public bool autoBraking = true, updateRotation = true, updatePosition = true, isStopped, autoRepath = true;
-		public ObstacleAvoidanceType obstacleAvoidanceType;
+		public float speed = 3.5f, stoppingDistance;
+		public bool autoBraking = true, updateRotation = true, updatePosition = true, isStopped;
 		public Vector3 velocity { get; private set; }
-		public bool hasPath { get { return hasTarget; } }
-		public bool pathPending { get { return false; } }
-		public bool isOnNavMesh { get { return true; } }
 		public Vector3 destination { get { return hasTarget ? target : transform.position; } set { SetDestination(value); } }
 		public float remainingDistance { get { return hasTarget ? Vector3.Distance(transform.position, target) : 0; } }
 		public bool SetDestination(Vector3 p) { target = p; hasTarget = true; return true; }
 		public void Stop() { isStopped = true; }
-		public void Resume() { isStopped = false; }
-		public void ResetPath() { hasTarget = false; }
-		public bool Warp(Vector3 p) { transform.position = p; return true; }
 		internal override void EngineUpdate()
 		{
 			velocity = Vector3.zero;
@@ -372,10 +250,9 @@ namespace UnityEngine
 			if (updateRotation && flat.sqrMagnitude > 1e-6f) transform.rotation = Quaternion.LookRotation(flat);
 		}
 	}
-	public struct NavMeshHit { public Vector3 position; public float distance; public bool hit; }
+	public struct NavMeshHit { public Vector3 position; public bool hit; }
 	public static class NavMesh
 	{
-		public const int AllAreas = -1;
 		public static bool SamplePosition(Vector3 source, out NavMeshHit hit, float maxDistance, int areaMask)
 		{
 			hit = new NavMeshHit { position = source, hit = true };
@@ -383,26 +260,14 @@ namespace UnityEngine
 		}
 	}
 
-	public static class Cursor { public static bool visible = true; }
-	public static class QualitySettings { public static int vSyncCount; public static int antiAliasing; }
-	public static class Handheld { public static void Vibrate() { } }
-
 	[AttributeUsage(AttributeTargets.Field)]
 	public class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)]
 	public class HideInInspector : Attribute { }
 	public class PropertyAttribute : Attribute { }
-	public class RangeAttribute : PropertyAttribute { public RangeAttribute(float min, float max) { } }
-	public class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
 	public class TooltipAttribute : PropertyAttribute { public TooltipAttribute(string tip) { } }
-	public class SpaceAttribute : PropertyAttribute { public SpaceAttribute() { } public SpaceAttribute(float h) { } }
-	public class TextAreaAttribute : PropertyAttribute { }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
 	[AttributeUsage(AttributeTargets.Class)]
 	public class ExecuteInEditMode : Attribute { }
-	[AttributeUsage(AttributeTargets.Class)]
-	public class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
-	[AttributeUsage(AttributeTargets.Class)]
-	public class DisallowMultipleComponent : Attribute { }
 }

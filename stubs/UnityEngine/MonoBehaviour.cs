@@ -7,7 +7,6 @@ using System.Reflection;
 namespace UnityEngine
 {
 	public class YieldInstruction { }
-	public class CustomYieldInstruction : YieldInstruction { }
 
 	public class WaitForSeconds : YieldInstruction
 	{
@@ -20,8 +19,6 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1 : 0.9f; } }
-		public bool allowSceneActivation = true;
 	}
 
 	public sealed class Coroutine : YieldInstruction
@@ -45,7 +42,6 @@ namespace UnityEngine
 	{
 		internal List<Coroutine> coroutines = new List<Coroutine>();
 		internal List<PlayerLoop.Invocation> invokes = new List<PlayerLoop.Invocation>();
-		public bool useGUILayout = true;
 
 		internal override void ResetCopy(GameObject go)
 		{
@@ -69,7 +65,6 @@ namespace UnityEngine
 			IEnumerator routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value });
 			return Start(routine, methodName);
 		}
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 
 		Coroutine Start(IEnumerator routine, string methodName)
 		{

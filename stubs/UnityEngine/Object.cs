@@ -70,10 +70,7 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public static Object Instantiate(Object original) { return Clone(original, null, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, position, rotation, null); }
-		public static Object Instantiate(Object original, Transform parent) { return Clone(original, null, null, parent); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, null, null); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Clone(original, position, rotation, null); }
 
 		static Object Clone(Object original, Vector3? pos, Quaternion? rot, Transform parent)
@@ -146,9 +143,6 @@ namespace UnityEngine
 		}
 	}
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
-
 	public class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
@@ -160,7 +154,6 @@ namespace UnityEngine
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, false) { PlayerLoop.AddRoot(this); }
-		public GameObject(string name, params Type[] types) : this(name) { foreach (Type t in types) AddComponent(t); }
 		internal GameObject(string name, bool detached)
 		{
 			this.name = name;
@@ -182,7 +175,6 @@ namespace UnityEngine
 			}
 		}
 		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-		public bool CompareTag(string t) { return tag == t; }
 
 		public void SetActive(bool value)
 		{
@@ -247,7 +239,6 @@ namespace UnityEngine
 
 		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T), false); }
 		public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
-		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
 		public Component GetComponentInChildren(Type type, bool includeInactive)
 		{
 			Component[] all = GetComponentsInChildren(type, includeInactive);
@@ -285,26 +276,6 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string method, object value) { SendMessage(method, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
-		public void SendMessage(string method, object value, SendMessageOptions options)
-		{
-			bool any = false;
-			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour && !c.destroyed) any |= PlayerLoop.Call((MonoBehaviour)c, method, value);
-			if (!any && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + method + " has no receiver!");
-		}
-		public void BroadcastMessage(string method) { BroadcastMessage(method, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string method, object value) { BroadcastMessage(method, value, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string method, object value, SendMessageOptions options)
-		{
-			if (!activeInHierarchy) return;
-			SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in transform.children.ToArray()) child.gameObject.BroadcastMessage(method, value, options);
-		}
-
 		public static GameObject Find(string name) { return PlayerLoop.Find(name); }
 		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 		public static GameObject FindGameObjectWithTag(string tag)
@@ -319,13 +290,6 @@ namespace UnityEngine
 				if (go.tag == tag && go.activeInHierarchy) found.Add(go);
 			return found.ToArray();
 		}
-		public static GameObject CreatePrimitive(PrimitiveType type)
-		{
-			GameObject go = new GameObject(type.ToString());
-			go.AddComponent<MeshRenderer>();
-			go.AddComponent<BoxCollider>();
-			return go;
-		}
 	}
 
 	public class Component : Object
@@ -336,7 +300,6 @@ namespace UnityEngine
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		internal virtual void Attach(GameObject go) { owner = go; }
 		internal virtual void ResetCopy(GameObject go) { owner = go; destroyed = false; Renumber(); }
-		public bool CompareTag(string t) { return owner.tag == t; }
 
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
@@ -344,17 +307,10 @@ namespace UnityEngine
 		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
 		public T GetComponentInChildren<T>(bool includeInactive) { return owner.GetComponentInChildren<T>(includeInactive); }
-		public Component GetComponentInChildren(Type type) { return owner.GetComponentInChildren(type); }
 		public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return owner.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
 		public T[] GetComponentsInParent<T>() { return owner.GetComponentsInParent<T>(); }
-		public void SendMessage(string method) { owner.SendMessage(method); }
-		public void SendMessage(string method, object value) { owner.SendMessage(method, value); }
-		public void SendMessage(string method, object value, SendMessageOptions options) { owner.SendMessage(method, value, options); }
-		public void SendMessage(string method, SendMessageOptions options) { owner.SendMessage(method, options); }
-		public void BroadcastMessage(string method) { owner.BroadcastMessage(method); }
-		public void BroadcastMessage(string method, object value) { owner.BroadcastMessage(method, value); }
 	}
 
 	public class Behaviour : Component
@@ -373,7 +329,6 @@ namespace UnityEngine
 				else if (!value && live) { live = false; PlayerLoop.Message(this, "OnDisable"); }
 			}
 		}
-		public bool isActiveAndEnabled { get { return isEnabled && gameObject.activeInHierarchy; } }
 		internal override void ResetCopy(GameObject go) { base.ResetCopy(go); awoken = started = live = false; }
 
 		// the object became active: Awake once, then OnEnable
@@ -457,8 +412,6 @@ namespace UnityEngine
 		public Transform root { get { Transform t = this; while (t.parentT != null) t = t.parentT; return t; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int i) { return children[i]; }
-		public int GetSiblingIndex() { return parentT == null ? 0 : parentT.children.IndexOf(this); }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		public Transform Find(string path)
@@ -482,10 +435,8 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild(string path) { return Find(path); }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
-		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 		public Vector3 InverseTransformPoint(Vector3 p)
 		{
 			Vector3 s = lossyScale, l = Quaternion.Inverse(rotation) * (p - position);
@@ -493,15 +444,10 @@ namespace UnityEngine
 		}
 		public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 TransformDirection(float x, float y, float z) { return rotation * new Vector3(x, y, z); }
 		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-		public Vector3 TransformVector(Vector3 v) { return rotation * Vector3.Scale(lossyScale, v); }
 
 		public void Translate(Vector3 d) { Translate(d, Space.Self); }
 		public void Translate(Vector3 d, Space space) { position += space == Space.Self ? rotation * d : d; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-		public void Translate(float x, float y, float z, Space space) { Translate(new Vector3(x, y, z), space); }
-		public void Translate(Vector3 d, Transform relativeTo) { position += relativeTo != null ? relativeTo.rotation * d : d; }
 		public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
 		public void Rotate(Vector3 euler, Space space)
 		{
@@ -510,22 +456,7 @@ namespace UnityEngine
 			else rotation = q * rotation;
 		}
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-		public void Rotate(float x, float y, float z, Space space) { Rotate(new Vector3(x, y, z), space); }
-		public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-		public void Rotate(Vector3 axis, float angle, Space space)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			if (space == Space.Self) localRotation = localRotation * q;
-			else rotation = q * rotation;
-		}
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
 		public void LookAt(Transform target) { if (target != null) LookAt(target.position, Vector3.up); }
-		public void LookAt(Transform target, Vector3 up) { if (target != null) LookAt(target.position, up); }
 		public void LookAt(Vector3 point) { LookAt(point, Vector3.up); }
 		public void LookAt(Vector3 point, Vector3 up)
 		{

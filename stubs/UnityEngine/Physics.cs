@@ -9,18 +9,14 @@ namespace UnityEngine
 	[Flags]
 	public enum RigidbodyConstraints
 	{
-		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
+		None = 0, FreezePositionY = 4,
 		FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
 	}
-	public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
-	public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
-	public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
 
 	public class Collider : Component
 	{
 		bool isEnabled = true;
 		public bool isTrigger;
-		public PhysicMaterial material, sharedMaterial;
 		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
 		public Rigidbody attachedRigidbody { get { return gameObject.GetComponentInParent<Rigidbody>(); } }
 		internal bool Live { get { return isEnabled && !destroyed && gameObject.activeInHierarchy; } }
@@ -54,7 +50,6 @@ namespace UnityEngine
 			return true;
 		}
 	}
-	public class PhysicMaterial : Object { public float dynamicFriction, staticFriction, bounciness; }
 
 	public class BoxCollider : Collider
 	{
@@ -83,15 +78,12 @@ namespace UnityEngine
 	public class MeshCollider : Collider
 	{
 		public bool convex;
-		public Mesh sharedMesh;
 	}
-	public class Mesh : Object { }
 
 	public class CharacterController : Collider
 	{
 		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f, height = 2, slopeLimit = 45, stepOffset = 0.3f;
-		public bool isGrounded { get { return true; } }
+		public float radius = 0.5f, height = 2;
 		public Vector3 velocity { get; private set; }
 		internal override Vector3 LocalCenter { get { return center; } }
 		internal override Vector3 LocalExtents { get { return new Vector3(radius, Math.Max(radius, height / 2), radius); } }
@@ -101,31 +93,23 @@ namespace UnityEngine
 			velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero;
 			return CollisionFlags.None;
 		}
-		public bool SimpleMove(Vector3 speed) { Move(speed * Time.deltaTime); return true; }
 	}
-	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+	public enum CollisionFlags { None = 0 }
 
 	public struct WheelHit
 	{
 		public Vector3 point, normal, forwardDir, sidewaysDir;
-		public float force, forwardSlip, sidewaysSlip;
+		public float sidewaysSlip;
 		public Collider collider;
 	}
-	public struct WheelFrictionCurve
-	{
-		public float extremumSlip, extremumValue, asymptoteSlip, asymptoteValue, stiffness;
-	}
-	public struct JointSpring { public float spring, damper, targetPosition; }
+	public struct WheelFrictionCurve { }
 
 	public class WheelCollider : Collider
 	{
 		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f, suspensionDistance = 0.3f, mass = 20, wheelDampingRate = 0.25f, forceAppPointDistance;
+		public float radius = 0.5f, suspensionDistance = 0.3f;
 		public float motorTorque, brakeTorque, steerAngle;
 		public float rpm { get { return motorTorque; } }
-		public bool isGrounded { get { return true; } }
-		public JointSpring suspensionSpring;
-		public WheelFrictionCurve forwardFriction, sidewaysFriction;
 		internal override Vector3 LocalCenter { get { return center; } }
 		internal override Vector3 LocalExtents { get { return Vector3.one * radius; } }
 		// the ground under the wheel: the nearest solid collider of another body within radius + suspension below its centre
@@ -141,26 +125,20 @@ namespace UnityEngine
 			}
 			return false;
 		}
-		public void GetWorldPose(out Vector3 pos, out Quaternion quat) { pos = transform.TransformPoint(center); quat = transform.rotation; }
-		public void ConfigureVehicleSubsteps(float speedThreshold, int stepsBelow, int stepsAbove) { }
 	}
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
-		public float mass = 1, drag, angularDrag = 0.05f, maxAngularVelocity = 7, sleepThreshold;
-		public bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
+		public Vector3 velocity;
+		public float mass = 1;
+		public bool useGravity = true, isKinematic;
 		public Vector3 centerOfMass;
 		public RigidbodyConstraints constraints;
-		public RigidbodyInterpolation interpolation;
-		public CollisionDetectionMode collisionDetectionMode;
 		// what the game pushed it with, in order (the host reads it)
 		public List<Vector3> forces = new List<Vector3>();
 		public List<Vector3> torques = new List<Vector3>();
 		// a clone is pushed on its own, not with its original's list
 		internal override void ResetCopy(GameObject go) { base.ResetCopy(go); forces = new List<Vector3>(); torques = new List<Vector3>(); }
-		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
 		public void AddForce(Vector3 f, ForceMode mode)
 		{
@@ -168,37 +146,19 @@ namespace UnityEngine
 			if (mode == ForceMode.Impulse) velocity += f / mass;
 			else if (mode == ForceMode.VelocityChange) velocity += f;
 		}
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
 		public void AddRelativeForce(Vector3 f) { AddForce(transform.TransformDirection(f)); }
-		public void AddRelativeForce(Vector3 f, ForceMode mode) { AddForce(transform.TransformDirection(f), mode); }
-		public void AddTorque(Vector3 t) { torques.Add(t); }
-		public void AddTorque(Vector3 t, ForceMode mode) { torques.Add(t); }
 		public void AddRelativeTorque(float x, float y, float z) { AddRelativeTorque(new Vector3(x, y, z)); }
 		public void AddRelativeTorque(Vector3 t) { torques.Add(transform.TransformDirection(t)); }
-		public void AddRelativeTorque(Vector3 t, ForceMode mode) { torques.Add(transform.TransformDirection(t)); }
 		public void AddExplosionForce(float force, Vector3 position, float radius) { AddForce((transform.position - position).normalized * force); }
 		public void AddExplosionForce(float force, Vector3 position, float radius, float upwards) { AddExplosionForce(force, position, radius); }
 		public void AddForceAtPosition(Vector3 f, Vector3 p) { AddForce(f); }
-		public void AddForceAtPosition(Vector3 f, Vector3 p, ForceMode mode) { AddForce(f, mode); }
-		public void MovePosition(Vector3 p) { transform.position = p; }
-		public void MoveRotation(Quaternion q) { transform.rotation = q; }
-		public Vector3 GetPointVelocity(Vector3 p) { return velocity; }
-		public void Sleep() { velocity = angularVelocity = Vector3.zero; }
-		public void WakeUp() { }
 	}
 
-	public class Joint : Component
-	{
-		public Rigidbody connectedBody;
-		public float breakForce = float.PositiveInfinity, breakTorque = float.PositiveInfinity;
-		public Vector3 anchor, axis, connectedAnchor;
-	}
-	public class HingeJoint : Joint { public bool useSpring, useMotor, useLimits; }
-	public class FixedJoint : Joint { }
+	public class Joint : Component { }
 	public enum ConfigurableJointMotion { Locked, Limited, Free }
 	public class ConfigurableJoint : Joint
 	{
-		public ConfigurableJointMotion xMotion, yMotion, zMotion, angularXMotion, angularYMotion, angularZMotion;
+		public ConfigurableJointMotion angularYMotion;
 	}
 
 	public struct ContactPoint
@@ -211,11 +171,8 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 		public Vector3 relativeVelocity { get; internal set; }
 		public ContactPoint[] contacts { get; internal set; }
-		public Vector3 impulse { get { return relativeVelocity; } }
 	}
 
 	public struct RaycastHit
@@ -223,8 +180,6 @@ namespace UnityEngine
 		public Vector3 point, normal;
 		public float distance;
 		public Collider collider;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 	}
 
 	public struct LayerMask
@@ -232,16 +187,12 @@ namespace UnityEngine
 		public int value;
 		public static implicit operator int(LayerMask m) { return m.value; }
 		public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
-		public static int NameToLayer(string name) { return name == "Ignore Raycast" ? 2 : name == "UI" ? 5 : name == "Water" ? 4 : 0; }
-		public static int GetMask(params string[] names) { int m = 0; foreach (string n in names) m |= 1 << NameToLayer(n); return m; }
 	}
 
 	public static class Physics
 	{
 		public const int DefaultRaycastLayers = ~4;
 		public const int AllLayers = ~0;
-		public const int IgnoreRaycastLayer = 4;
-		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		static readonly Dictionary<long, KeyValuePair<Collider, Collider>> touching = new Dictionary<long, KeyValuePair<Collider, Collider>>();
 
 		internal static void Reset() { touching.Clear(); }
@@ -360,16 +311,6 @@ namespace UnityEngine
 		{
 			return Raycast(new Ray(origin, direction), out hit, maxDistance, layerMask);
 		}
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit hit;
-			return Raycast(new Ray(origin, direction), out hit, maxDistance, layerMask);
-		}
-		public static bool Raycast(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit hit;
-			return Raycast(ray, out hit, maxDistance, layerMask);
-		}
 		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers)
 		{
 			List<Collider> found = new List<Collider>();
@@ -377,8 +318,5 @@ namespace UnityEngine
 				if (InMask(c, layerMask) && (c.bounds.ClosestPoint(position) - position).magnitude <= radius) found.Add(c);
 			return found.ToArray();
 		}
-		public static void IgnoreCollision(Collider a, Collider b) { }
-		public static void IgnoreCollision(Collider a, Collider b, bool ignore) { }
-		public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { }
 	}
 }

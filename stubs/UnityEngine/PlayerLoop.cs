@@ -15,7 +15,6 @@ namespace UnityEngine
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static float fixedAccumulator;
 		internal static string pendingScene;
-		internal static bool inFrame;
 
 		// true once Application.Quit was called
 		public static bool QuitRequested { get; internal set; }
@@ -44,7 +43,6 @@ namespace UnityEngine
 
 		public static void Frame(float deltaTime)
 		{
-			inFrame = true;
 			Time.BeginFrame(deltaTime);
 			foreach (Behaviour b in LiveBehaviours())
 				if (!b.started && b.live && b.awoken) { b.started = true; StartBehaviour(b); }
@@ -73,7 +71,6 @@ namespace UnityEngine
 			Resume(o => o is WaitForEndOfFrame);
 			EndOfFrame();
 			Input.EndFrame();
-			inFrame = false;
 		}
 
 		internal static void Broadcast(string message)

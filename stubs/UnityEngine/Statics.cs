@@ -15,10 +15,8 @@ namespace UnityEngine
 		public static float unscaledTime { get; private set; }
 		public static float realtimeSinceStartup { get { return unscaledTime; } }
 		public static float smoothDeltaTime { get { return deltaTime; } }
-		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
 		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount { get; private set; }
-		internal static float levelLoadTime;
 		public static float timeScale { get { return scale; } set { scale = Math.Max(0, value); } }
 
 		internal static void BeginFrame(float dt)
@@ -31,7 +29,7 @@ namespace UnityEngine
 		}
 		internal static void Reset()
 		{
-			time = unscaledTime = deltaTime = unscaledDeltaTime = levelLoadTime = 0;
+			time = unscaledTime = deltaTime = unscaledDeltaTime = 0;
 			scale = 1; fixedDeltaTime = 0.02f;
 		}
 	}
@@ -47,28 +45,16 @@ namespace UnityEngine
 			if (Logged != null) Logged(line);
 		}
 		public static void Log(object message) { Write("", message); }
-		public static void Log(object message, Object context) { Write("", message); }
-		public static void LogWarning(object message) { Write("Warning: ", message); }
 		public static void LogError(object message) { Write("Error: ", message); }
 		public static void LogException(Exception e) { Write("Exception: ", e); }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
-
-	public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor, LinuxPlayer }
 
 	public static class Application
 	{
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static bool isPlaying { get { return true; } }
 		public static string loadedLevelName { get { return SceneManagement.SceneManager.GetActiveScene().name; } }
-		public static int loadedLevel { get { return SceneManagement.SceneManager.GetActiveScene().buildIndex; } }
 		public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
-		public static void LoadLevel(int index) { SceneManagement.SceneManager.LoadScene(index); }
 		public static AsyncOperation LoadLevelAsync(string name) { return SceneManagement.SceneManager.LoadSceneAsync(name); }
-		public static AsyncOperation LoadLevelAsync(int index) { return SceneManagement.SceneManager.LoadSceneAsync(index); }
 		public static void Quit()
 		{
 			Debug.Log("Application.Quit");
@@ -144,7 +130,6 @@ namespace UnityEngine
 
 		// missing art: a blank placeholder of the asked type, named by the path's last part
 		public static Object Load(string path) { return Load(path, typeof(GameObject)); }
-		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 		public static Object Load(string path, Type type)
 		{
 			string key = type.FullName + ":" + path;
@@ -179,7 +164,6 @@ namespace UnityEngine
 		public static Vector3 acceleration;
 		public static Vector3 mousePosition;
 		public static bool[] mouseButtons = new bool[3];
-		public static bool multiTouchEnabled = true;
 
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKey(string key) { return held.Contains(Named(key)); }
@@ -216,30 +200,15 @@ namespace UnityEngine
 	{
 		public static int width = 1280;
 		public static int height = 720;
-		public static int sleepTimeout;
-		public static ScreenOrientation orientation;
 	}
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = 3 }
-	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
 	// this machine has no network: a request ends at once with an error, as offline
 	public class WWW : IDisposable
 	{
-		public string url { get; private set; }
-		public WWW(string url) { this.url = url; }
-		public WWW(string url, WWWForm form) { this.url = url; }
+		public WWW(string url) { }
 		public bool isDone { get { return true; } }
 		public string error { get { return "Cannot resolve destination host"; } }
-		public string text { get { return ""; } }
-		public byte[] bytes { get { return new byte[0]; } }
-		public float progress { get { return 1; } }
-		public Texture2D texture { get { return new Texture2D(2, 2); } }
 		public void Dispose() { }
-	}
-	public class WWWForm
-	{
-		public void AddField(string name, string value) { }
-		public void AddField(string name, int value) { }
 	}
 }
 
@@ -248,9 +217,7 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		public string name { get; internal set; }
-		public int buildIndex { get; internal set; }
 	}
-	public enum LoadSceneMode { Single, Additive }
 
 	public static class SceneManager
 	{
@@ -259,22 +226,17 @@ namespace UnityEngine.SceneManagement
 		public static string Requested { get; private set; }
 		public static Scene GetActiveScene() { return active; }
 		public static void LoadScene(string name) { Requested = name; PlayerLoop.pendingScene = name; }
-		public static void LoadScene(string name, LoadSceneMode mode) { LoadScene(name); }
-		public static void LoadScene(int index) { LoadScene(index.ToString()); }
 		public static AsyncOperation LoadSceneAsync(string name)
 		{
 			LoadScene(name);
 			return new AsyncOperation { isDone = true };
 		}
-		public static AsyncOperation LoadSceneAsync(int index) { return LoadSceneAsync(index.ToString()); }
 		internal static void Loaded(string name)
 		{
-			int index;
-			active = new Scene { name = name, buildIndex = int.TryParse(name, out index) ? index : -1 };
-			Time.levelLoadTime = Time.time;
+			active = new Scene { name = name };
 		}
 		// the host names the scene it builds
-		public static void SetActive(string name) { Requested = null; active = new Scene { name = name, buildIndex = -1 }; }
-		internal static void Reset() { Requested = null; active = new Scene { name = "", buildIndex = -1 }; }
+		public static void SetActive(string name) { Requested = null; active = new Scene { name = name }; }
+		internal static void Reset() { Requested = null; active = new Scene { name = "" }; }
 	}
 }

@@ -29,9 +29,5 @@ namespace GoogleMobileAds.Android
         public void HideBannerView()
         {
         }
-
-        public void DestroyBannerView()
-        {
-        }
     }
 }

@@ -36,11 +36,6 @@ namespace GoogleMobileAds.Api
             client.HideBannerView();
         }
 
-        public void Destroy()
-        {
-            client.DestroyBannerView();
-        }
-
         void IAdListener.FireAdFailedToLoad(string message)
         {
             if (AdFailedToLoad != null)

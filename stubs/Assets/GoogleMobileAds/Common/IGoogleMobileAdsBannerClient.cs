@@ -9,6 +9,5 @@ namespace GoogleMobileAds.Common
         void LoadAd(AdRequest request);
         void ShowBannerView();
         void HideBannerView();
-        void DestroyBannerView();
     }
 }
