@@ -62,24 +62,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class RuntimeAnimatorController : Object { }
-	public class Animator : Behaviour
-	{
-		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-		public float speed = 1;
-		public bool applyRootMotion;
-		public RuntimeAnimatorController runtimeAnimatorController;
-		public string playing;
-		public void SetBool(string n, bool v) { parameters[n] = v; }
-		public void SetFloat(string n, float v) { parameters[n] = v; }
-		public void SetInteger(string n, int v) { parameters[n] = v; }
-		public void SetTrigger(string n) { parameters[n] = true; }
-		public bool GetBool(string n) { object v; return parameters.TryGetValue(n, out v) && v is bool && (bool)v; }
-		public float GetFloat(string n) { object v; return parameters.TryGetValue(n, out v) && v is float ? (float)v : 0; }
-		public int GetInteger(string n) { object v; return parameters.TryGetValue(n, out v) && v is int ? (int)v : 0; }
-		public void Play(string state) { playing = state; }
-	}
-
 	public class AudioClip : Object { public float length = 1; }
 
 	public class AudioSource : Behaviour
