@@ -127,7 +127,7 @@ public class Run_Bullet : MonoBehaviour {
         }
         GameObject PlayArea = GameObject.Find("CITY");
         PlayAreaUIControl PlayArea1= PlayArea.GetComponent<PlayAreaUIControl>();
-        if(PlayArea1.Vehicle_Kill < 3 && Total_Missile == 0)
+        if(PlayArea1.Vehicle_Kill < (PlayerPrefs.GetInt("PoliceMissile") == 0 ? 3 : 2) && Total_Missile == 0)
         {
             GameObject MissionFailed = GameObject.Find("MissionFailed");
             MissionFailed.GetComponent<Canvas>().enabled = true;

@@ -402,6 +402,27 @@ public class TankTests : GameTest
 	}
 
 	[Fact]
+	public void SecondRoundFailsWithOneKillButWinsWithTwoOnceTheMissilesAreSpent()
+	{
+		PlayerPrefs.SetInt("PoliceMissile", 2);
+		MissileLevel();
+		Canvas failed = Make("MissionFailed").AddComponent<Canvas>();
+		failed.enabled = false;
+		Run_Bullet launcher = Add<Run_Bullet>(Make("SpawnPoint", null, Player().transform), r => r.Materials = new Material[0]);
+		Frames();
+		Assert.Equal(4, launcher.Total_Missile);
+		launcher.Total_Missile = 0;
+		area.Vehicle_KIll_Count();
+		Frames();
+		Assert.True(failed.enabled);
+		failed.enabled = false;
+		area.Vehicle_KIll_Count();
+		Frames();
+		Assert.True(done.enabled);
+		Assert.False(failed.enabled);
+	}
+
+	[Fact]
 	public void PolicePatrolUntilTheAlarmThenChaseShootAndDieCounted()
 	{
 		BGSound sound = Sound();
