@@ -13,11 +13,15 @@ public class AI_Car : MonoBehaviour
 
     private NavMeshAgent agent;
 
+    private float agentSpeed;
+
     void Start()
     {
         oneTime = 0;
 
         agent = GetComponent<NavMeshAgent>();
+
+        agentSpeed = agent.speed;
 
         Player = GameObject.FindWithTag("Player").transform;
     }
@@ -43,6 +47,7 @@ public class AI_Car : MonoBehaviour
         /*Else enemy moves towards Player*/
         else
         {
+            agent.speed = agentSpeed;
             agent.SetDestination(Player.transform.position);
         }
     }
