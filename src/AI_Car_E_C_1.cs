@@ -79,7 +79,7 @@ public class AI_Car_E_C_1 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.LookAt(Player.transform);
+        if (Death_Check == 0) transform.LookAt(Player.transform);
 
         if (Fire_Time == 0 && Death_Check == 0)
         {
@@ -120,7 +120,7 @@ public class AI_Car_E_C_1 : MonoBehaviour
         AudioSource.PlayClipAtPoint(Fire_Sound, transform.position, 1);
         GetComponent<Animation>().Play("ak47");
 
-        var plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z + 90);
+        var plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.eulerAngles.x, Gun_To_Fire_Pos.transform.eulerAngles.y, Gun_To_Fire_Pos.transform.eulerAngles.z + 90);
 
         var newMuzzleFlash = Instantiate(Resources.Load("mozzel/Muzzle"), Gun_To_Fire_Pos.transform.position, plushRot) as GameObject;
 
@@ -142,7 +142,7 @@ public class AI_Car_E_C_1 : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "Bullet")
+        if (other.gameObject.tag == "Bullet" && Death_Check == 0)
         {
             //Pistol, Rocker, Ak47, Sniper, Single_m24, fire_gun, div_m24, rocket, stand_m24
             if (PlayerPrefs.GetInt("MyGun") == 0)
