@@ -85,7 +85,7 @@ public class AI_E_C_11_1 : MonoBehaviour
 
         if (PlayerDistance < 20)
         {
-            transform.LookAt(Player.transform);
+            if (Death_Check == 0) transform.LookAt(Player.transform);
 
             if (Fire_Time == 0 && Death_Check == 0)
             {
@@ -116,7 +116,7 @@ public class AI_E_C_11_1 : MonoBehaviour
 
             // Choose the next destination point when the agent gets
             // close to the current one.
-            if (Agent.remainingDistance < 0.1f && Stop)
+            if (Agent.remainingDistance < 0.1f && Stop && Death_Check == 0)
             {
                 Stop = false;
                 StartCoroutine("Stop_walk");
@@ -153,7 +153,7 @@ public class AI_E_C_11_1 : MonoBehaviour
 
         GetComponent<Animation>().Play("ak47");
         
-        Quaternion plushRot = Quaternion.Euler (Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z + 90);
+        Quaternion plushRot = Quaternion.Euler (Gun_To_Fire_Pos.transform.eulerAngles.x, Gun_To_Fire_Pos.transform.eulerAngles.y, Gun_To_Fire_Pos.transform.eulerAngles.z + 90);
         var newMuzzleFlash = Instantiate (Resources.Load("mozzel/Muzzle"), Gun_To_Fire_Pos.transform.position, plushRot) as GameObject;
         int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
         newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
@@ -171,7 +171,7 @@ public class AI_E_C_11_1 : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "Bullet")
+        if (other.gameObject.tag == "Bullet" && Death_Check == 0)
         {
             //1st Stage
             if (PlayerPrefs.GetInt("MyGun") == 0)
