@@ -95,7 +95,7 @@ public class AI_E_C_14_1 : MonoBehaviour
 		if(PlayerDistance < 20f)
 		{
 			Agent.speed = 0f;
-			transform.LookAt(Player.transform);
+			if (Death_Check == 0) transform.LookAt(Player.transform);
 			
 			if(Fire_Time == 0 && Death_Check == 0)
 			{
@@ -111,7 +111,7 @@ public class AI_E_C_14_1 : MonoBehaviour
 			}
 			
 			
-			if(Agent.remainingDistance < 0.1f && Stop)
+			if(Agent.remainingDistance < 0.1f && Stop && Death_Check == 0)
 			{
 				Stop = false;
 		        StartCoroutine("Stop_walk");
@@ -143,7 +143,7 @@ public class AI_E_C_14_1 : MonoBehaviour
 	{
 		AudioSource.PlayClipAtPoint(Fire_Sound, transform.position, 1.0f);
 		GetComponent<Animation>().Play("ak47");
-		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.rotation.x,Gun_To_Fire_Pos.transform.rotation.y,Gun_To_Fire_Pos.transform.rotation.z + 90f);
+		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.eulerAngles.x,Gun_To_Fire_Pos.transform.eulerAngles.y,Gun_To_Fire_Pos.transform.eulerAngles.z + 90f);
         GameObject newMuzzleFlash = Instantiate(Resources.Load("mozzel/Muzzle"), Gun_To_Fire_Pos.transform.position, plushRot) as GameObject;
 		
         int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -162,7 +162,7 @@ public class AI_E_C_14_1 : MonoBehaviour
 	
 	void OnTriggerEnter(Collider other)
 	{
-	    if (other.gameObject.tag == "Bullet")
+	    if (other.gameObject.tag == "Bullet" && Death_Check == 0)
 	    {
 			if(PlayerPrefs.GetInt("MyGun") == 0)
 			{
