@@ -63,7 +63,7 @@ public class AI_E_C_19_1 : MonoBehaviour
 		
 		PlayerDistance = Vector3.Distance(Player.transform.position, transform.position); // 주인공과 조폭 간의 거리.
 			if(PlayerDistance<20f) {	// 주인공과 조폭의 / 거리.
-				transform.LookAt(Player.transform);
+				if (Death_Check == 0) transform.LookAt(Player.transform);
 				if(Fire_Time==0 && Death_Check==0){
 					StartCoroutine("Gun_To_Fire");
 				}	
@@ -94,7 +94,7 @@ public class AI_E_C_19_1 : MonoBehaviour
 		AudioSource.PlayClipAtPoint(Fire_Sound, transform.position); 											// 총소리
 		
 		GetComponent<Animation>().Play("ak47");																// Ak47 애니메이션
-		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z + 90 ); // 불꽃 회전 Z축 +90
+		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.eulerAngles.x, Gun_To_Fire_Pos.transform.eulerAngles.y, Gun_To_Fire_Pos.transform.eulerAngles.z + 90 ); // 불꽃 회전 Z축 +90
 		GameObject newMuzzleFlash = Instantiate(Resources.Load("mozzel/Muzzle"),Gun_To_Fire_Pos.transform.position,plushRot) as GameObject; // 총 발사구에서 불꽃 생성 불꽃 회전값 더해줌.		
 		int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length)); 									// 불꽃 모양 지정 값 0 ~ 배열값 확인 배열은 InspectPanel.
 		newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId]; 								// 랜덤값을 가진 불꽃 모양 변경.
@@ -109,7 +109,7 @@ public class AI_E_C_19_1 : MonoBehaviour
 
 
 	void OnTriggerEnter(Collider other){
-		if(other.gameObject.tag == "Bullet"){
+		if(other.gameObject.tag == "Bullet" && Death_Check == 0){
 			if(PlayerPrefs.GetInt("MyGun") == 0){
 				GetComponentInChildren<Canvas>().enabled = true;		// 체력 바 보임
 				HealthBar.fillAmount -= 0.25f;
