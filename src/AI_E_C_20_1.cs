@@ -57,7 +57,7 @@ public class AI_E_C_20_1: MonoBehaviour
 		if( PlayerDistance < 20) 
         {
 			//If player is closer than 20, terrorist attacks player
-			transform.LookAt(Player.transform);           //X 는 0, Y는 1 Z 는 2 벡터값을 가지고 있다. 플레이어가 존재하는 곳으로 에이전트가 향하도록 정한다.	
+			if (Death_Check == 0) transform.LookAt(Player.transform);           //X 는 0, Y는 1 Z 는 2 벡터값을 가지고 있다. 플레이어가 존재하는 곳으로 에이전트가 향하도록 정한다.	
 			if(Fire_Time == 0 && Death_Check == 0)
             {
 				StartCoroutine("Gun_To_Fire");     //Coroutine function that terrorist attacks player
@@ -94,7 +94,7 @@ public class AI_E_C_20_1: MonoBehaviour
 	{
 		AudioSource.PlayClipAtPoint (Fire_Sound, transform.position);
 		GetComponent<Animation> ().Play ("ak47");
-		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z + 90);
+		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.eulerAngles.x, Gun_To_Fire_Pos.transform.eulerAngles.y, Gun_To_Fire_Pos.transform.eulerAngles.z + 90);
 		//머즐 플래시를 랜점하게 생성되게 설정
 		GameObject newMuzzleFlash = Instantiate(Resources.Load("mozzel/Muzzle"), Gun_To_Fire_Pos.gameObject.transform.position, plushRot)as GameObject;
 		//머즐 플레시의 머테리얼을 랜덤하게 변경 
@@ -113,7 +113,7 @@ public class AI_E_C_20_1: MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
     {
-		if (other.gameObject.tag == "Bullet")
+		if (other.gameObject.tag == "Bullet" && Death_Check == 0)
         {
 			if(PlayerPrefs.GetInt("MyGun") == 0) 
             {
