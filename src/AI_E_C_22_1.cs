@@ -68,7 +68,7 @@ public class AI_E_C_22_1 : MonoBehaviour {
 		PlayerDistance = Vector3.Distance(Player.transform.position, transform.position);
 		if(PlayerDistance < 10f){
 			// 플레이어가 있는 방향 보기
-			transform.LookAt(Player.transform);
+			if (Death_Check == 0) transform.LookAt(Player.transform);
 			if (Fire_Time == 0 && Death_Check == 0) {
 				StartCoroutine ("Gun_To_Fire");
 			}
@@ -100,7 +100,7 @@ public class AI_E_C_22_1 : MonoBehaviour {
 		//Gun Fire
 		GetComponent<Animation> ().Play ("ak47");
 		// 플레이어의 현재 위치로 불릿을 발사 시킴
-		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z + 90);
+		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.eulerAngles.x, Gun_To_Fire_Pos.transform.eulerAngles.y, Gun_To_Fire_Pos.transform.eulerAngles.z + 90);
 		GameObject newMuzzleFlash = Instantiate(Resources.Load("mozzel/Muzzle"), Gun_To_Fire_Pos.transform.position, plushRot) as GameObject;
 
 		int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -118,7 +118,7 @@ public class AI_E_C_22_1 : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other){
 		// Bullet or RPG
-		if(other.gameObject.tag == "Bullet"){
+		if(other.gameObject.tag == "Bullet" && Death_Check == 0){
 			// Pistol
 			if (PlayerPrefs.GetInt ("MyGun") == 0) {
 				GetComponentInChildren<Canvas> ().enabled = true;
