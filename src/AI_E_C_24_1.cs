@@ -63,7 +63,7 @@ public class AI_E_C_24_1 : MonoBehaviour
 		
 		if (PlayerDistance < 15)
 		{
-			transform.LookAt (Player.transform); // 바라보게
+			if (Death_Check == 0) transform.LookAt (Player.transform); // 바라보게
 		
 			if (Fire_Time == 0 && Death_Check == 0) 
 			{
@@ -100,7 +100,7 @@ public class AI_E_C_24_1 : MonoBehaviour
 	{
 		AudioSource.PlayClipAtPoint(Fire_Sound, transform.position);
 		GetComponent<Animation>().Play("ak47");
-		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z+90);
+		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.eulerAngles.x, Gun_To_Fire_Pos.transform.eulerAngles.y, Gun_To_Fire_Pos.transform.eulerAngles.z+90);
 		GameObject newMuzzleFlash = Instantiate(Resources.Load("mozzel/Muzzle"), Gun_To_Fire_Pos.transform.position, plushRot) as GameObject;
 		
 		int materialId = Mathf.RoundToInt(Random.Range ( 0, materials.Length));
@@ -118,7 +118,7 @@ public class AI_E_C_24_1 : MonoBehaviour
 	
 	void OnTriggerEnter (Collider other) 
 	{	
-		if ( other.gameObject.tag == "Bullet")
+		if ( other.gameObject.tag == "Bullet" && Death_Check == 0)
 		{
 			if (PlayerPrefs.GetInt("MyGun") == 0)
 			{
