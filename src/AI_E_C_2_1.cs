@@ -80,13 +80,13 @@ public class AI_E_C_2_1 : MonoBehaviour
         if (PlayerDistance < 20f)
         {
             Agent.speed = 0;
-            transform.LookAt(Player.transform);
+            if (Death_Check == 0) transform.LookAt(Player.transform);
             if (Fire_Time == 0 && Death_Check == 0)
             {
                 StartCoroutine("Gun_To_Fire");
             }
         }
-        else
+        else if (Death_Check == 0)
         {
             if (Stop == true)
             {
@@ -118,7 +118,7 @@ public class AI_E_C_2_1 : MonoBehaviour
     {
         AudioSource.PlayClipAtPoint(Fire_Sound, transform.position);
         GetComponent<Animation>().Play("ak47");
-        Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z + 90f);
+        Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.eulerAngles.x, Gun_To_Fire_Pos.transform.eulerAngles.y, Gun_To_Fire_Pos.transform.eulerAngles.z + 90f);
         GameObject newMuzzleFlash =
             Instantiate(Resources.Load("mozzel/Muzzle"), Gun_To_Fire_Pos.transform.position, plushRot) as GameObject;
         int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -135,7 +135,7 @@ public class AI_E_C_2_1 : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "Bullet")
+        if (other.gameObject.tag == "Bullet" && Death_Check == 0)
         {
             if (PlayerPrefs.GetInt("MyGun") == 0)
             {
@@ -269,6 +269,7 @@ public class AI_E_C_2_1 : MonoBehaviour
     private IEnumerator Destroy_Terrorist()
     {
         Agent.Stop();
+        StopCoroutine("Stop_walk");
         GetComponent<Animation>().Play("death");
         GameObject Go = GameObject.Find("ForSound");
         BGSound Script = Go.GetComponent<BGSound>();
