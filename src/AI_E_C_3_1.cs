@@ -80,7 +80,7 @@ public class AI_E_C_3_1 : MonoBehaviour
         if (PlayerDistance < 20f)
         {
             Agent.speed = 0;
-            transform.LookAt(Player.transform);
+            if (Death_Check == 0) transform.LookAt(Player.transform);
             if (Fire_Time == 0 && Death_Check == 0)
             {
                 StartCoroutine("Gun_To_Fire");
@@ -95,7 +95,7 @@ public class AI_E_C_3_1 : MonoBehaviour
 
             // Choose the next destination point when the agent gets
             // close to the current one.
-            if (Agent.remainingDistance < .1f && Stop == true)
+            if (Agent.remainingDistance < .1f && Stop == true && Death_Check == 0)
             {
                 Stop = false;
                 StartCoroutine("Stop_walk");
@@ -118,7 +118,7 @@ public class AI_E_C_3_1 : MonoBehaviour
     {
         AudioSource.PlayClipAtPoint(Fire_Sound, transform.position);
         GetComponent<Animation>().Play("ak47");
-        Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z + 90f);
+        Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.eulerAngles.x, Gun_To_Fire_Pos.transform.eulerAngles.y, Gun_To_Fire_Pos.transform.eulerAngles.z + 90f);
         GameObject newMuzzleFlash =
             Instantiate(Resources.Load("mozzel/Muzzle"), Gun_To_Fire_Pos.transform.position, plushRot) as GameObject;
         int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -135,7 +135,7 @@ public class AI_E_C_3_1 : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "Bullet")
+        if (other.gameObject.tag == "Bullet" && Death_Check == 0)
         {
             if (PlayerPrefs.GetInt("MyGun") == 0)
             {
