@@ -90,7 +90,7 @@ public class AI_E_C_5_1 : MonoBehaviour {
 
 
 			Agent.speed = 0;
-			transform.LookAt(Player.transform);		//플레이어 위치를 바라보게 만듬
+			if (Death_Check == 0) transform.LookAt(Player.transform);		//플레이어 위치를 바라보게 만듬
 						
 			if (Fire_Time == 0 && Death_Check == 0) {
 				StartCoroutine ("Gun_To_Fire");
@@ -100,12 +100,12 @@ public class AI_E_C_5_1 : MonoBehaviour {
 				Agent.speed = 2.0f;
 			}
 			if(!Stop){
-				transform.LookAt(Player.transform.position);
+				if (Death_Check == 0) transform.LookAt(Player.transform.position);
 				if (Fire_Time == 0 && Death_Check == 0 && PlayerDistance < 20) {
 					StartCoroutine ("Gun_To_Fire");
 				}
 			}
-			if (Agent.remainingDistance < 0.1f && Stop){
+			if (Agent.remainingDistance < 0.1f && Stop && Death_Check == 0){
 				Stop = false;
 				StartCoroutine("Stop_walk");
 			}
@@ -127,7 +127,7 @@ public class AI_E_C_5_1 : MonoBehaviour {
 		AudioSource.PlayClipAtPoint (Fire_Sound, transform.position);
 		
 		GetComponent<Animation>().Play ("ak47");
-		Quaternion plushRot = Quaternion.Euler (Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z + 90f);
+		Quaternion plushRot = Quaternion.Euler (Gun_To_Fire_Pos.transform.eulerAngles.x, Gun_To_Fire_Pos.transform.eulerAngles.y, Gun_To_Fire_Pos.transform.eulerAngles.z + 90f);
 		GameObject newMuzzleFlash = Instantiate(Resources.Load ("mozzel/Muzzle"), Gun_To_Fire_Pos.transform.position, plushRot) as GameObject;  //총구 모양
 		int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
 		newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
@@ -143,7 +143,7 @@ public class AI_E_C_5_1 : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider other){
-		if (other.gameObject.tag == "Bullet") {
+		if (other.gameObject.tag == "Bullet" && Death_Check == 0) {
 			if(PlayerPrefs.GetInt("MyGun")==0){
 				GetComponentInChildren<Canvas> ().enabled = true;
 				HealthBar.fillAmount -= 0.25f;
