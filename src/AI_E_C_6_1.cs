@@ -104,7 +104,7 @@ public class AI_E_C_6_1 : MonoBehaviour
 		if (PlayerDistance < 10.0f)
 		{
 			Agent.speed = 0.0f;
-			transform.LookAt(Player.transform);
+			if (Death_Check == 0) transform.LookAt(Player.transform);
 			if (Fire_Time == 0 && Death_Check == 0)
 			{
 				StartCoroutine("Gun_To_Fire");
@@ -118,14 +118,14 @@ public class AI_E_C_6_1 : MonoBehaviour
 			}
 			if (!Stop)
 			{
-				transform.LookAt(Player.transform.position);
+				if (Death_Check == 0) transform.LookAt(Player.transform.position);
 
 				if (Fire_Time == 0 && Death_Check == 0 && PlayerDistance < 20.0f)
 				{
 					StartCoroutine("Gun_To_Fire");
 				}
 			}
-			if (Agent.remainingDistance < 0.1f && Stop == true)
+			if (Agent.remainingDistance < 0.1f && Stop == true && Death_Check == 0)
 			{
 				Stop = false;
 
@@ -155,7 +155,7 @@ public class AI_E_C_6_1 : MonoBehaviour
 
 		GetComponent<Animation>().Play("ak47");
 
-		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z + 90);
+		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.eulerAngles.x, Gun_To_Fire_Pos.transform.eulerAngles.y, Gun_To_Fire_Pos.transform.eulerAngles.z + 90);
 
 		GameObject newMuzzleFlash = Instantiate(Resources.Load("mozzel/Muzzle"), Gun_To_Fire_Pos.transform.position, plushRot) as GameObject;
 
@@ -174,7 +174,7 @@ public class AI_E_C_6_1 : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-		if (other.gameObject.tag == "Bullet")
+		if (other.gameObject.tag == "Bullet" && Death_Check == 0)
 		{
 			if (PlayerPrefs.GetInt("MyGun") == 0)		//피스톨
 			{
