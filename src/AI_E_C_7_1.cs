@@ -86,7 +86,7 @@ public class AI_E_C_7_1 : MonoBehaviour
 		if (PlayerDistance < 20.0f)
 		{
 			Agent.speed = 0.0f;
-			transform.LookAt(Player.transform);
+			if (Death_Check == 0) transform.LookAt(Player.transform);
 			if (Fire_Time == 0 && Death_Check == 0)
 			{
 				StartCoroutine("Gun_To_Fire");
@@ -98,7 +98,7 @@ public class AI_E_C_7_1 : MonoBehaviour
 			{
 				Agent.speed = 0.5f;
 			}
-			if (Agent.remainingDistance < 0.1f && Stop == true)
+			if (Agent.remainingDistance < 0.1f && Stop == true && Death_Check == 0)
 			{
 				Stop = false;
 
@@ -128,7 +128,7 @@ public class AI_E_C_7_1 : MonoBehaviour
 
 		GetComponent<Animation>().Play("ak47");
 
-		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z + 90);
+		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.eulerAngles.x, Gun_To_Fire_Pos.transform.eulerAngles.y, Gun_To_Fire_Pos.transform.eulerAngles.z + 90);
 
 		GameObject newMuzzleFlash = Instantiate(Resources.Load("mozzel/Muzzle"), Gun_To_Fire_Pos.transform.position, plushRot) as GameObject;
 
@@ -147,7 +147,7 @@ public class AI_E_C_7_1 : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-		if (other.gameObject.tag == "Bullet")
+		if (other.gameObject.tag == "Bullet" && Death_Check == 0)
 		{
 			if (PlayerPrefs.GetInt("MyGun") == 0)       // pistol
 			{
