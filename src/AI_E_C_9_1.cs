@@ -47,7 +47,7 @@ public class AI_E_C_9_1 : MonoBehaviour {
 		PlayerDistance = Vector3.Distance (Player.transform.position, transform.position);
 		if (PlayerDistance < 20.0f) {
 			Gun_Model.SetActive(true);
-			transform.LookAt(Player.transform.position);
+			if (Death_Check == 0) transform.LookAt(Player.transform.position);
 			if(Fire_Time == 0 && Death_Check == 0){
 				StartCoroutine("Gun_To_Fire");
 			}
@@ -67,7 +67,7 @@ public class AI_E_C_9_1 : MonoBehaviour {
 	IEnumerator Gun_To_Fire() {
 		AudioSource.PlayClipAtPoint (Fire_Sound, transform.position);
 		GetComponent<Animation>().Play("ak47");
-		Quaternion plushRot = Quaternion.Euler (Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z + 90.0f);
+		Quaternion plushRot = Quaternion.Euler (Gun_To_Fire_Pos.transform.eulerAngles.x, Gun_To_Fire_Pos.transform.eulerAngles.y, Gun_To_Fire_Pos.transform.eulerAngles.z + 90.0f);
 		GameObject newMuzzleFlash = Instantiate (Resources.Load ("mozzel/Muzzle"), 
 		                                        Gun_To_Fire_Pos.transform.position, 
 		                                        plushRot) as GameObject;
@@ -99,7 +99,7 @@ public class AI_E_C_9_1 : MonoBehaviour {
 		Fire_Time = 0;
 	}
 	void OnTriggerEnter (Collider other) {
-		if (other.gameObject.tag == "Bullet") {
+		if (other.gameObject.tag == "Bullet" && Death_Check == 0) {
 			
 			if (PlayerPrefs.GetInt ("MyGun") == 0) {
 				GetComponentInChildren<Canvas>().enabled = true;
