@@ -102,7 +102,7 @@ public class AI_Mafia_With_RPG : MonoBehaviour {
 			RadiusCheck1 = 1;
 			Gun_Model.SetActive (true);
 			RPG_Model.SetActive (false);
-			transform.LookAt (Player.transform.position);
+			if (Death_Check == 0) transform.LookAt (Player.transform.position);
 			Agent.speed = 2.0f;
 			if(Fire_Time == 0 && Death_Check == 0 && Ani_Check == 0){
 				StartCoroutine("Gun_To_Fire");
@@ -141,12 +141,13 @@ public class AI_Mafia_With_RPG : MonoBehaviour {
 				}
 			}
 		}
-		if(HealthBar.fillAmount  <= 0f )
+		if(HealthBar.fillAmount  <= 0f && Death_Check == 0)
 		{
 
 			Death_Check = 1;
 			Agent.speed = 0f;
 			GetComponent<Animation> ().Play ("death");
+			StartCoroutine ("Destroy_Terrorist");
 		}
 		if(RadiusCheck1 == 1){
 			Car_With_Player = GameObject.Find (PlayAreaUIControl.DriveName);
@@ -228,7 +229,7 @@ public class AI_Mafia_With_RPG : MonoBehaviour {
 			AudioSource.PlayClipAtPoint (Fire_Sound [4], transform.position);
 		}
 		GetComponent<Animation>().Play ("Run");
-		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.rotation.x,Gun_To_Fire_Pos.transform.rotation.y,(Gun_To_Fire_Pos.transform.rotation.z +90));
+		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.rotation.eulerAngles.x,Gun_To_Fire_Pos.transform.rotation.eulerAngles.y,(Gun_To_Fire_Pos.transform.rotation.eulerAngles.z +90));
 		GameObject newMuzzleFlash = Instantiate(Resources.Load("mozzel/Muzzle"),Gun_To_Fire_Pos.transform.position, plushRot) as GameObject;
 		int materialId = Mathf.RoundToInt(Random.Range (0, materials.Length));
 		newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
@@ -335,10 +336,12 @@ public class AI_Mafia_With_RPG : MonoBehaviour {
 				GetComponentInChildren<Canvas> ().enabled = true;
 				HealthBar.fillAmount  -= 1f;
 				StartCoroutine("Canvas_Disable_Coroutine");
-				Death_Check = 1;
-				Agent.speed = 0f;
-				Agent.Stop ();
-				StartCoroutine ("Destroy_Terrorist");
+				if(Death_Check == 0){
+					Death_Check = 1;
+					Agent.speed = 0f;
+					Agent.Stop ();
+					StartCoroutine ("Destroy_Terrorist");
+				}
 			}
 		}
 
