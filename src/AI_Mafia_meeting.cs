@@ -69,7 +69,7 @@ public class AI_Mafia_meeting : MonoBehaviour
 		{
 			RadiusCheck1 = 1;
 			Gun_Model.SetActive(true);
-			transform.LookAt(Player.transform.position);
+			if (Death_Check == 0) transform.LookAt(Player.transform.position);
 			Agent.speed = 2;
 			if(Fire_Time==0 && Death_Check ==0 && Ani_Check == 0)
 			{
@@ -128,6 +128,10 @@ public class AI_Mafia_meeting : MonoBehaviour
 		
 		if(HealthBar.fillAmount<=0)
 		{
+			if(Death_Check==0)
+			{
+				StartCoroutine("Destroy_Terrorist");
+			}
 			Death_Check =1;
 			Agent.speed =0;
 			GetComponent<Animation>().Play("death");
@@ -191,7 +195,7 @@ public class AI_Mafia_meeting : MonoBehaviour
 		}
 		
 		GetComponent<Animation>().Play("Run");
-		Quaternion plushRot=Quaternion.Euler(Gun_To_Fire_Pos.transform.rotation.x,Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z+90);
+		Quaternion plushRot=Quaternion.Euler(Gun_To_Fire_Pos.transform.eulerAngles.x,Gun_To_Fire_Pos.transform.eulerAngles.y, Gun_To_Fire_Pos.transform.eulerAngles.z+90);
 		var newMuzzleFlash= Instantiate(Resources.Load("mozzel/Muzzle"),Gun_To_Fire_Pos.transform.position, plushRot) as GameObject;
 		var materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
 		newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
@@ -207,7 +211,7 @@ public class AI_Mafia_meeting : MonoBehaviour
 	
 	void OnTriggerEnter (Collider other)
 	{
-		if (other.gameObject.tag == "Bullet")
+		if (other.gameObject.tag == "Bullet" && Death_Check==0)
 		{
 			if (PlayerPrefs.GetInt ("MyGun") == 0)
 			{
