@@ -139,7 +139,7 @@ public class AI_Police : MonoBehaviour
 		{	
 			RadiusCheck = 1;
 			Agent.speed = 2;
-			transform.LookAt(Player);
+			if (Death_Check == 0) transform.LookAt(Player);
 			// Fire_Time == 0 한번만 실행 하고 넘오 가는 역활, Death_Check == 0 Police가 살아있다.
 			if (Fire_Time == 0 && Death_Check == 0 && Ani_Check == 0)
 			{
@@ -249,7 +249,7 @@ public class AI_Police : MonoBehaviour
 		GetComponent<Animation>().Play("Run");
 		
 		//Terrorist_Mozzel_Pos에서 Terrorist_Mozzel_Pos.transform.position, rot 할당 하고 Terrorist_Mozzel_Pos에 Child로 들어감.
-		var plushRot = Quaternion.Euler(Terrorist_Mozzel_Pos.transform.rotation.x, Terrorist_Mozzel_Pos.transform.rotation.y, Terrorist_Mozzel_Pos.transform.rotation.z + 90);
+		var plushRot = Quaternion.Euler(Terrorist_Mozzel_Pos.transform.eulerAngles.x, Terrorist_Mozzel_Pos.transform.eulerAngles.y, Terrorist_Mozzel_Pos.transform.eulerAngles.z + 90);
 		GameObject newMuzzleFlash = Instantiate(Resources.Load("mozzel/Muzzle"), Terrorist_Mozzel_Pos.transform.position, plushRot) as GameObject;
 		// The int overload returns 0 to materials.Length - 1, so RoundToInt changes nothing and
 		// any material in the array can be picked.
@@ -278,7 +278,7 @@ public class AI_Police : MonoBehaviour
 		GetComponent<Animation> ().Play ("Run");
 
 		//Terrorist_Mozzel_Pos에서 Terrorist_Mozzel_Pos.transform.position, rot 할당 하고 Terrorist_Mozzel_Pos에 Child로 들어감.
-		var plushRot = Quaternion.Euler(Terrorist_Mozzel_Pos.transform.rotation.x, Terrorist_Mozzel_Pos.transform.rotation.y, Terrorist_Mozzel_Pos.transform.rotation.z + 90);
+		var plushRot = Quaternion.Euler(Terrorist_Mozzel_Pos.transform.eulerAngles.x, Terrorist_Mozzel_Pos.transform.eulerAngles.y, Terrorist_Mozzel_Pos.transform.eulerAngles.z + 90);
 		GameObject newMuzzleFlash = Instantiate(Resources.Load("mozzel/Muzzle"), Terrorist_Mozzel_Pos.transform.position, plushRot) as GameObject;
 		var materialId = UnityEngine.Mathf.RoundToInt(UnityEngine.Random.Range(0, materials.Length));
 		newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
@@ -303,7 +303,7 @@ public class AI_Police : MonoBehaviour
 		// Each branch below matches the gun index in PlayerPrefs MyGun: it shows the canvas,
 		// lowers the bar, schedules hiding it and takes one from that gun's counter; indexes 8 and
 		// above 9 do nothing.
-		if (other.gameObject.tag == "Bullet") {
+		if (other.gameObject.tag == "Bullet" && Death_Check == 0) {
             //Pistol
 			if (PlayerPrefs.GetInt ("MyGun") == 0) {
                 GetComponentInChildren<Canvas>().enabled = true;
@@ -312,9 +312,6 @@ public class AI_Police : MonoBehaviour
 				HealthBar.fillAmount += -0.25f;
 				StartCoroutine ("Canvas_Disable_Coroutine");
 				Pistol -= 1;
-				// The test is == 0 and Death_Check is not checked, so later hits on an officer
-				// already dead push the counter below zero without starting Destroy_Terrorist
-				// again.
 				if (Pistol == 0) {
 					Agent.speed = 0;
 					Agent.Stop ();
