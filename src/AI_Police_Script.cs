@@ -61,7 +61,7 @@ public class AI_Police_Script: MonoBehaviour
 		PlayerDistance = Vector3.Distance (Player.transform.position, transform.position);
 		if (PlayerDistance < 20) {
 			Police_Alert = 1;
-			transform.LookAt(Player);
+			if (Death_Check == 0) transform.LookAt(Player);
 			if(Fire_Time==0 && Death_Check==0){
 				StartCoroutine("Terrorist_Fire");
 			}	
@@ -136,7 +136,7 @@ public class AI_Police_Script: MonoBehaviour
 		Script.Pistol_Sound_Effect();
 
 		GetComponent<Animation> ().Play ("pistol");
-		Quaternion plushRot = Quaternion.Euler (Terrorist_Mozzel_Pos.transform.rotation.x, Terrorist_Mozzel_Pos.transform.rotation.y, Terrorist_Mozzel_Pos.transform.rotation.z + 90);
+		Quaternion plushRot = Quaternion.Euler (Terrorist_Mozzel_Pos.transform.eulerAngles.x, Terrorist_Mozzel_Pos.transform.eulerAngles.y, Terrorist_Mozzel_Pos.transform.eulerAngles.z + 90);
 		GameObject newMuzzleFlash = Instantiate(Resources.Load("mozzel/Muzzle"), Terrorist_Mozzel_Pos.transform.position, plushRot) as GameObject;
 		int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
 		newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
@@ -151,7 +151,7 @@ public class AI_Police_Script: MonoBehaviour
 
 	void OnTriggerEnter (Collider other)
 	{
-		if (other.gameObject.tag == "Bullet") {
+		if (other.gameObject.tag == "Bullet" && Death_Check == 0) {
 			if (PlayerPrefs.GetInt ("MyGun") == 0) {
 				GetComponentInChildren<Canvas> ().enabled = true;
 				HealthBar.fillAmount = HealthBar.fillAmount - 0.25f;
