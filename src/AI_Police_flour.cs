@@ -50,6 +50,9 @@ public class AI_Police_flour : MonoBehaviour
 
 	void Update ()
 	{
+		if (Death_Check == 1) {
+			return;
+		}
 		float PlayerDistance = Vector3.Distance (Player.transform.position, transform.position);
 		if (PlayerDistance < 20) {
 			Speed = 0;
@@ -57,6 +60,9 @@ public class AI_Police_flour : MonoBehaviour
 			if(Fire_Time==0 && Death_Check==0){
 				StartCoroutine("Terrorist_Fire");
 			}
+		} else if (M == 0 && Speed == 0) {
+			Speed = 0.3f;
+			GetComponent<Animation> ().Play ("walk");
 		}
 		if (Corrent_Point >= path.Count) {
 			Corrent_Point = 1;
@@ -97,7 +103,7 @@ public class AI_Police_flour : MonoBehaviour
 		Script.Pistol_Sound_Effect();
 		
 		GetComponent<Animation> ().Play ("pistol");
-		Quaternion plushRot = Quaternion.Euler (Terrorist_Mozzel_Pos.transform.rotation.x, Terrorist_Mozzel_Pos.transform.rotation.y, Terrorist_Mozzel_Pos.transform.rotation.z + 90);
+		Quaternion plushRot = Quaternion.Euler (Terrorist_Mozzel_Pos.transform.eulerAngles.x, Terrorist_Mozzel_Pos.transform.eulerAngles.y, Terrorist_Mozzel_Pos.transform.eulerAngles.z + 90);
 		GameObject newMuzzleFlash = Instantiate(Resources.Load("mozzel/Muzzle"), Terrorist_Mozzel_Pos.transform.position, plushRot) as GameObject;
 		int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
 		newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
@@ -112,7 +118,7 @@ public class AI_Police_flour : MonoBehaviour
 
 	void OnTriggerEnter (Collider other)
 	{
-		if (other.gameObject.tag == "Bullet") {
+		if (other.gameObject.tag == "Bullet" && Death_Check == 0) {
 			if (PlayerPrefs.GetInt ("MyGun") == 0) {
 				GetComponentInChildren<Canvas> ().enabled = true;
 				HealthBar.fillAmount = HealthBar.fillAmount - 0.25f;
@@ -214,6 +220,8 @@ public class AI_Police_flour : MonoBehaviour
 	}
 	IEnumerator Destroy_Terrorist ()
 	{
+		StopCoroutine ("monitoring");
+		Speed = 0;
 		AudioSource.PlayClipAtPoint (Death_Sound, transform.position);
 		GetComponent<Animation> ().Play ("death");
 		GameObject Go =GameObject.Find ("CITY");
