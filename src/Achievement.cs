@@ -117,37 +117,48 @@ public class Achievement : MonoBehaviour {
 
 
 
-		// Only the first matching branch of this chain runs, so at most one tick turns on per
-		// frame, in list order. The compared values are literals, not the want fields, so changing
-		// a target does not move its tick. Each tick needs its counter to equal the literal
-		// exactly, except Coin, which accepts 2000 to 2100.
-		if (PlayerPrefs.GetInt ("CitizenKill") == 350) {
+		// Each tick is tested on its own, so any number of ticks can turn on in the same frame.
+		// A tick turns on once its counter reaches the same want target its label divides by.
+		if (PlayerPrefs.GetInt ("CitizenKill") >= wantToKillCitizen) {
 			check1.enabled = true;
-		} else if (PlayerPrefs.GetInt ("FighterKill") == 16) {
+		}
+		if (PlayerPrefs.GetInt ("FighterKill") >= wantToKillStreetFighter) {
 				check2.enabled = true;
-		} else if (PlayerPrefs.GetInt ("Coin") >= 2000 && PlayerPrefs.GetInt ("Coin") <= 2100) {
+		}
+		if (PlayerPrefs.GetInt ("Coin") >= wantToCollectMoneyFromCity) {
 				check3.enabled = true;
-		} else if (PlayerPrefs.GetInt ("CarPark") == 21) {
+		}
+		if (PlayerPrefs.GetInt ("CarPark") >= wantToTransportCar) {
 				check4.enabled = true;
-		} else if (PlayerPrefs.GetInt ("BikeStunt") == 21) {
+		}
+		if (PlayerPrefs.GetInt ("BikeStunt") >= wantToPerformBikeStunt) {
 				check5.enabled = true;
-		} else if (PlayerPrefs.GetInt ("BikeCheckPoint") == 51) {
+		}
+		if (PlayerPrefs.GetInt ("BikeCheckPoint") >= wantToCollectCheckPointWithBike) {
 				check6.enabled = true;
-		} else if (PlayerPrefs.GetInt ("BikeGF") == 2) {
+		}
+		if (PlayerPrefs.GetInt ("BikeGF") >= wantToEnjoyBikeRidingWithGF) {
 				check7.enabled = true;
-		} else if (PlayerPrefs.GetInt ("CarStunt") == 26) {
+		}
+		if (PlayerPrefs.GetInt ("CarStunt") >= wantToPerformCarStunt) {
 				check8.enabled = true;
-		} else if (PlayerPrefs.GetInt ("PoliceKill") == 21) {
+		}
+		if (PlayerPrefs.GetInt ("PoliceKill") >= wantToKillPolice) {
 				check9.enabled = true;
-		} else if (PlayerPrefs.GetInt ("DriveMonoBike") == 3) {
+		}
+		if (PlayerPrefs.GetInt ("DriveMonoBike") >= wantToDriveMonoBike) {
 				check10.enabled = true;
-		} else if (PlayerPrefs.GetInt ("SniperLevelAchieve") == 6) {
+		}
+		if (PlayerPrefs.GetInt ("SniperLevelAchieve") >= wantToCompleteSniperContract) {
 				check11.enabled = true;
-		} else if (PlayerPrefs.GetInt ("TaxiCarCitizen") == 41) {
+		}
+		if (PlayerPrefs.GetInt ("TaxiCarCitizen") >= wantToDropPassengerWithtaxi) {
 				check12.enabled = true;
-		} else if (PlayerPrefs.GetInt ("AmbulanceCitizen") == 31) {
+		}
+		if (PlayerPrefs.GetInt ("AmbulanceCitizen") >= wantToSavePatientWithAmbulance) {
 				check13.enabled = true;
-		} else if (PlayerPrefs.GetInt ("AmericanBusCitizen") == 51) {
+		}
+		if (PlayerPrefs.GetInt ("AmericanBusCitizen") >= wantToDropPassengerWithBus) {
 				check14.enabled = true;
 		}
 	}
