@@ -211,8 +211,10 @@ public class BGSound1 : MonoBehaviour {
 
 	public void PunchStop()  
 	{				
-		// Stops only element 2; a clip played from another index is left running.
-		punch[2].Stop ();
+		// Stops every element, whichever index PunchPlay picked.
+		for (int i = 0; i < punch.Length; i++) {
+			punch [i].Stop ();
+		}
 	}
 
 	public void ManHitPlay()
@@ -225,8 +227,10 @@ public class BGSound1 : MonoBehaviour {
 
 	public void ManHitStop()
 	{				
-		// Same rule as PunchStop: only ManHit element 2 is stopped.
-		ManHit [2].Stop ();
+		// Same rule as PunchStop: every ManHit element is stopped.
+		for (int i = 0; i < ManHit.Length; i++) {
+			ManHit [i].Stop ();
+		}
 	}
 
 	public void GirlHitPlay()
