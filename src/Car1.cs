@@ -125,7 +125,7 @@ public class Car1 : MonoBehaviour
 		path=new List<Transform>();
 		foreach( Transform path2 in path1)
 		{
-			if(path2!=transform)
+			if(path2!=pathGroup)
 			{
 				path.Add(path2);
 			}
@@ -197,8 +197,8 @@ public class Car1 : MonoBehaviour
 				RearLeftWheel.motorTorque=maxTroque*-1f;
 				RearRightWheel.motorTorque=maxTroque*-1f;	
 				
-				RearLeftWheel.brakeTorque=0f;
-				RearRightWheel.brakeTorque=0f;	
+				RearLeftWheel.brakeTorque=RearLeftWheel.rpm>1f ? 50f : 0f;
+				RearRightWheel.brakeTorque=RearLeftWheel.rpm>1f ? 50f : 0f;	
 			}
 			else
 			{
@@ -222,8 +222,8 @@ public class Car1 : MonoBehaviour
 				RearLeftWheel.motorTorque=maxTroque*1f;
 				RearRightWheel.motorTorque=maxTroque*1f;	
 					
-				RearLeftWheel.brakeTorque=0f;
-				RearRightWheel.brakeTorque=0f;	
+				RearLeftWheel.brakeTorque=RearLeftWheel.rpm<-1f ? 50f : 0f;
+				RearRightWheel.brakeTorque=RearLeftWheel.rpm<-1f ? 50f : 0f;	
 			}
 			else
 			{
@@ -307,11 +307,11 @@ void OnCollisionStay(Collision other)
 	
 void OnCollisionExit(Collision other)
 {
-		GameObject other2 = GameObject.Find ("RLT_wheel");
+		GameObject other2 = GameObject.Find ("CAR_1/truck_tyre/RLT_wheel");
 		CarSkidmarks other22 = other2.GetComponent<CarSkidmarks>();
 		SmokeKidders other3 = other2.GetComponent<SmokeKidders> ();
 
-		GameObject other1 = GameObject.Find ("RRT_wheel");
+		GameObject other1 = GameObject.Find ("CAR_1/truck_tyre/RRT_wheel");
 		CarSkidmarks other11 = other1.GetComponent<CarSkidmarks>();
 		SmokeKidders other33 = other1.GetComponent<SmokeKidders> ();
 
