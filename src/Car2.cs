@@ -128,7 +128,7 @@ public class Car2 : MonoBehaviour {
 		 
 		 for(int I=0;I<Path1.Length;I++)
 		 {
-			 if(Path1[I] != transform)
+			 if(Path1[I] != pathGroup)
 			 {
 				 path.Add(Path1[I]);
 			 }	 
@@ -213,8 +213,8 @@ public class Car2 : MonoBehaviour {
 					{
 						RearLeftWheel.motorTorque = (maxTroque * -1);
 						RearRightWheel.motorTorque = (maxTroque*-1);
-						RearLeftWheel.brakeTorque = 0;
-						RearRightWheel.brakeTorque = 0;
+						RearLeftWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
+						RearRightWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
 					}
 
 					else
@@ -239,8 +239,8 @@ public class Car2 : MonoBehaviour {
 				{
 					RearLeftWheel.motorTorque = (maxTroque*1);
 					RearRightWheel.motorTorque = (maxTroque*1);
-					RearLeftWheel.brakeTorque = 0;
-					RearRightWheel.brakeTorque = 0;
+					RearLeftWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
+					RearRightWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
 				}
 
 				else
@@ -329,11 +329,11 @@ public class Car2 : MonoBehaviour {
     void OnCollisionExit(Collision other)
     {
 
-        GameObject tyreLeft = GameObject.Find("RLT_wheel");
+        GameObject tyreLeft = GameObject.Find("CAR_2/bus1_tyre/RLT_wheel");
         CarSkidmarks CarSkidmarksrightleft = tyreLeft.GetComponent<CarSkidmarks>();
         SmokeKidders CarsmokerightLeft = tyreLeft.GetComponent<SmokeKidders>();
 
-        GameObject tyreRight = GameObject.Find("RRT_wheel");
+        GameObject tyreRight = GameObject.Find("CAR_2/bus1_tyre/RRT_wheel");
         CarSkidmarks CarSkidmarksright = tyreRight.GetComponent<CarSkidmarks>();
         SmokeKidders Carsmokeright = tyreRight.GetComponent<SmokeKidders>();
 
