@@ -126,7 +126,7 @@ public class Car3 : MonoBehaviour {
 
             for (int I = 0; I < Path1.Length; I++)
             {
-                if (Path1[I] != transform)
+                if (Path1[I] != pathGroup)
                 {
                     path.Add(Path1[I]);
                 }
@@ -204,8 +204,8 @@ public class Car3 : MonoBehaviour {
 				{
 					RearLeftWheel.motorTorque = (maxTroque * -1);
 					RearRightWheel.motorTorque = (maxTroque*-1);
-					RearLeftWheel.brakeTorque = 0;
-					RearRightWheel.brakeTorque = 0;
+					RearLeftWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
+					RearRightWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
 
                     
 				}
@@ -233,8 +233,8 @@ public class Car3 : MonoBehaviour {
 				{
 					RearLeftWheel.motorTorque = (maxTroque*1);
 					RearRightWheel.motorTorque = (maxTroque*1);
-					RearLeftWheel.brakeTorque = 0;
-					RearRightWheel.brakeTorque = 0;
+					RearLeftWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
+					RearRightWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
 
                    
 				}
@@ -329,11 +329,11 @@ public class Car3 : MonoBehaviour {
     void OnCollisionExit(Collision other)
     {
 
-        GameObject tyreLeft = GameObject.Find("RLT_wheel");
+        GameObject tyreLeft = GameObject.Find("CAR_3/truck2_tyre/RLT_wheel");
         CarSkidmarks CarSkidmarksrightleft = tyreLeft.GetComponent<CarSkidmarks>();
         SmokeKidders CarsmokerightLeft = tyreLeft.GetComponent<SmokeKidders>();
 
-        GameObject tyreRight = GameObject.Find("RRT_wheel");
+        GameObject tyreRight = GameObject.Find("CAR_3/truck2_tyre/RRT_wheel");
         CarSkidmarks CarSkidmarksright = tyreRight.GetComponent<CarSkidmarks>();
         SmokeKidders Carsmokeright = tyreRight.GetComponent<SmokeKidders>();
 
