@@ -130,7 +130,7 @@ public class Car4 : MonoBehaviour {
 
             for (int I = 0; I < Path1.Length; I++)
             {
-                if (Path1[I] != transform)
+                if (Path1[I] != pathGroup)
                 {
                     path.Add(Path1[I]);
                 }
@@ -209,8 +209,8 @@ public class Car4 : MonoBehaviour {
 				{
 					RearLeftWheel.motorTorque = (maxTroque * -1);
 					RearRightWheel.motorTorque = (maxTroque*-1);
-					RearLeftWheel.brakeTorque = 0;
-					RearRightWheel.brakeTorque = 0;
+					RearLeftWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
+					RearRightWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
 				}
 
 				else
@@ -236,8 +236,8 @@ public class Car4 : MonoBehaviour {
 				{
 					RearLeftWheel.motorTorque = (maxTroque*1);
 					RearRightWheel.motorTorque = (maxTroque*1);
-					RearLeftWheel.brakeTorque = 0;
-					RearRightWheel.brakeTorque = 0;
+					RearLeftWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
+					RearRightWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
 				}
 
 				else
@@ -330,11 +330,11 @@ public class Car4 : MonoBehaviour {
     void OnCollisionExit(Collision other)
     {
 
-        GameObject tyreLeft = GameObject.Find("RLT_wheel");
+        GameObject tyreLeft = GameObject.Find("CAR_4/group2/RLT_wheel");
         CarSkidmarks CarSkidmarksrightleft = tyreLeft.GetComponent<CarSkidmarks>();
         SmokeKidders CarsmokerightLeft = tyreLeft.GetComponent<SmokeKidders>();
 
-        GameObject tyreRight = GameObject.Find("RRT_wheel");
+        GameObject tyreRight = GameObject.Find("CAR_4/group2/RRT_wheel");
         CarSkidmarks CarSkidmarksright = tyreRight.GetComponent<CarSkidmarks>();
         SmokeKidders Carsmokeright = tyreRight.GetComponent<SmokeKidders>();
 
