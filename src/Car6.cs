@@ -124,7 +124,7 @@ Transform[] pathtransform = pathGroup.GetComponentsInChildren<Transform>();
 path = new List<Transform>();
 foreach(Transform pathT in pathtransform) 
 	{
-	if(pathT != transform) 
+	if(pathT != pathGroup) 
 		{
 		 path.Add(pathT);
 		}
@@ -190,8 +190,8 @@ float newsteer = maxsteer * (RelativeVector.x/RelativeVector.magnitude);
 					{
 					RearLeftWheel.motorTorque =(float) maxTroque * -1;
 					RearRightWheel.motorTorque =(float)  maxTroque *-1;
-					RearLeftWheel.brakeTorque = (float)0;
-					RearRightWheel.brakeTorque = (float)0;
+					RearLeftWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
+					RearRightWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
 					} else 
 						{
 						RearLeftWheel.motorTorque =(float) 0;
@@ -210,8 +210,8 @@ float newsteer = maxsteer * (RelativeVector.x/RelativeVector.magnitude);
 					{
 					RearLeftWheel.motorTorque = (float) maxTroque * 1;
 					RearRightWheel.motorTorque = (float) maxTroque * 1;
-					RearLeftWheel.brakeTorque = (float)0;
-					RearRightWheel.brakeTorque = (float)0;
+					RearLeftWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
+					RearRightWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
 					} else 
 						{
 						RearLeftWheel.motorTorque = (float) 0;
@@ -290,12 +290,12 @@ void OnCollisionStay(Collision other) {
 
 void OnCollisionExit(Collision other) {
 	
-	 GameObject MyTyre = GameObject.Find("RLT_wheel");
+	 GameObject MyTyre = GameObject.Find("CAR_6/police_car_tyre/RLT_wheel");
 		 CarSkidmarks newSkid =  MyTyre.GetComponent<CarSkidmarks>();
 	 SmokeKidders NewSmoke = MyTyre.GetComponent<SmokeKidders>();
 	 
 	 
-	 GameObject MyTyre1 = GameObject.Find("RRT_wheel");
+	 GameObject MyTyre1 = GameObject.Find("CAR_6/police_car_tyre/RRT_wheel");
 		 CarSkidmarks newSkid1 =  MyTyre1.GetComponent<CarSkidmarks>();
 	 SmokeKidders NewSmoke1 = MyTyre1.GetComponent<SmokeKidders>();
 	newSkid1.notCollision1();

@@ -336,7 +336,7 @@ public class VehicleTests : GameTest
 	{
 		Car6 car = Make<Car6>("CAR_6");
 		car.gameObject.AddComponent<Rigidbody>();
-		car.pathGroup.position = new Vector3(5, 0, 10);
+		Make("Waypoint", null, car.pathGroup).transform.position = new Vector3(5, 0, 10);
 		GameObject sensor = Box("Sensor", null, new Vector3(0, 0, 3), true);
 		sensor.transform.SetParent(car.transform);
 		sensor.AddComponent<Car6Acc>();
