@@ -97,7 +97,7 @@ public class Cardriving : MonoBehaviour {
 			if(speed <= topSpeed)
 			{
 				WLSettings(0,reverseMaxTroque * -1);
-				rb.AddForce(transform.up *   (reverseMaxTroque* -1 ) );
+				rb.AddForce(transform.right *   (reverseMaxTroque* -1 ) );
 			}
 			else
 			{
@@ -193,8 +193,8 @@ public class Cardriving : MonoBehaviour {
 		if (brake == true) {
 			foreach (WheelCollider wheelcollider in WheelColliderArray) {
 
-				wheelcollider.brakeTorque = 0;
-				wheelcollider.motorTorque = brakeTorque1;
+				wheelcollider.brakeTorque = brakeTorque1;
+				wheelcollider.motorTorque = 0;
 				
 			}
 		}
