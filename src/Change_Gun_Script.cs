@@ -201,21 +201,6 @@ public class Change_Gun_Script : MonoBehaviour
                 }
 
 
-                  if(Math.Round(TempGhati3,DecimalTake) == Math.Round(GlobalGhati3,DecimalTake))
-                {
-                ScrollImgGhati[3].fillAmount = TempGhati3;              
-                TempGhati3 = (float)Math.Round(GlobalGhati3,DecimalTake);                    
-                }
-                else if (Math.Round(TempGhati3,DecimalTake) > Math.Round(GlobalGhati3,DecimalTake))
-                {
-                ScrollImgGhati[3].fillAmount = TempGhati3 -= BarMove;  
-                }
-                else if (Math.Round(TempGhati3,DecimalTake) < Math.Round(GlobalGhati3,DecimalTake))
-                {
-                ScrollImgGhati[3].fillAmount = TempGhati3 += BarMove;  
-                }
-
-
                   if(Math.Round(TempGhati4,DecimalTake) == Math.Round(GlobalGhati4,DecimalTake))
                 {
                 ScrollImgGhati[4].fillAmount = TempGhati4;              
