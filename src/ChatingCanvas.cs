@@ -105,7 +105,7 @@ public class ChatingCanvas : MonoBehaviour
                  else
                  {
                     MsgText.text = "Not give Contract";
-                    textcheck = 8;
+                    textcheck = 9;
                  }
                   
             }
