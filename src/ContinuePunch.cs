@@ -10,6 +10,8 @@ using System.Collections;
 
 	public Transform Target;
 
+	private bool punchPending;
+
 	// Use this for initialization
 	void Start () {
 	
@@ -21,22 +23,30 @@ using System.Collections;
 		PoliceTrigger PT = col.GetComponent<PoliceTrigger> ();
 		if (!PT.tempPlayerCheck) {
 			transform.LookAt(Target.transform.position);
-			// While punch_2 plays, no new coroutine starts. Otherwise delayPunch is started again
-			// each frame until the clip replays.
-			if (GetComponent<Animation> ().IsPlaying ("punch_2")) {
+			// While punch_2 plays or a delay is pending, no new coroutine starts. Otherwise delayPunch
+			// is started once and waits before the clip replays.
+			if (GetComponent<Animation> ().IsPlaying ("punch_2") || punchPending) {
 				return;
 			}
+			punchPending = true;
 			StartCoroutine ("delayPunch");
 		} 
 		else
 		{
 			StopCoroutine("delayPunch");
+			punchPending = false;
 		}
+	}
+
+	void OnDisable () {
+		StopCoroutine("delayPunch");
+		punchPending = false;
 	}
 
 	IEnumerator delayPunch(){
 		GetComponent<Animation>().Stop("punch_2");
 		yield return new WaitForSeconds(1.0f);
 		GetComponent<Animation>().Play("punch_2");
+		punchPending = false;
 	}
 }
