@@ -146,7 +146,8 @@ public class DriveMe : MonoBehaviour {
 						StartCoroutine ("LoaderFill");
 						hited = false;
 					}
-				} else {
+				} else if (!(FLWHit.collider.tag == "ParkPlace2" && FRWHit.collider.tag == "ParkPlace2"
+				    && RLWHit.collider.tag == "ParkPlace2" && RRWHit.collider.tag == "ParkPlace2" && speed < 0.1f)) {
 					// Moving or leaving the spot brings back the pedal buttons (only if a
 					// PlayerCar exists) and cancels and empties the loader, so the next stop
 					// starts from zero.
@@ -250,7 +251,7 @@ public class DriveMe : MonoBehaviour {
 
 		if (transform.name == "FlyingBike" || transform.name == "MonoBike") {
 			if (FLWC.GetGroundHit (out FLWHit) && FRWC.GetGroundHit (out FRWHit) && 
-				(FLWHit.collider.tag == "" && FRWHit.collider.tag == "ParkPlace2" && speed <= 1)) {
+				(FLWHit.collider.tag == "ParkPlace2" && FRWHit.collider.tag == "ParkPlace2" && speed <= 1)) {
 				GameObject goHuman = GameObject.FindGameObjectWithTag ("ParkPlace2");
 				if (goHuman) {
 					goHuman.SetActive (false);
@@ -520,6 +521,7 @@ public class DriveMe : MonoBehaviour {
 				planeimg.texture = planered;
 				PlayerPrefs.SetInt ("plane", 0);
 				GetComponent<Animation> () ["Take 001"].speed = -1;
+				GetComponent<Animation> ()["Take 001"].time = GetComponent<Animation> ()["Take 001"].length;
 				GetComponent<Animation> ().Play ("Take 001");
 				GetComponent<Rigidbody> ().useGravity = true;
 				GetComponent<Rigidbody> ().isKinematic = false;
