@@ -56,7 +56,7 @@ public class E_C_Smuggling_1 : MonoBehaviour {
 	void Update () {
 		PlayerDistance = Vector3.Distance (Player.transform.position, transform.position);
 		if (PlayerDistance < 20.0f) {
-			transform.LookAt(Player.transform);
+			if (Death_Check == 0) transform.LookAt(Player.transform);
 			if(Fire_Time == 0 && Death_Check == 0){
 				StartCoroutine("Gun_To_Fire");
 			}
@@ -83,7 +83,7 @@ public class E_C_Smuggling_1 : MonoBehaviour {
 	IEnumerator Gun_To_Fire() {
 		AudioSource.PlayClipAtPoint (Fire_Sound, transform.position);
 		GetComponent<Animation>().Play("ak47");
-		Quaternion plushRot = Quaternion.Euler (Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z + 90.0f);
+		Quaternion plushRot = Quaternion.Euler (Gun_To_Fire_Pos.transform.eulerAngles.x, Gun_To_Fire_Pos.transform.eulerAngles.y, Gun_To_Fire_Pos.transform.eulerAngles.z + 90.0f);
 		GameObject newMuzzleFlash = Instantiate (Resources.Load ("mozzel/Muzzle"), 
 		                                         Gun_To_Fire_Pos.transform.position, 
 		                                         plushRot) as GameObject;
@@ -101,7 +101,7 @@ public class E_C_Smuggling_1 : MonoBehaviour {
 		Fire_Time = 0;
 	}
 	void OnTriggerEnter (Collider other) {
-		if (other.gameObject.tag == "Bullet") {
+		if (other.gameObject.tag == "Bullet" && Death_Check == 0) {
 			if (PlayerPrefs.GetInt ("MyGun") == 0) {
 				GetComponentInChildren<Canvas>().enabled = true;
 				HealthBar.fillAmount -= 0.25f; 
