@@ -66,7 +66,7 @@ public class E_C_Smuggling_3 : MonoBehaviour {
 		PlayerDistance = Vector3.Distance (Player.transform.position, transform.position);//자신과 Player 사이의 Distance를 측정할때 사용함.
 		
 		if (PlayerDistance <20f) {
-			transform.LookAt (Player.transform);
+			if (Death_Check == 0) transform.LookAt (Player.transform);
 			if(Fire_Time == 0 && Death_Check == 0){
 				StartCoroutine ("Gun_To_Fire");
 			}
@@ -100,7 +100,7 @@ public class E_C_Smuggling_3 : MonoBehaviour {
 	IEnumerator Gun_To_Fire(){
 		AudioSource.PlayClipAtPoint (Fire_Sound, transform.position);
 		GetComponent<Animation>().Play("ak47");
-		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.rotation.x, Gun_To_Fire_Pos.transform.rotation.y, Gun_To_Fire_Pos.transform.rotation.z +90);
+		Quaternion plushRot = Quaternion.Euler(Gun_To_Fire_Pos.transform.eulerAngles.x, Gun_To_Fire_Pos.transform.eulerAngles.y, Gun_To_Fire_Pos.transform.eulerAngles.z +90);
 		GameObject newMuzzleFlash;
 		newMuzzleFlash = Instantiate(Resources.Load("mozzel/Muzzle"), Gun_To_Fire_Pos.transform.position , plushRot) as GameObject;
 		int materialId = Mathf.RoundToInt(Random.Range(0,materials.Length)); //material을 다르게 하기 위한 벙법
@@ -119,7 +119,7 @@ public class E_C_Smuggling_3 : MonoBehaviour {
 	
 	private void OnTriggerEnter(Collider other){
 		
-		if (other.gameObject.tag == "Bullet") {
+		if (other.gameObject.tag == "Bullet" && Death_Check == 0) {
 			
 			
 			
