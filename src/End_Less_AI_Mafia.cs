@@ -15,6 +15,7 @@ public class End_Less_AI_Mafia : MonoBehaviour
 	private int Fire_Time;
 	private int Death_Check;
 	public NavMeshAgent Agent;
+	private float Agent_Speed;
 	public Renderer R1;
 	private int Speed = 100;
 	private int Ani_Check;
@@ -29,6 +30,7 @@ public class End_Less_AI_Mafia : MonoBehaviour
 	{
 		Player = GameObject.FindWithTag("Player").transform;
 		Target = GameObject.FindWithTag("Target").transform;
+		Agent_Speed = Agent.speed;
 		GetComponentInChildren<Canvas> ().enabled = false;
 	}
 	
@@ -36,7 +38,7 @@ public class End_Less_AI_Mafia : MonoBehaviour
 	void Update ()
 	{
 		var A= Vector3.Distance(Player.transform.position, transform.position);
-		transform.LookAt(Player);
+		if (Death_Check == 0) transform.LookAt(Player);
 		if(A < 10)
 		{
 			Agent.speed = 0;
@@ -44,6 +46,10 @@ public class End_Less_AI_Mafia : MonoBehaviour
 			{
 				StartCoroutine("Terrorist_Fire");
 			}
+		}
+		else if(Death_Check == 0)
+		{
+			Agent.speed = Agent_Speed;
 		}
 		Agent.SetDestination(Player.transform.position); 
 		
@@ -73,7 +79,7 @@ public class End_Less_AI_Mafia : MonoBehaviour
 		}
 		
 		GetComponent<Animation>().Play("ak47");
-		Quaternion plushRot=Quaternion.Euler(Terrorist_Mozzel_Pos.transform.rotation.x,Terrorist_Mozzel_Pos.transform.rotation.y, Terrorist_Mozzel_Pos.transform.rotation.z+90);
+		Quaternion plushRot=Quaternion.Euler(Terrorist_Mozzel_Pos.transform.eulerAngles.x,Terrorist_Mozzel_Pos.transform.eulerAngles.y, Terrorist_Mozzel_Pos.transform.eulerAngles.z+90);
 		var newMuzzleFlash= Instantiate(Resources.Load("mozzel/Muzzle"),Terrorist_Mozzel_Pos.transform.position, plushRot) as GameObject;
 		var materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
 		newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
@@ -94,7 +100,7 @@ public class End_Less_AI_Mafia : MonoBehaviour
 	
 	void OnTriggerEnter(Collider other) 
 	{
-		if (other.gameObject.tag == "Bullet") {
+		if (other.gameObject.tag == "Bullet" && Death_Check == 0) {
 			GetComponentInChildren<Canvas> ().enabled = true;
 				HealthBar.fillAmount -= 0.25f;
 				StartCoroutine("Canvas_Disable_Coroutine");
