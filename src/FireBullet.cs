@@ -321,7 +321,7 @@ public class FireBullet : MonoBehaviour {
 		//MuzzleFlash_Effect
 		GameObject flasheffects;
 		
-		Quaternion rotateT =Quaternion.Euler( PistolPOS.transform.rotation.x+90, PistolPOS.transform.rotation.y,PistolPOS.transform.rotation.z );
+		Quaternion rotateT =Quaternion.Euler( PistolPOS.transform.eulerAngles.x+90, PistolPOS.transform.eulerAngles.y,PistolPOS.transform.eulerAngles.z );
 		flasheffects = Instantiate(Muzzle,PistolPOS.transform.position,rotateT) as GameObject;
 		
 		// Random.Range with int arguments excludes the upper bound, so with 3 materials the index
@@ -342,7 +342,7 @@ public class FireBullet : MonoBehaviour {
 		
 		bulletGO.GetComponent<Rigidbody>().AddForce(bulletGO.transform.forward*12);
 		
-		Quaternion rotateR =Quaternion.Euler( ShotGunPOS.transform.rotation.x+90, ShotGunPOS.transform.rotation.y,ShotGunPOS.transform.rotation.z );
+		Quaternion rotateR =Quaternion.Euler( ShotGunPOS.transform.eulerAngles.x+90, ShotGunPOS.transform.eulerAngles.y,ShotGunPOS.transform.eulerAngles.z );
 		GameObject flasheffects1 = Instantiate(Muzzle,ShotGunPOS.transform.position,rotateR) as GameObject;
 		
 		int materialId = Mathf.RoundToInt(Random.Range(0,material.Length));
@@ -380,7 +380,7 @@ public class FireBullet : MonoBehaviour {
 				GameObject bulletGO = Instantiate(Bullet, CameraPOS.transform.position, CameraPOS.transform.rotation) as GameObject;
 				
 
-				Quaternion rotateR = Quaternion.Euler(RifiePOS.transform.rotation.x + 90, RifiePOS.transform.rotation.y, RifiePOS.transform.rotation.z);
+				Quaternion rotateR = Quaternion.Euler(RifiePOS.transform.eulerAngles.x + 90, RifiePOS.transform.eulerAngles.y, RifiePOS.transform.eulerAngles.z);
 				GameObject flasheffect = Instantiate(Muzzle, RifiePOS.transform.position, rotateR) as GameObject;
 				
 				int materialId = Mathf.RoundToInt (Random.Range (0, material.Length));
@@ -426,10 +426,10 @@ public class FireBullet : MonoBehaviour {
 				player.GetComponent<Animation>().Play("machinegun");
 				player.GetComponent<Animation>()["machinegun"].speed = 1.5f;
 			
-				Quaternion rotateR = Quaternion.Euler(RightMachinePOS.transform.rotation.x + 90, RightMachinePOS.transform.rotation.y, RightMachinePOS.transform.rotation.z);
+				Quaternion rotateR = Quaternion.Euler(RightMachinePOS.transform.eulerAngles.x + 90, RightMachinePOS.transform.eulerAngles.y, RightMachinePOS.transform.eulerAngles.z);
 				
 				GameObject flasheffects= Instantiate(Muzzle,RightMachinePOS.transform.position,rotateR)as GameObject;
-				flasheffects = Instantiate(SmokeEffect,RightMachinePOS.transform.position,rotateR)as GameObject;
+				Instantiate(SmokeEffect,RightMachinePOS.transform.position,rotateR);
 				
 				int materialId =Mathf.RoundToInt(Random.Range(0,material.Length));
 				flasheffects.GetComponent<Renderer>().material = material[materialId];
