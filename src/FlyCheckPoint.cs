@@ -49,7 +49,7 @@ public class FlyCheckPoint : MonoBehaviour {
 			}
 		}
 		// This covers vehicles whose collider sits on a child of the tagged object.
-		if (other.transform.parent.gameObject.tag == "PlayerCar") {
+		else if (other.transform.parent != null && other.transform.parent.gameObject.tag == "PlayerCar") {
 			GameObject go = GameObject.Find ("ForSound");
 			if(go){
 				BGSound bsgs=go.GetComponent<BGSound>();
