@@ -126,6 +126,10 @@ public class GirlCitizenFightControl : MonoBehaviour
 
         foreach (GameObject Girlcitizen in Girlgameobjects)
         {
+            if (Girlcitizen != tempGirlCitizen)
+            {
+                continue;
+            }
             girlcitizencanvas = "/Citizenes_Character/" + Girlcitizen.name + "/Canvas";
 
             GameObject citizencanvasgo = GameObject.Find(girlcitizencanvas);
