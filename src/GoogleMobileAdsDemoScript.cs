@@ -50,7 +50,8 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     public void showIV()
     {
         ShowInterstitialVideo();
-        showCV();
+        if (!this.interstitialVideo.IsLoaded() && !Chartboost.hasInterstitial(CBLocation.HomeScreen))
+            showCV();
     }
     public void showCV()
     {
@@ -156,6 +157,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         if (this.interstitial.IsLoaded())
         {
             this.interstitial.Show();
+            yield break;
         }
         else
         {
@@ -183,6 +185,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         if (this.interstitialVideo.IsLoaded())
         {
             this.interstitialVideo.Show();
+            yield break;
         }
         else
         {
@@ -275,7 +278,22 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     {
         AudioListener.volume = 1.0f;
         MonoBehaviour.print("HandleInterstitialClosing event received");
-        Request_GoogleADS();
+        StartCoroutine(reloadInterstitial(sender));
+    }
+
+    private IEnumerator reloadInterstitial(object sender)
+    {
+        yield return null;
+        if (sender == this.interstitial)
+        {
+            interstitial.Destroy();
+            RequestInterstitial();
+        }
+        else if (sender == this.interstitialVideo)
+        {
+            interstitialVideo.Destroy();
+            RequestInterstitialVideo();
+        }
     }
 
     public void HandleInterstitialClosed(object sender, System.EventArgs args)
@@ -418,10 +436,16 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
     public void Request_GoogleADS()
     {
-        interstitial.Destroy();
-        RequestInterstitial();
-        interstitialVideo.Destroy();
-        RequestInterstitialVideo();
+        if (!interstitial.IsLoaded())
+        {
+            interstitial.Destroy();
+            RequestInterstitial();
+        }
+        if (!interstitialVideo.IsLoaded())
+        {
+            interstitialVideo.Destroy();
+            RequestInterstitialVideo();
+        }
     }
     public void Request_ChartBoostInt()
     {
