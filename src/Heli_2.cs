@@ -50,7 +50,7 @@ public class Heli_2 : MonoBehaviour {
 	IEnumerator Player_Car_Fire ()
 	{
 		GameObject tt = Instantiate (Bullet_1, transform.position, transform.rotation)as GameObject;
-		transform.LookAt (Car_With_Player.gameObject.transform);
+		tt.transform.LookAt (Car_With_Player.gameObject.transform);
 		tt.GetComponent<Rigidbody> ().AddForce (tt.transform.forward * Speed);
 		Destroy (tt, 3f);
 		FireTime = 1;
