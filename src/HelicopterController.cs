@@ -257,7 +257,7 @@ public class HelicopterController : MonoBehaviour
             if (!IsOnGround)
             {
                 var YaxisL = -(this.turnForcePercent - Mathf.Abs(hMove.y)) * HelicopterModel.mass;
-                HelicopterModel.AddRelativeTorque(YaxisL, 0, 0);
+                HelicopterModel.AddRelativeTorque(0, YaxisL, 0);
             }
         }
         else if (G_TurnRight)
