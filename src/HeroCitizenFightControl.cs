@@ -131,6 +131,11 @@ public class HeroCitizenFightControl : MonoBehaviour
         foreach (GameObject heromale in hero)
         {
 
+            if (heromale != herocitizen)
+            {
+                continue;
+            }
+
             HeroCitizenCanvas = "Citizenes_Character/" + heromale.name + "/Canvas";
 
             GameObject CitizenCanvasGO = GameObject.Find(HeroCitizenCanvas);
