@@ -59,7 +59,7 @@ public class Missile_Script : MonoBehaviour {
 		gameObject.GetComponent<Renderer> ().enabled = false;
 		(gameObject.GetComponent<CapsuleCollider>()).enabled = false;
 		
-		GameObject Effect = GameObject.Find("Missile(Clone)/Afterburner");
+		GameObject Effect = transform.Find("Afterburner").gameObject;
 		Effect.SetActive (false);
 		Destroy (gameObject, 2f);
 	}
