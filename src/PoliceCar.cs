@@ -196,8 +196,8 @@ public class PoliceCar : MonoBehaviour
 			if(speed <= topSpeed){
 				RearLeftWheel.motorTorque = maxTroque*-1;
 				RearRightWheel.motorTorque = maxTroque*-1;
-				RearLeftWheel.brakeTorque = 0;
-				RearRightWheel.brakeTorque = 0;
+				RearLeftWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
+				RearRightWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
 
 
 		
@@ -218,8 +218,8 @@ public class PoliceCar : MonoBehaviour
 				RearLeftWheel.motorTorque = maxTroque*1;
 				RearRightWheel.motorTorque = maxTroque*1;
 
-				RearLeftWheel.brakeTorque = 0;
-				RearRightWheel.brakeTorque = 0;
+				RearLeftWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
+				RearRightWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
 
 		
 
@@ -246,51 +246,51 @@ public class PoliceCar : MonoBehaviour
 			if (gameObject.name=="AICar_1") {
 				transform.position=new Vector3(-569.07f,-17.625f,377.1013f);
 				transform.rotation=Quaternion.Euler(0, 180, 0);
-				curentObj=0;
+				curentObj=1;
 			}else if (gameObject.name=="AICar_2") {
 				transform.position=new Vector3(-269.9f,-17.625f,-77.68f);
 				transform.rotation=Quaternion.Euler(0, 180, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 			else if (gameObject.name=="AICar_3") {
 				transform.position=new Vector3(-365.44f,-17.522f,193.71f);
 				transform.rotation=Quaternion.Euler(0, 0, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 			else if (gameObject.name=="AICar_4") {
 				transform.position=new Vector3(-484.92f,-17.51f,310.43f);
 				transform.rotation=Quaternion.Euler(0, 270, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 			else if (gameObject.name=="AICar_5") {
 				transform.position=new Vector3(-92.8f,-17.9f,158.1f);
 				transform.rotation=Quaternion.Euler(0, 0, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 			else if (gameObject.name=="AICar_6") {
 				transform.position=new Vector3(56.13f,-12.37f,206.77f);
 				transform.rotation=Quaternion.Euler(0, 180, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 			else if (gameObject.name=="AITruck_7") {
 				transform.position=new Vector3(-482.96f,-17.47f,268.464f);
 				transform.rotation=Quaternion.Euler(0, 180, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 			else if (gameObject.name=="AITruck_8") {
 				transform.position=new Vector3(-488.21f,-17.328f,270.89f);
 				transform.rotation=Quaternion.Euler(0, 270, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 			else if (gameObject.name=="AITruck_9") {
 				transform.position=new Vector3(-300.15f,-17.17f,-109.55f);
 				transform.rotation=Quaternion.Euler(0, 320, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 			else if (gameObject.name=="AITruck_10") {
 				transform.position=new Vector3(-242.53f,-17.566f,-61.07f);
 				transform.rotation=Quaternion.Euler(0, 110, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 
 		}
