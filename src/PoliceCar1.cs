@@ -175,8 +175,8 @@ public class PoliceCar1 : MonoBehaviour
 			if(speed <= topSpeed){
 				RearLeftWheel.motorTorque = maxTroque*-1;
 				RearRightWheel.motorTorque = maxTroque*-1;
-				RearLeftWheel.brakeTorque = 0;
-				RearRightWheel.brakeTorque = 0;
+				RearLeftWheel.brakeTorque = RearLeftWheel.rpm>1 ? 50 : 0;
+				RearRightWheel.brakeTorque = RearLeftWheel.rpm>1 ? 50 : 0;
 				
 				
 				
@@ -197,8 +197,8 @@ public class PoliceCar1 : MonoBehaviour
 				RearLeftWheel.motorTorque = maxTroque*1;
 				RearRightWheel.motorTorque = maxTroque*1;
 				
-				RearLeftWheel.brakeTorque = 0;
-				RearRightWheel.brakeTorque = 0;
+				RearLeftWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
+				RearRightWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
 				
 				
 				
@@ -225,46 +225,46 @@ public class PoliceCar1 : MonoBehaviour
 			if (gameObject.name=="taxi 1_1") {
 				transform.position=new Vector3(-13.86f,0.5f,6.38f);
 				transform.rotation=Quaternion.Euler(0, 0, 0);
-				curentObj=0;
+				curentObj=1;
 			}else if (gameObject.name=="taxi 1_2") {
 				transform.position=new Vector3(-3.78f,0.28f,-0.62f);
 				transform.rotation=Quaternion.Euler(0,90,0);
-				curentObj=0;
+				curentObj=1;
 			}
 			else if (gameObject.name=="taxi 1_3") {
 				transform.position=new Vector3(9.09f,0.27f,-23.82f);
 				transform.rotation=Quaternion.Euler(0, 180, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 			else if (gameObject.name=="taxi 1_4") {
 				transform.position=new Vector3(34.2f,0.44f,2.25f);
 				transform.rotation=Quaternion.Euler(0, 0, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 			else if (gameObject.name=="taxi 1_5") {
 				transform.position=new Vector3(28.6f,0.32f,-13.83f);
 				transform.rotation=Quaternion.Euler(0, 270, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 			else if (gameObject.name=="taxi 1_6") {
 				transform.position=new Vector3(-21.41f,0.31f,-37.73f);
 				transform.rotation=Quaternion.Euler(0, 270, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 			else if (gameObject.name=="taxi 1_7") {
 				transform.position=new Vector3(10.91f,0.31f,37.73f);
 				transform.rotation=Quaternion.Euler(0, 90, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 			else if (gameObject.name=="taxi 1_8") {
 				transform.position=new Vector3(-24.26f,0.31f,-0.625f);
 				transform.rotation=Quaternion.Euler(0, 90, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 			else if (gameObject.name=="taxi 1_9") {
 				transform.position=new Vector3(-42.59f,0.31f,18.39f);
 				transform.rotation=Quaternion.Euler(0, 90, 0);
-				curentObj=0;
+				curentObj=1;
 			}
 			
 		}
@@ -278,7 +278,7 @@ public class PoliceCar1 : MonoBehaviour
 			yield return new WaitForSeconds(ResetTime);
 			x = System.Math.Round(transform.localPosition.x,2);
 			x1=System.Math.Round(MyLastPosition.x,2);
-			if(x==x1)
+			if(x==x1 && System.Math.Round(transform.localPosition.z,2)==System.Math.Round(MyLastPosition.z,2))
 			{
 				ResetMe();
 			}
