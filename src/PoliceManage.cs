@@ -28,13 +28,16 @@ public class PoliceManage : MonoBehaviour {
 	public void enablePoliceCar()
 	{
 		if (currentCar>=0&&currentCar<2) {
+			int car = currentCar;
+			for (int j = 0; j < PoliceCar.Length; j++) { if (!PoliceCar [j].activeSelf) { car = j; break; } }
 			Star [currentCar].texture = StarTextureYellow;
-			PoliceCar [currentCar].SetActive (true);
-			RCCAIC [currentCar].OnPath = true;
-			RCCAIC [currentCar].maximumSpeed = 25;
+			PoliceCar [car].SetActive (true);
+			RCCAIC [car].OnPath = true;
+			RCCAIC [car].maximumSpeed = 25;
 			UserCar=GameObject.FindWithTag("PlayerCar");
-			RCCAIC [currentCar].target = UserCar.transform;
+			RCCAIC [car].target = UserCar.transform;
 			currentCar++;
+			StopCoroutine ("IncreseDificulty");
 			StartCoroutine ("IncreseDificulty");
 		}
 	}
