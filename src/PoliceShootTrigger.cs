@@ -84,8 +84,8 @@ public class PoliceShootTrigger : MonoBehaviour
 
     public void OnTriggerExit(Collider col)
     {
-        police.transform.rotation = Quaternion.Euler(0, transform.rotation.y, 0);
-        if (col.gameObject.tag == "Player" || (col.gameObject.tag == "ENEMY" && PlayAreaUIControl.MeDrive))
+        police.transform.rotation = Quaternion.Euler(0, transform.eulerAngles.y, 0);
+        if (col.gameObject.tag == "Player" || (col.gameObject.tag == "ENEMY" && PlayAreaUIControl.MeDrive && col.gameObject.name == PlayAreaUIControl.DriveName))
         {
             tempPlayerCheck = false;
             gun.SetActive (false);
