@@ -360,7 +360,7 @@ public class Run_Bullet : MonoBehaviour {
         BGSound Script = Go.GetComponent<BGSound>();
         Script.Pistol_Sound_Effect();        
 
-        Quaternion pistolpos = Quaternion.Euler(Pistol_Mozzel_Pos.transform.rotation.x + 90f, Pistol_Mozzel_Pos.transform.rotation.y, Pistol_Mozzel_Pos.transform.rotation.z);
+        Quaternion pistolpos = Quaternion.Euler(Pistol_Mozzel_Pos.transform.eulerAngles.x + 90f, Pistol_Mozzel_Pos.transform.eulerAngles.y, Pistol_Mozzel_Pos.transform.eulerAngles.z);
         GameObject newMuzzleFlash = Instantiate(Mozzel, Pistol_Mozzel_Pos.transform.position, pistolpos) as GameObject;
         var materialId = Mathf.RoundToInt(Random.Range(0, Materials.Length));
         newMuzzleFlash.GetComponent<Renderer>().material = Materials[materialId];
@@ -380,7 +380,7 @@ public class Run_Bullet : MonoBehaviour {
         BGSound Script = Go.GetComponent<BGSound>();
         Script.ShotGun_Sound_Effect();        
 
-        Quaternion shotpos = Quaternion.Euler(ShotGun_Mozzel_Pos.transform.rotation.x + 90f, ShotGun_Mozzel_Pos.transform.rotation.y, ShotGun_Mozzel_Pos.transform.rotation.z);
+        Quaternion shotpos = Quaternion.Euler(ShotGun_Mozzel_Pos.transform.eulerAngles.x + 90f, ShotGun_Mozzel_Pos.transform.eulerAngles.y, ShotGun_Mozzel_Pos.transform.eulerAngles.z);
         GameObject newMuzzleFlash = Instantiate(Mozzel, ShotGun_Mozzel_Pos.transform.position, shotpos) as GameObject;
         var materialId = Mathf.RoundToInt(Random.Range(0, Materials.Length));
         newMuzzleFlash.GetComponent<Renderer>().material = Materials[materialId];
@@ -397,7 +397,7 @@ public class Run_Bullet : MonoBehaviour {
             BGSound Script = Go.GetComponent<BGSound>();
             Script.Ak_47_Sound_Effect();            
 
-            Quaternion akpos = Quaternion.Euler(Ak_47_Mozzel_Pos.transform.rotation.x + 90f, Ak_47_Mozzel_Pos.transform.rotation.y, Ak_47_Mozzel_Pos.transform.rotation.z);
+            Quaternion akpos = Quaternion.Euler(Ak_47_Mozzel_Pos.transform.eulerAngles.x + 90f, Ak_47_Mozzel_Pos.transform.eulerAngles.y, Ak_47_Mozzel_Pos.transform.eulerAngles.z);
             GameObject newMuzzleFlash1 = Instantiate(Mozzel, Ak_47_Mozzel_Pos.transform.position, akpos) as GameObject;
             var materialId = Mathf.RoundToInt(Random.Range(0, Materials.Length));
             newMuzzleFlash1.GetComponent<Renderer>().material = Materials[materialId];
@@ -419,7 +419,7 @@ public class Run_Bullet : MonoBehaviour {
             BGSound Script = Go.GetComponent<BGSound>();
             Script.Single_MachineGun_Sound_Effect();         
 
-            Quaternion machinepos = Quaternion.Euler(Single_MachineGun_Mozzel_Pos.transform.rotation.x + 90f, Single_MachineGun_Mozzel_Pos.transform.rotation.y, Single_MachineGun_Mozzel_Pos.transform.rotation.z);
+            Quaternion machinepos = Quaternion.Euler(Single_MachineGun_Mozzel_Pos.transform.eulerAngles.x + 90f, Single_MachineGun_Mozzel_Pos.transform.eulerAngles.y, Single_MachineGun_Mozzel_Pos.transform.eulerAngles.z);
             GameObject newMuzzleFlash1 = Instantiate(Mozzel, Single_MachineGun_Mozzel_Pos.transform.position, machinepos) as GameObject;
             var materialId = Mathf.RoundToInt(Random.Range(0, Materials.Length));
             newMuzzleFlash1.GetComponent<Renderer>().material = Materials[materialId];
@@ -440,12 +440,12 @@ public class Run_Bullet : MonoBehaviour {
             BGSound Script = Go.GetComponent<BGSound>();
             Script.Double_MachineGun_Sound_Effect();       
 
-            Quaternion machinepos = Quaternion.Euler(Double_MachineGun_Mozzel_Pos_Right.transform.rotation.x + 90f, Double_MachineGun_Mozzel_Pos_Right.transform.rotation.y, Double_MachineGun_Mozzel_Pos_Right.transform.rotation.z);
+            Quaternion machinepos = Quaternion.Euler(Double_MachineGun_Mozzel_Pos_Right.transform.eulerAngles.x + 90f, Double_MachineGun_Mozzel_Pos_Right.transform.eulerAngles.y, Double_MachineGun_Mozzel_Pos_Right.transform.eulerAngles.z);
             GameObject newMuzzleFlash1 = Instantiate(Mozzel, Double_MachineGun_Mozzel_Pos_Right.transform.position, machinepos) as GameObject;
             var materialId = Mathf.RoundToInt(Random.Range(0, Materials.Length));
             newMuzzleFlash1.GetComponent<Renderer>().material = Materials[materialId];
 
-            Quaternion machinepos1 = Quaternion.Euler(Double_MachineGun_Mozzel_Pos_Left.transform.rotation.x + 90f, Double_MachineGun_Mozzel_Pos_Left.transform.rotation.y, Double_MachineGun_Mozzel_Pos_Left.transform.rotation.z);
+            Quaternion machinepos1 = Quaternion.Euler(Double_MachineGun_Mozzel_Pos_Left.transform.eulerAngles.x + 90f, Double_MachineGun_Mozzel_Pos_Left.transform.eulerAngles.y, Double_MachineGun_Mozzel_Pos_Left.transform.eulerAngles.z);
             GameObject newMuzzleFlash2 = Instantiate(Mozzel, Double_MachineGun_Mozzel_Pos_Left.transform.position, machinepos1) as GameObject;
             var materialId1 = Mathf.RoundToInt(Random.Range(0, Materials.Length));
             newMuzzleFlash2.GetComponent<Renderer>().material = Materials[materialId1];
