@@ -41,6 +41,7 @@ public class ShopManager : MonoBehaviour {
 		rifileammo.text = "" + PlayerPrefs.GetInt("AK47_AMO");
 		machineGunAmmo.text = "" + PlayerPrefs.GetInt("MACHINEGUN_AMO");
 		rpgammo.text = "" + PlayerPrefs.GetInt("RPG_AMO");
+		sniperAmmo.text = "" + PlayerPrefs.GetInt("SNIPER_AMO");
 	}//update fun
 
 	public void FindSoundObj()
