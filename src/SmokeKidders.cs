@@ -44,11 +44,12 @@ public class SmokeKidders : MonoBehaviour {
 
 		coras.GetGroundHit (out corasGroundHit);
 
-		// When checkSkid is false in this branch, the smoke is left in whatever state it already
-		// has.
+		// When checkSkid is false in this branch, the smoke is turned off.
 		if (Mathf.Abs (corasGroundHit.sidewaysSlip) > 0.02 && currentSpeed > 5) {
 			if (checkSkid) {
 				smokePrefab.gameObject.SetActive (true);
+			} else {
+				smokePrefab.gameObject.SetActive (false);
 			}
 		} else if (Mathf.Abs (corasGroundHit.sidewaysSlip) <= 7.5) {
 			smokePrefab.gameObject.SetActive (false);
