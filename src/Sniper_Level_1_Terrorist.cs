@@ -40,7 +40,11 @@ public class Sniper_Level_1_Terrorist : MonoBehaviour {
 				GetComponent<Animation>().Play("idle");
 			}
 		}
-		if(Sniper_Level_1_DummyBulletFire == 1)
+		if(Death_Check == 1)
+		{
+			Speed = 0 ;
+		}
+		else if(Sniper_Level_1_DummyBulletFire == 1)
 		{
 			Speed = 2 ;
 			GetComponent<Animation>().CrossFade("run");
