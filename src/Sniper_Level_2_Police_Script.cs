@@ -52,7 +52,7 @@ public class Sniper_Level_2_Police_Script : MonoBehaviour
 		
 		GetComponent<Animation>().Play("pistol");
 		
-		Quaternion plushRot = Quaternion.Euler(Fire_Pos.transform.rotation.x,Fire_Pos.transform.rotation.y,Fire_Pos.transform.rotation.z + 90);
+		Quaternion plushRot = Quaternion.Euler(Fire_Pos.transform.eulerAngles.x,Fire_Pos.transform.eulerAngles.y,Fire_Pos.transform.eulerAngles.z + 90);
 		GameObject newMuzzleFlash = Instantiate(Resources.Load("mozzel/Muzzle"),Fire_Pos.transform.position,plushRot) as GameObject;
 		int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
 		newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
