@@ -32,7 +32,7 @@ public class Sniper_Level_3_Character_Script : MonoBehaviour
 			} 
 			Agent.SetDestination (Girl.transform.position);
 		} 
-		else if (Sniper_Level_3_Girl_Script.DummyBulletFire == 1) {
+		else if (Sniper_Level_3_Girl_Script.DummyBulletFire == 1 && Death_Check == 0) {
 			GameObject Mafia_Car = GameObject.Find ("Sniper Level 3 Car(Clone)/Mafia_Drive_Point");
 			if (Mafia_Car) {
 				Agent.speed = 2;
