@@ -67,7 +67,7 @@ public class Sniper_Level_3_Girl_Script : MonoBehaviour
 				}
 			
 				Vector3 target = Target.transform.position;
-				Quaternion rotation = Quaternion.LookRotation (target - transform.position, Vector3.left);
+				Quaternion rotation = Quaternion.LookRotation (target - transform.position, Vector3.up);
 				transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * 2.0f);
 
 			}
