@@ -11,6 +11,8 @@ public class Sniper_Level_6_Boss_Script : MonoBehaviour {
 
 	public int Death_Check;
 
+	private bool Mission_Fail_Called = false;
+
 	public static int Sniper_Level_6_DummyBulletFire = 0;
 
 	// Use this for initialization
@@ -37,8 +39,9 @@ public class Sniper_Level_6_Boss_Script : MonoBehaviour {
 
 		TargetDistance = Vector3.Distance (Traget.transform.position, transform.position);
 
-		if (TargetDistance < 0.2f) 
+		if (TargetDistance < 0.2f && Death_Check == 0 && !Mission_Fail_Called) 
 		{
+			Mission_Fail_Called = true;
 			GameObject Go = GameObject.Find("CITY");
 
 			Sniper_Level_UIControl_Script Script = Go.GetComponent <Sniper_Level_UIControl_Script> () ;
