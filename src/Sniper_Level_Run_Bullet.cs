@@ -45,7 +45,7 @@ public class Sniper_Level_Run_Bullet : MonoBehaviour {
 		Physics.Raycast (CameraPOS.transform.position, fwd, out hit, 1000);
 		Debug.DrawRay(CameraPOS.transform.position + new Vector3(0, 0, 0), fwd, Color.green);
 
-		if (Input.GetKey(KeyCode.F)) {
+		if (Input.GetKeyDown(KeyCode.F)) {
 			OnPointerDown ();
 		}	
 
@@ -59,7 +59,7 @@ public class Sniper_Level_Run_Bullet : MonoBehaviour {
 	public void OnPointerDown()
 	{
 		if(PlayerPrefs.GetInt("Sniper_Level") == 1){
-			if(hit.collider.gameObject.tag == "Enemy"){	
+			if(hit.collider != null && hit.collider.gameObject.tag == "Enemy"){	
 
 				//How much bullet feomOther Stop
 				Sniper_Level_1_Terrorist.Sniper_Level_1_DummyBulletFire = 0;
@@ -128,7 +128,7 @@ public class Sniper_Level_Run_Bullet : MonoBehaviour {
 			GameObject Policeobject = GameObject.Find ("CITY");
 			Sniper_Level_UIControl_Script Policescript = Policeobject.GetComponent<Sniper_Level_UIControl_Script> (); 
 			// Police Kill As The Needs to be killed down
-			if(Policescript.Police_Kill >= 5 && hit.collider.gameObject.tag == "Enemy"){
+			if(Policescript.Police_Kill >= 5 && hit.collider != null && hit.collider.gameObject.tag == "Enemy"){
 				//Kill Target Stop 
 				hit.collider.gameObject.GetComponent<Animation> ().Stop(); // OFF = Animation Stop
 				
@@ -177,7 +177,7 @@ public class Sniper_Level_Run_Bullet : MonoBehaviour {
 			
 		}
 		else if(PlayerPrefs.GetInt("Sniper_Level") == 3){
-			if(hit.collider.gameObject.tag == "Enemy"){
+			if(hit.collider != null && hit.collider.gameObject.tag == "Enemy"){
 
 				//Kill Target Stop 
 				hit.collider.gameObject.GetComponent<Animation> ().Stop(); // OFF = Animation Stop
@@ -245,7 +245,7 @@ public class Sniper_Level_Run_Bullet : MonoBehaviour {
 			GameObject Policeobject = GameObject.Find ("CITY");
 			Sniper_Level_UIControl_Script Policescript = Policeobject.GetComponent<Sniper_Level_UIControl_Script> (); 
 			// Police Kill As The Needs to be killed down
-			if(Policescript.Mafia_Kill >= 3 && hit.collider.gameObject.tag == "Enemy"){
+			if(Policescript.Mafia_Kill >= 3 && hit.collider != null && hit.collider.gameObject.tag == "Enemy"){
 
 
 				//Kill Target Stop 
@@ -330,7 +330,7 @@ public class Sniper_Level_Run_Bullet : MonoBehaviour {
 			GameObject Policeobject = GameObject.Find ("CITY");
 			Sniper_Level_UIControl_Script Policescript = Policeobject.GetComponent<Sniper_Level_UIControl_Script> (); 
 			// Police Kill As The Needs to be killed down
-			if(Policescript.Boss_With_Police >= 2 && hit.collider.gameObject.tag == "Enemy"){
+			if(Policescript.Boss_With_Police >= 2 && hit.collider != null && hit.collider.gameObject.tag == "Enemy"){
 				
 				//Kill Target Stop 
 				hit.collider.gameObject.GetComponent<Animation> ().Stop(); // OFF = Animation Stop
@@ -391,7 +391,7 @@ public class Sniper_Level_Run_Bullet : MonoBehaviour {
 			
 		}
 		else if(PlayerPrefs.GetInt("Sniper_Level") == 6){
-			if(hit.collider.gameObject.tag == "Enemy"){	
+			if(hit.collider != null && hit.collider.gameObject.tag == "Enemy"){	
 				
 				//How much bullet feomOther Stop
 				Sniper_Level_6_Boss_Script.Sniper_Level_6_DummyBulletFire = 0;
