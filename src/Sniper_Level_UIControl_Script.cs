@@ -11,11 +11,14 @@ public class Sniper_Level_UIControl_Script : MonoBehaviour {
 		Boss_With_Police=0;
 		GameObject Go = GameObject.Find("Mission Complet Canvas");
 		Go.GetComponent<Canvas>().enabled=false;
-		PlayerPrefs.SetInt("SniperLevelAchieve",PlayerPrefs.GetInt("SniperLevelAchieve")+1);
 	}
 	
 	// Update is called once per frame
 	void Update () {
+	}
+	private void Achieve_Level()
+	{
+		PlayerPrefs.SetInt("SniperLevelAchieve",PlayerPrefs.GetInt("SniperLevelAchieve")+1);
 	}
 	public void Sniper_Level_1_Mission_Complet_Method()
 	{
@@ -24,6 +27,7 @@ public class Sniper_Level_UIControl_Script : MonoBehaviour {
 	IEnumerator Sniper_Level_1_Mission_Complet()
 	{
 		yield return new WaitForSeconds(2.0f);
+		Achieve_Level();
 		GameObject Go = GameObject.Find("Mission Complet Canvas");
 		Go.GetComponent<Canvas>().enabled=true;
 		GameObject ads = GameObject.Find ("Ads");
@@ -57,6 +61,7 @@ public class Sniper_Level_UIControl_Script : MonoBehaviour {
 	}
 	IEnumerator Mission_Complet()
 	{
+		Achieve_Level();
 		yield return new WaitForSeconds(5.0f);
 		GameObject Go = GameObject.Find("Mission Complet Canvas");
 		Go.GetComponent<Canvas>().enabled=true;
@@ -70,6 +75,7 @@ public class Sniper_Level_UIControl_Script : MonoBehaviour {
 	}
 	public void Mafia_Mission()
 	{
+		Achieve_Level();
 		GameObject Go = GameObject.Find("Mission Complet Canvas");
 		Go.GetComponent<Canvas>().enabled=true;
 		Time.timeScale=0;
@@ -90,6 +96,7 @@ public class Sniper_Level_UIControl_Script : MonoBehaviour {
 	}
 	IEnumerator Boss_Mission_Complate()
 	{
+		Achieve_Level();
 		yield return new WaitForSeconds(5.0f);
 		GameObject Go = GameObject.Find("Mission Complet Canvas");
 		Go.GetComponent<Canvas>().enabled=true;
@@ -97,6 +104,7 @@ public class Sniper_Level_UIControl_Script : MonoBehaviour {
 	}
 	public void Boss_Mission()
 	{
+		Achieve_Level();
 		GameObject Go = GameObject.Find("Mission Complet Canvas");
 		Go.GetComponent<Canvas>().enabled=true;
 		Time.timeScale=0;
@@ -112,6 +120,7 @@ public class Sniper_Level_UIControl_Script : MonoBehaviour {
 		Boss_With_Police=Boss_With_Police+1;
 		if (Boss_With_Police==3) 
 		{
+			Achieve_Level();
 			GameObject Go = GameObject.Find("Mission Complet Canvas");
 			Go.GetComponent<Canvas>().enabled=true;
 			Time.timeScale=0;
@@ -119,6 +128,7 @@ public class Sniper_Level_UIControl_Script : MonoBehaviour {
 	}
 	public void CellPhone_Boss_Mission()
 	{
+		Achieve_Level();
 		GameObject Go = GameObject.Find("Mission Complet Canvas");
 		Go.GetComponent<Canvas>().enabled=true;
 		Time.timeScale=0;
@@ -131,6 +141,7 @@ public class Sniper_Level_UIControl_Script : MonoBehaviour {
 	}
 	public void Boss_And_Girl_Mission()
 	{
+		Achieve_Level();
 		GameObject Go = GameObject.Find("Mission Complet Canvas");
 		Go.GetComponent<Canvas>().enabled=true;
 	}

@@ -94,7 +94,7 @@ public class SniperTests : GameTest
 		Assert.NotEqual(Vector3.zero, GameObject.Find("Main_Player").transform.position);
 		Assert.NotNull(GameObject.Find("Sniper Level 1 Car(Clone)"));
 		Assert.NotNull(GameObject.Find("Sniper Level 1 Terrorist(Clone)"));
-		Assert.Equal(2, PlayerPrefs.GetInt("SniperLevelAchieve"));
+		Assert.Equal(1, PlayerPrefs.GetInt("SniperLevelAchieve"));
 		Assert.False(complete.enabled);
 		Assert.True(info.Endless_InformationCanvas.enabled);
 		Assert.Contains("terrorist", info.identifyText.text);
