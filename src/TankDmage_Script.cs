@@ -23,6 +23,7 @@ public class TankDmage_Script : MonoBehaviour {
 	/// Remaining seconds; GoTimer decrements it once per second.
 	/// </summary>
 	int i = 300;
+	bool lossStarted = false;
 	void Start ()
 	{
 		youLossCanvas.enabled = false;
@@ -41,6 +42,7 @@ public class TankDmage_Script : MonoBehaviour {
 			// Raising health above the threshold stops this branch from starting the loss
 			// coroutine again on every later frame.
 			health = 2f;
+			lossStarted = true;
 			StartCoroutine("DelayInYouLossCanvas");
 		}
 	}
@@ -57,7 +59,7 @@ public class TankDmage_Script : MonoBehaviour {
 			{
 				StopCoroutine ("GoTimer");
 
-				if(health>=1f && youLossCanvas.enabled == false)
+				if(health>=1f && youLossCanvas.enabled == false && !lossStarted)
 				{
 					GameObject Go = GameObject.Find ("CITY");
 					Tank_Level_UI_Control Script = Go.GetComponent<Tank_Level_UI_Control> ();
