@@ -55,7 +55,7 @@ public class TerroristTrigger : MonoBehaviour
     }
     public void OnTriggerExit(Collider col)
     {
-        police.transform.rotation = Quaternion.Euler(0, transform.rotation.y, 0);
+        police.transform.rotation = Quaternion.Euler(0, transform.eulerAngles.y, 0);
         if (col.gameObject.tag == "Player"||col.gameObject.tag == "ENEMY" && PlayAreaUIControl.MeDrive)
         {
             tempPlayerCheck = false;
