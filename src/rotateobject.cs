@@ -37,9 +37,10 @@ public class rotateobject : MonoBehaviour
         {
             if (Input.GetTouch(0).phase == TouchPhase.Moved)
             {
-                if (!myRect.Contains(e.mousePosition))
+                Vector2 guiPos = new Vector2(Input.GetTouch(0).position.x, Screen.height - Input.GetTouch(0).position.y);
+                if (!myRect.Contains(guiPos))
                 {
-                    if (!myRect1.Contains(e1.mousePosition))
+                    if (!myRect1.Contains(guiPos))
                     {
                         Touch touch = Input.GetTouch(0);
                         Vector2 deltaPosition = Input.GetTouch(0).deltaPosition;
