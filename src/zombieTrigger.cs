@@ -70,7 +70,7 @@ public class zombieTrigger : MonoBehaviour
     }
     public void OnTriggerExit(Collider col)
     {
-        if (col.gameObject.tag == "Player")
+        if (col.gameObject.tag == "Player" || (col.gameObject.tag == "ENEMY" && PlayAreaUIControl.MeDrive && col.gameObject.name == PlayAreaUIControl.DriveName))
         {
 
             zombiechar = "Zombie_Character/" + gameObject.transform.parent.gameObject.name;
