@@ -218,7 +218,7 @@ public class BossPoint_3 : MonoBehaviour {
 					msgbox1.SetActive(false);
 					if(textcheck == 1)
 					{
-						int a = Random.Range(0,1);
+						int a = Random.Range(0,2);
 						if(a == 0)
 						{
 							MsgText.text = "I love to fight this kind of dangerous match. Tell me what is winning prize ? ";
