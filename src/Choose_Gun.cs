@@ -191,21 +191,6 @@ public class Choose_Gun: MonoBehaviour {
         {
             ScrollImgGhati[3].fillAmount = TempGhati3 += BarMove;
         }
-
-        //================================= 3 ================================= 
-        if (System.Math.Round(TempGhati3, DecimalTake) == System.Math.Round(GlobalGhati3, DecimalTake))
-        {
-            ScrollImgGhati[3].fillAmount = TempGhati3;
-            TempGhati3 = (float)System.Math.Round(GlobalGhati3, DecimalTake);
-        }
-        else if (System.Math.Round(TempGhati3, DecimalTake) > System.Math.Round(GlobalGhati3, DecimalTake))
-        {
-            ScrollImgGhati[3].fillAmount = TempGhati3 -= BarMove;
-        }
-        else if (System.Math.Round(TempGhati3, DecimalTake) < System.Math.Round(GlobalGhati3, DecimalTake))
-        {
-            ScrollImgGhati[3].fillAmount = TempGhati3 += BarMove;
-        }
         //================================= 4 ================================= 
         if (System.Math.Round(TempGhati4, DecimalTake) == System.Math.Round(GlobalGhati4, DecimalTake))
         {
