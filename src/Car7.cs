@@ -78,8 +78,8 @@ if(IsBreak==true || Input.GetKey("down") )
 			{
 			RearLeftWheel.motorTorque =(float) maxTroque * -1;
 			RearRightWheel.motorTorque =(float)  maxTroque *-1;
-			RearLeftWheel.brakeTorque = (float)0;
-			RearRightWheel.brakeTorque = (float)0;
+			RearLeftWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
+			RearRightWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
 			} else 
 				{
 				RearLeftWheel.motorTorque =(float) 0;
@@ -97,8 +97,8 @@ if(IsBreak==true || Input.GetKey("down") )
 			{
 			RearLeftWheel.motorTorque = (float) maxTroque * 1;
 			RearRightWheel.motorTorque = (float) maxTroque * 1;
-			RearLeftWheel.brakeTorque = (float)0;
-			RearRightWheel.brakeTorque = (float)0;
+			RearLeftWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
+			RearRightWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
 			} else 
 				{
 				RearLeftWheel.motorTorque = (float) 0;

@@ -81,10 +81,10 @@ if(IsBreak==true || Input.GetKey("down") )
 			RearRightWheel.motorTorque =(float)  maxTroque *-1;
 			FrontLeftWheel.motorTorque =(float) maxTroque * -1;
 			FrontRightWheel.motorTorque =(float)  maxTroque *-1;
-			RearLeftWheel.brakeTorque = (float)0;
-			RearRightWheel.brakeTorque = (float)0;
-			FrontLeftWheel.brakeTorque = (float)0;
-			FrontRightWheel.brakeTorque = (float)0;
+			RearLeftWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
+			RearRightWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
+			FrontLeftWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
+			FrontRightWheel.brakeTorque = RearLeftWheel.rpm > 1 ? 50 : 0;
 			} else 
 				{
 				RearLeftWheel.motorTorque =(float) 0;
@@ -110,10 +110,10 @@ if(IsBreak==true || Input.GetKey("down") )
 			RearRightWheel.motorTorque = (float) maxTroque * 1;
 			FrontLeftWheel.motorTorque = (float) maxTroque * 1;
 			FrontRightWheel.motorTorque = (float) maxTroque * 1;
-			RearLeftWheel.brakeTorque = (float)0;
-			RearRightWheel.brakeTorque = (float)0;
-			FrontLeftWheel.brakeTorque = (float)0;
-			FrontRightWheel.brakeTorque = (float)0;
+			RearLeftWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
+			RearRightWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
+			FrontLeftWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
+			FrontRightWheel.brakeTorque = RearLeftWheel.rpm < -1 ? 50 : 0;
 			} else 
 				{
 				RearLeftWheel.motorTorque = (float) 0;
