@@ -127,9 +127,10 @@ public class PlayerAnimationControl : MonoBehaviour
             {
                 if (Input.GetTouch(0).phase == TouchPhase.Moved)
                 {
-                    if (!(myRect.Contains(e.mousePosition)))
+                    Vector2 guiPos = new Vector2(Input.GetTouch(0).position.x, Screen.height - Input.GetTouch(0).position.y);
+                    if (!(myRect.Contains(guiPos)))
                     {
-                        if (!(myRect1.Contains(e1.mousePosition)))
+                        if (!(myRect1.Contains(guiPos)))
                         {
 
                             if (PlayerPrefs.GetInt("level") == 0)
