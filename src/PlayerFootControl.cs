@@ -203,6 +203,7 @@ public class PlayerFootControl : MonoBehaviour {
 		yield return new WaitForSeconds(5f);
 		GameObject[] girlcitizens=GameObject.FindGameObjectsWithTag("girlcitizen");
 		foreach (GameObject girlcitizen in girlcitizens) {
+			if (girlcitizen != tempGirlCitizen) continue;
 			girlcitizencanvas="/Citizenes_Character/"+girlcitizen.name+"/Canvas";
 			GameObject mGO=GameObject.Find(girlcitizencanvas);
 			Canvas cvv=mGO.GetComponent<Canvas>();
@@ -214,6 +215,7 @@ public class PlayerFootControl : MonoBehaviour {
 		yield return new WaitForSeconds(5f);
 		GameObject[] herocitizens=GameObject.FindGameObjectsWithTag("herocitizen");
 		foreach (GameObject herocitizen1 in herocitizens) {
+			if (herocitizen1 != herocitizen) continue;
 			herocitizencanvas="Citizenes_Character/"+herocitizen1.name+"/Canvas";
 			GameObject mGO=GameObject.Find(herocitizencanvas);
 			Canvas cvv=mGO.GetComponent<Canvas>();
@@ -224,6 +226,7 @@ public class PlayerFootControl : MonoBehaviour {
 		yield return new WaitForSeconds(5f);
 		GameObject[] polices=GameObject.FindGameObjectsWithTag("police");
 		foreach (GameObject pol in polices) {
+			if (pol != temppolice) continue;
 			policecanvas="/Police_Character/"+pol.name+"/Canvas";
 			GameObject mGO=GameObject.Find(policecanvas);
 			Canvas cvv=mGO.GetComponent<Canvas>();
@@ -234,6 +237,7 @@ public class PlayerFootControl : MonoBehaviour {
 		yield return new WaitForSeconds(5f);
 		GameObject[] Mafias=GameObject.FindGameObjectsWithTag("Mafia");
 		foreach (GameObject Mafi in Mafias) {
+			if (Mafi != temppolice) continue;
 			MafiaCanvas="/Police_Character/"+Mafi.name+"/Canvas";
 			GameObject mGO=GameObject.Find(MafiaCanvas);
 			Canvas cvv=mGO.GetComponent<Canvas>();
@@ -244,6 +248,7 @@ public class PlayerFootControl : MonoBehaviour {
 		yield return new WaitForSeconds(5f);
 		GameObject[] Fights=GameObject.FindGameObjectsWithTag("Fighter");
 		foreach (GameObject Fight in Fights) {
+			if (Fight != tempFight) continue;
 			FighterCanvas="/Fighter_Character/"+Fight.name+"/Canvas";
 			GameObject mGO=GameObject.Find(FighterCanvas);
 			Canvas cvv=mGO.GetComponent<Canvas>();

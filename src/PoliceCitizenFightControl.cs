@@ -133,6 +133,7 @@ public class PoliceCitizenFightControl : MonoBehaviour
 
         foreach (GameObject policecitizen in policegameobject)
         {
+            if (policecitizen != temppoliceCitizen) continue;
             policecitizencanvas = "/Citizenes_Character/" + policecitizen.gameObject.name + "/Canvas";
 
             GameObject citizencanvasgo = GameObject.Find(policecitizencanvas);

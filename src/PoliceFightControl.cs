@@ -104,11 +104,10 @@ public class PoliceFightControl : MonoBehaviour {
 
     IEnumerator disablepolicecanvas(GameObject temppolice)
     {
-        // After 5 seconds this hides the canvas of every police-tagged officer, not only the one
-        // that was hit.
         yield return new WaitForSeconds(5f);
         foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("police"))
         {
+            if (enemy != temppolice) continue;
             policecanvas = "/Police_Character/" + enemy.name + "/Canvas";
             GameObject gmo3 = GameObject.Find(policecanvas);
             Canvas cvv = gmo3.GetComponent<Canvas>();

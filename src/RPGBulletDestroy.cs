@@ -336,6 +336,7 @@ public class RPGBulletDestroy    : MonoBehaviour {
 		yield return new WaitForSeconds (5.0f);
 		GameObject[] girlcitizens = GameObject.FindGameObjectsWithTag ("girlcitizen");
 		foreach (GameObject girlcitizen in girlcitizens) {
+			if (girlcitizen != tempGirlCitizen) continue;
 			girlcitizencanvas = "/Citizenes_Character/" + girlcitizen.name + "/Canvas";
 			GameObject canvasgirlcitizen = GameObject.Find (girlcitizencanvas);
 			Canvas canvasgirlcitizenan = canvasgirlcitizen.GetComponent<Canvas> ();
@@ -348,6 +349,7 @@ public class RPGBulletDestroy    : MonoBehaviour {
 		yield return new WaitForSeconds (5.0f);
 		GameObject[] herocitizens = GameObject.FindGameObjectsWithTag ("herocitizen");
 		foreach (GameObject herocitizen2 in herocitizens) {
+			if (herocitizen2 != herocitizen) continue;
 			herocitizencanvas = "Citizenes_Character/" + herocitizen2.name + "/Canvas";
 				GameObject canvasherocitizens = GameObject.Find (herocitizencanvas);
 				Canvas canvasherocitizenanss = canvasherocitizens.GetComponent<Canvas> ();
@@ -359,6 +361,7 @@ public class RPGBulletDestroy    : MonoBehaviour {
 		yield return new WaitForSeconds (5.0f);
 		GameObject[] polices = GameObject.FindGameObjectsWithTag ("Mafia");
 		foreach (GameObject police4 in polices) {
+if (police4 != temppolice) continue;
 
 			MafiaCanvas = "/Police_Character/" + police4.name + "/Canvas";
 			GameObject canvaspolices = GameObject.Find (MafiaCanvas);
@@ -374,6 +377,7 @@ public class RPGBulletDestroy    : MonoBehaviour {
 		yield return new WaitForSeconds (5.0f);
 		GameObject[] polices = GameObject.FindGameObjectsWithTag ("police");
 		foreach (GameObject police4 in polices) {
+			if (police4 != temppolice) continue;
 			
 			policecanvas = "/Police_Character/" + police4.name + "/Canvas";
 			GameObject canvaspolices = GameObject.Find (policecanvas);

@@ -209,6 +209,7 @@ public class TerroristBulletDestroy : MonoBehaviour {
 		  yield return new WaitForSeconds(5);
 		   foreach(GameObject gg1 in GameObject.FindGameObjectsWithTag("girlcitizen"))
 		{	
+			if (gg1 != tempGirlCitizen) continue;
 			girlcitizencanvas = "/Citizenes_Character/"+gg1.name+"/Canvas";
 			GameObject mgo = GameObject.Find(girlcitizencanvas);
 			Canvas cvv = mgo.GetComponent<Canvas>();
@@ -220,6 +221,7 @@ public class TerroristBulletDestroy : MonoBehaviour {
 		  yield return new WaitForSeconds(5);
 		   foreach(GameObject gg4 in GameObject.FindGameObjectsWithTag("herocitizen"))
 		{	
+			if (gg4 != herocitizen) continue;
 			herocitizencanvas = "Citizenes_Character/"+gg4.name+"/Canvas";
 			GameObject mgo4 = GameObject.Find(herocitizencanvas);
 			Canvas cvv = mgo4.GetComponent<Canvas>();
@@ -232,6 +234,7 @@ public class TerroristBulletDestroy : MonoBehaviour {
 		  yield return new WaitForSeconds(5);
 		   foreach(GameObject gg4 in GameObject.FindGameObjectsWithTag("Mafia"))
 		{	
+			if (gg4 != temppolice) continue;
 			MafiaCanvas = "/Police_Character/"+gg4.name+"/Canvas";
 			GameObject mgo3 = GameObject.Find(MafiaCanvas);
 			Canvas cvv = mgo3.GetComponent<Canvas>();
@@ -243,6 +246,7 @@ public class TerroristBulletDestroy : MonoBehaviour {
 		  yield return new WaitForSeconds(5);
 		   foreach(GameObject gg4 in GameObject.FindGameObjectsWithTag("police"))
 		{	
+			 if (gg4 != temppolice) continue;
 			 policecanvas = "/Police_Character/"+gg4.name+"/Canvas";
 			GameObject mgo3 = GameObject.Find(policecanvas);
 			Canvas cvv = mgo3.GetComponent<Canvas>();
