@@ -6,6 +6,8 @@ public class TerroristContinuePunch : MonoBehaviour
     public Transform Target;
     public Transform Destination;
 
+    private bool punchPending;
+
     void Start()
     {
     }
@@ -20,10 +22,11 @@ public class TerroristContinuePunch : MonoBehaviour
             {
                 transform.LookAt(Target.transform.position);
 
-                if(GetComponent<Animation>().IsPlaying("punch_2"))
+                if(GetComponent<Animation>().IsPlaying("punch_2") || punchPending)
                 {
                     return;
                 }
+                punchPending = true;
                 StartCoroutine("delayPunch");
             
             }
@@ -31,6 +34,7 @@ public class TerroristContinuePunch : MonoBehaviour
         else
         {
             StopCoroutine("delayPunch");
+            punchPending = false;
         }
         if (transform.position != Destination.position)
         {
@@ -41,11 +45,16 @@ public class TerroristContinuePunch : MonoBehaviour
         }
 
     }
+    void OnDisable()
+    {
+        StopCoroutine("delayPunch");
+        punchPending = false;
+    }
     IEnumerator delayPunch()
     {
         GetComponent<Animation>().Stop("punch_2");
         yield return new WaitForSeconds(1f);
         GetComponent<Animation>().Play("punch_2");
-
+        punchPending = false;
     }
 }
