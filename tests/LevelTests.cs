@@ -125,6 +125,9 @@ public class LevelTests : GameTest
 		Shoot(gunman);
 		Assert.Equal(0.5f, bar.fillAmount, 3);
 		Assert.Equal(1, city.Dockyard_Enemy_Kill);
+		PlayerPrefs.SetInt("MyGun", 7);
+		Shoot(gunman);
+		Assert.Equal(1, city.Dockyard_Enemy_Kill);
 		Assert.Null(GameObject.Find("E C 15-1(Clone)"));
 		Seconds(3.1f);
 		Assert.True(gunman == null);
@@ -247,6 +250,14 @@ public class LevelTests : GameTest
 		Seconds(3);
 		Assert.True(man == null);
 		Assert.Single(Named("Terrorist_2(Clone)"));
+
+		GameObject next = Named("Terrorist_2(Clone)")[0];
+		car.tag = "ENEMY";
+		car.AddComponent<Rigidbody>();
+		for (int i = 0; i < 6; i++) Ram(car, next);
+		Assert.Equal(2, city.Terrorist_Kill);
+		Seconds(3);
+		Assert.True(next == null);
 		NoErrorsLogged();
 	}
 

@@ -227,9 +227,11 @@ public class MenuTests : GameTest
 		PlayerPrefs.SetInt("CitizenKill", 175);
 		PlayerPrefs.SetInt("PoliceKill", 3);
 		PlayerPrefs.SetInt("Coin", 2050);
+		PlayerPrefs.SetInt("CarPark", 25);
+		PlayerPrefs.SetInt("TaxiCarCitizen", 45);
 		Sound();
 		Achievement board = Make<Achievement>("Achievements");
-		board.check1.enabled = board.check3.enabled = false;
+		board.check1.enabled = board.check3.enabled = board.check4.enabled = board.check12.enabled = false;
 		Frames();
 		Assert.False(board.achivementCanvas.enabled);
 		board.AchievementBT();
@@ -238,7 +240,7 @@ public class MenuTests : GameTest
 		Assert.Equal("15%", board.text_9_9.text);
 		Assert.Equal("102%", board.text_3_3.text);
 		Assert.Equal("0%", board.text_14_14.text);
-		Assert.True(board.check3.enabled);
+		Assert.True(board.check3.enabled && board.check4.enabled && board.check12.enabled);
 		Assert.False(board.check1.enabled);
 		board.CloseBT();
 		Assert.False(board.achivementCanvas.enabled);

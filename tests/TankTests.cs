@@ -153,7 +153,7 @@ public class TankTests : GameTest
 	public void LossCanvasComesFiveSecondsAfterHealthRunsOutAndHomeUnfreezes()
 	{
 		TankLevel(3);
-		Frames();
+		Seconds(297, 0.5f);
 		Box("Rocket", "Enemy_RPG", Vector3.zero);
 		Frames();
 		Assert.True(tank.AAG.activeSelf);
