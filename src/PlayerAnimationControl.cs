@@ -14,8 +14,6 @@ public class PlayerAnimationControl : MonoBehaviour
     public GameObject Man_MainPlayer;
 
     Rect myRect1;
-    Event e;
-    Event e1;
     public GameObject pistol;
     public GameObject ak47;
     public GameObject RPG;
@@ -103,8 +101,6 @@ public class PlayerAnimationControl : MonoBehaviour
         if (TouchCheck) // moving touch check
         {
 
-            e = Event.current;
-            e1 = Event.current;
 
             if (Screen.height >= 720)
             {

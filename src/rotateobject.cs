@@ -13,8 +13,6 @@ public class rotateobject : MonoBehaviour
     bool fire;
     Rect myRect;
     Rect myRect1;
-    Event e;
-    Event e1;
     float tiltspeed;
     public static int mode;
     public static bool disableTouch;
@@ -28,8 +26,6 @@ public class rotateobject : MonoBehaviour
     void Update()
     {
 
-        e = Event.current;
-        e1 = Event.current;
         myRect = new Rect(0, Screen.height - (Screen.height / 1.5f), Screen.width / 7f, Screen.height / 1.5f);
         myRect1 = new Rect(Screen.width - Screen.width / 4f, Screen.height - (Screen.height / 1.6f), Screen.width / 4f, Screen.height / 1.6f);
 

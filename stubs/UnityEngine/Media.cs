@@ -200,12 +200,6 @@ namespace UnityEngine
 		public static void DrawWireSphere(Vector3 c, float r) { }
 	}
 
-	public class Event
-	{
-		public static Event current { get; set; }
-		public Vector2 mousePosition;
-	}
-
 	// moves its transform straight toward its destination at its speed while not stopped
 	public class NavMeshAgent : Behaviour
 	{
