@@ -338,16 +338,16 @@ public class BGSound : MonoBehaviour {
 
 
 	/// <summary>
-	/// Every second it compares now with the stored ExitTime, which must parse as a 64-bit ToBinary
-	/// value. PPP works as a mode. In mode 1 it adds a Health point and restamps ExitTime. In mode
-	/// 3, after three whole hours, it adds one point and switches to mode 1.
+	/// Every second it compares now with the stored ExitTime, a 64-bit ToBinary value (now while
+	/// none is stored). PPP works as a mode. In mode 1 it adds a Health point and restamps
+	/// ExitTime. In mode 3, after three whole hours, it adds one point and switches to mode 1.
 	/// </summary>
 	IEnumerator HealthTimer ()
 	{
 		while (true)
 		{
 			System.DateTime currentDate = System.DateTime.Now;
-			long temp = System.Convert.ToInt64(PlayerPrefs.GetString("ExitTime"));
+			long temp = System.Convert.ToInt64(PlayerPrefs.GetString("ExitTime", System.DateTime.Now.ToBinary().ToString()));
 			System.DateTime oldDate = System.DateTime.FromBinary(temp);
 			System.TimeSpan difference = currentDate.Subtract(oldDate);
 			int hoursFromTs = (int)difference.TotalHours;
@@ -380,7 +380,7 @@ public class BGSound : MonoBehaviour {
 		while (true)
 		{
 			System.DateTime currentDate = System.DateTime.Now;
-			long temp = System.Convert.ToInt64(PlayerPrefs.GetString("ExitTimeJalrolix"));
+			long temp = System.Convert.ToInt64(PlayerPrefs.GetString("ExitTimeJalrolix", System.DateTime.Now.ToBinary().ToString()));
 			System.DateTime oldDate = System.DateTime.FromBinary(temp);
 			System.TimeSpan difference = currentDate.Subtract(oldDate);
 			int hoursFromTs = (int)difference.TotalHours;

@@ -75,7 +75,7 @@ public class RPGBulletDestroy    : MonoBehaviour {
 			GameObject canvasgirlcitizen = GameObject.Find (girlcitizencanvas);
 			Canvas canvasgirlcitizenan = canvasgirlcitizen.GetComponent<Canvas> ();
 			canvasgirlcitizenan.enabled = true;
-			StartCoroutine (DisableGirlCitizenCanvas (col.gameObject));
+			citizengirlscript.StartCoroutine (DisableGirlCitizenCanvas (col.gameObject));
 			col.gameObject.GetComponent<Animation> ().CrossFade ("receive_punch");
 
 				citizengirlscript.GirlCitizenTakeDamage (100);
@@ -84,9 +84,9 @@ public class RPGBulletDestroy    : MonoBehaviour {
 			BGSound bgsoundtemp = forSoundRPG.GetComponent<BGSound> ();
 			bgsoundtemp.GirlHitPlay ();
 
-			StartCoroutine ("citizengirlanim");
+			Coroutine girlanim = citizengirlscript.StartCoroutine (citizengirlanim ());
 			if (citizengirlscript.GirlCitizenHealth <= 0) {
-				StopCoroutine ("citizengirlanim");
+				citizengirlscript.StopCoroutine (girlanim);
 				Destroy (col.gameObject, 3.0f);
 
 			}
@@ -112,10 +112,10 @@ public class RPGBulletDestroy    : MonoBehaviour {
 
 
 
-			StartCoroutine (disableherocitizencanvas (col.gameObject));
+			herocitizenscript.StartCoroutine (disableherocitizencanvas (col.gameObject));
 
 
-			StartCoroutine ("heroCitizenanim");
+			herocitizenscript.StartCoroutine (heroCitizenanim ());
 
 			herocitizenscript.HeroCitizenTakeDamage (100);
 			herocitizenscript.InAirAnim ();
@@ -142,7 +142,7 @@ public class RPGBulletDestroy    : MonoBehaviour {
 			bgsoundtemp.ManHitPlay ();
 			bgsoundtemp.PunchPlay ();
 
-			StartCoroutine (disablepolicecanvas (col.gameObject));
+			policescript.StartCoroutine (disablepolicecanvas (col.gameObject));
 
 		
 
@@ -172,7 +172,7 @@ public class RPGBulletDestroy    : MonoBehaviour {
 			bgsoundtemp.ManHitPlay ();
 			bgsoundtemp.PunchPlay ();
 
-			StartCoroutine (disableMafiacanvas (col.gameObject));
+			policescript.StartCoroutine (disableMafiacanvas (col.gameObject));
 
 
 

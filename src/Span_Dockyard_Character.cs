@@ -48,7 +48,7 @@ public class Span_Dockyard_Character : MonoBehaviour {
 		Instantiate(Resources.Load("Dockyard/E C 8-1"), new Vector3( -543.4f,-15.146f,408.319f), Quaternion.identity);
 	}
 	public void E_C_15_1(){
-		Instantiate(Resources.Load("Dockyard/E C 15-1"), new Vector3( -512.3126f,-512.3126f,377.33f), Quaternion.identity);
+		Instantiate(Resources.Load("Dockyard/E C 15-1"), new Vector3( -512.3126f,-7.808974f,377.33f), Quaternion.identity);
 	}
 	public void E_C_16_1(){
 		Instantiate(Resources.Load("Dockyard/E C 16-1"), new Vector3( -532.8897f,-7.808974f,379.7676f), Quaternion.identity);

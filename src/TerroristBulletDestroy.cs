@@ -73,18 +73,18 @@ public class TerroristBulletDestroy : MonoBehaviour {
 			GameObject gm1 = GameObject.Find(girlcitizencanvas);
 			Canvas cv = gm1.GetComponent<Canvas>();
 			cv.enabled = true;
-			StartCoroutine(DisableGirlCitizenCanvas(col.gameObject));
+			girl_fight.StartCoroutine(DisableGirlCitizenCanvas(col.gameObject));
 			col.GetComponent<Animation> ().CrossFade ("receive_punch");
 			girl_fight.GirlCitizenTakeDamage(10f);
 			GameObject B1 = GameObject.Find("ForSound");
 			BGSound Bg = B1.GetComponent<BGSound>();
 			Bg.GirlHitPlay();
 
-			StartCoroutine("citizengirlanim");
+			Coroutine girlanim = girl_fight.StartCoroutine(citizengirlanim());
 
 			if(girl_fight.GirlCitizenHealth <= 0 )
 			{
-			StopCoroutine("citizengirlanim");
+			girl_fight.StopCoroutine(girlanim);
 			Destroy(col.gameObject,3);	
 			}
 		}
@@ -103,8 +103,8 @@ public class TerroristBulletDestroy : MonoBehaviour {
 			GameObject B1 = GameObject.Find("ForSound");
 			BGSound Bg = B1.GetComponent<BGSound>();
 			Bg.ManHitPlay();
-			StartCoroutine(disableherocitizencanvas(col.gameObject));
-			StartCoroutine("heroCitizenanim");
+			hero_fight.StartCoroutine(disableherocitizencanvas(col.gameObject));
+			Coroutine heroanim = hero_fight.StartCoroutine(heroCitizenanim());
 
 
 			Instantiate(Resources.Load("Blood"), transform.position,transform.rotation);
@@ -112,7 +112,7 @@ public class TerroristBulletDestroy : MonoBehaviour {
 			hero_fight.HeroCitizenTakeDamage(10);
 			if(hero_fight.heroCitizenHealth <= 3f)
 			{
-			StopCoroutine("heroCitizenanim");
+			hero_fight.StopCoroutine(heroanim);
 
 			Vector3 goforyTransform = new Vector3(col.gameObject.transform.position.x + 0.5f,col.gameObject.transform.position.y + 0.3f,col.gameObject.transform.position.z);
 			GameObject MoneyTransform = Instantiate(Resources.Load("Money"),goforyTransform, Quaternion.identity) as GameObject;
@@ -131,7 +131,7 @@ public class TerroristBulletDestroy : MonoBehaviour {
 			GameObject B1 = GameObject.Find("ForSound");
 			BGSound Bg = B1.GetComponent<BGSound>();
 			Bg.ManHitPlay();
-			StartCoroutine(disablepolicecanvas(col.gameObject));
+			police_fight.StartCoroutine(disablepolicecanvas(col.gameObject));
 
 			Instantiate(Resources.Load("Blood"), transform.position,transform.rotation);
 
@@ -158,7 +158,7 @@ public class TerroristBulletDestroy : MonoBehaviour {
 			BGSound Bg = B1.GetComponent<BGSound>();
 			Bg.ManHitPlay();
 			Bg.PunchPlay();
-			StartCoroutine(disableMafiacanvas(col.gameObject));
+			police_fight.StartCoroutine(disableMafiacanvas(col.gameObject));
 
             police_fight.policeTakeDamage(PlayerPrefs.GetFloat("PunchPower")*100);
 			if(police_fight.policehealth <= 0)

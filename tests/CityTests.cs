@@ -654,4 +654,32 @@ public class CityTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("PoliceKill"));
 		NoErrorsLogged();
 	}
+
+	[Fact]
+	public void HitsByBulletsAndRocketsHideTheBarAndCalmTheCitizenAfterTheShotIsGone()
+	{
+		SoundAfterMenu();
+		GirlCitizenFightControl girl = Citizen<GirlCitizenFightControl>("girl_1", "girlcitizen", Vector3.zero, g => g.GirlCitizenHealth = 100);
+		PoliceFightControl cop = Officer("police_1", new Vector3(0, 0, 20), 100);
+		cop.gameObject.SetActive(true);
+		GameObject bullet = Make("Terrorist_Bullet(Clone)");
+		Collider<SphereCollider>(bullet, true);
+		bullet.AddComponent<TerroristBulletDestroy>();
+		GameObject rocket = Make("RPGBullet(Clone)");
+		rocket.transform.position = new Vector3(0, 0, 40);
+		rocket.AddComponent<Rigidbody>();
+		Collider<SphereCollider>(rocket, false);
+		rocket.AddComponent<RPGBulletDestroy>();
+		Frames(2);
+		rocket.transform.position = cop.transform.position;
+		Seconds(1);
+		Assert.True(Canvas(girl.gameObject) && Canvas(cop.gameObject));
+		Assert.Equal(0.055f, girl.GetComponent<wander_Citizen>().speed);
+		Seconds(4.2f);
+		Assert.True(bullet == null && rocket == null);
+		Assert.False(Canvas(girl.gameObject) || Canvas(cop.gameObject));
+		Seconds(16);
+		Assert.Equal(0.02f, girl.GetComponent<wander_Citizen>().speed);
+		NoErrorsLogged();
+	}
 }

@@ -131,7 +131,7 @@ public class LevelTests : GameTest
 		Assert.Null(GameObject.Find("E C 15-1(Clone)"));
 		Seconds(3.1f);
 		Assert.True(gunman == null);
-		Assert.NotNull(GameObject.Find("E C 15-1(Clone)"));
+		Assert.True(GameObject.Find("E C 15-1(Clone)").transform.position.y > -20);
 		NoErrorsLogged();
 	}
 

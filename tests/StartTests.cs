@@ -29,6 +29,13 @@ public class StartTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("SniperLevelAchieve"));
 		Assert.NotEqual("", PlayerPrefs.GetString("ExitTimeJalrolix"));
 		Assert.True(splash.DaiybonusLock[0].enabled);
+		// no ExitTime yet: the health timer waits until the hub stamps one
+		PlayerPrefs.SetInt("Health", 11);
+		PlayerPrefs.SetInt("PPP", 1);
+		PlayerPrefs.SetString("ExitTime", Ago(TimeSpan.FromMinutes(16)));
+		Seconds(1.1f);
+		Assert.Equal(12, PlayerPrefs.GetInt("Health"));
+		NoErrorsLogged();
 
 		PlayerPrefs.SetInt("Total_Money", 40);
 		PlayerPrefs.SetInt("DayCmplt", 3);
