@@ -347,7 +347,7 @@ public class BGSound : MonoBehaviour {
 		while (true)
 		{
 			System.DateTime currentDate = System.DateTime.Now;
-			long temp = System.Convert.ToInt64(PlayerPrefs.GetString("ExitTime", System.DateTime.Now.ToBinary().ToString()));
+			long temp = System.Convert.ToInt64(PlayerPrefs.GetString("ExitTime", currentDate.ToBinary().ToString()));
 			System.DateTime oldDate = System.DateTime.FromBinary(temp);
 			System.TimeSpan difference = currentDate.Subtract(oldDate);
 			int hoursFromTs = (int)difference.TotalHours;
@@ -380,7 +380,7 @@ public class BGSound : MonoBehaviour {
 		while (true)
 		{
 			System.DateTime currentDate = System.DateTime.Now;
-			long temp = System.Convert.ToInt64(PlayerPrefs.GetString("ExitTimeJalrolix", System.DateTime.Now.ToBinary().ToString()));
+			long temp = System.Convert.ToInt64(PlayerPrefs.GetString("ExitTimeJalrolix", currentDate.ToBinary().ToString()));
 			System.DateTime oldDate = System.DateTime.FromBinary(temp);
 			System.TimeSpan difference = currentDate.Subtract(oldDate);
 			int hoursFromTs = (int)difference.TotalHours;
